@@ -5,8 +5,7 @@ using System.Web;
 using System.Web.Services;
 using System.Configuration;
 
-using WELSARIO;
-using WELSARIO_Lib;
+using ALDA_Lib;
 
 namespace EMSWS
 {

@@ -10,7 +10,6 @@ namespace EMSWS
     using System.Web.UI;
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
-    using DAL;
 
     [WebService(Namespace = "http://www.iWELSARIO.example")]
 

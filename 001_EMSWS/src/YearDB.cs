@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using WELSARIO_Lib;
+using ALDA_Lib;
 
 namespace EMSWS
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using WELSARIO_Lib;
+using ALDA_Lib;
 
 namespace EMSWS
 {
