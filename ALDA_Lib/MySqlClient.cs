@@ -26,6 +26,7 @@ namespace ALDA_Lib
 			builder.AllowUserVariables = true;
 			builder.TreatTinyAsBoolean = false;
 			builder.ConvertZeroDateTime = true;
+			builder.NoBackslashEscapes = true;
 			return builder.ConnectionString;
 		}
 

@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Starts MariaDB on 127.0.0.1:$EMS_DB_PORT with its files under $EMS_RUN/mariadb, creates the
-# database and its user, and loads 001_EMSWS/db/schema.sql into a new database.
+# database and its user, and loads 001_EMSWS/db/schema.sql into a new database
+# (EMS_DB_KEEP=1: keeps the database if it is there).
 set -euo pipefail
 . "$(dirname "$0")/env.sh"
 data="$EMS_RUN/mariadb"
@@ -16,6 +17,9 @@ if ! mariadb-admin --socket="$sock" -uroot ping >/dev/null 2>&1; then
     mariadb-admin --socket="$sock" -uroot ping >/dev/null 2>&1 && break
     sleep 0.5
   done
+fi
+if [ "${EMS_DB_KEEP:-}" = 1 ] && mariadb --socket="$sock" -uroot -e "USE \`$EMS_DB_NAME\`" 2>/dev/null; then
+  echo "MariaDB on 127.0.0.1:$EMS_DB_PORT, database $EMS_DB_NAME kept"; exit 0
 fi
 mariadb --socket="$sock" -uroot <<SQL
 DROP DATABASE IF EXISTS \`$EMS_DB_NAME\`;

@@ -19,8 +19,8 @@ namespace EMSWS
         private SqlClient sql;
         private MySqlClient msql;
         /// <summary>
-        /// This SqlConnection is built from the configured connection string even in MySQL mode,
-        /// and UploadDocument and UpdateDocument with type 1 always use it.
+        /// This SqlConnection is built only for SQL Server; UploadDocument and UpdateDocument with
+        /// type 1 use it there (MySQL: msql with the same SQL as the stored procedures).
         /// </summary>
         private SqlConnection con;
 
@@ -30,9 +30,8 @@ namespace EMSWS
         public DocumentDB()
         {
             dbtype = AssemblyConfiguration.DBType();
-            con = new SqlConnection(AssemblyConfiguration.ConnectionString(dbtype));
             if (dbtype.Equals("MySQL")) { msql = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype)); }
-            else { sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype)); }
+            else { con = new SqlConnection(AssemblyConfiguration.ConnectionString(dbtype)); sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype)); }
         }
 
         public int UploadDocument(Document theDocument)
@@ -40,6 +39,15 @@ namespace EMSWS
             try
             {
                 int ActionStatus = -1;
+                if (dbtype.Equals("MySQL"))
+                {
+                    msql.Open();
+                    return msql.Execute("INSERT INTO eDocument (do_title, do_doc, do_type, do_createdBy, do_createDate, do_modifiedBy, do_modifyDate, "
+                        + "do_se_id, do_gr_id, do_cl_id, do_of_id, do_su_id, do_status) VALUES (@p0, @p1, @p2, @p3, now(), @p4, now(), @p5, @p6, @p7, @p8, @p9, @p10)",
+                        theDocument.DocumentTitle, theDocument.DocumentBody, theDocument.DocumentType, theDocument.DocumentCreatedBy, theDocument.DocumentModifiedBy,
+                        theDocument.DocumentSemesterID, theDocument.DocumentGradeID, theDocument.DocumentClassID, theDocument.DocumentOfferID,
+                        theDocument.DocumentSubjectID, theDocument.DocumentStatus);
+                }
                 // The command is tied to the shared connection, and the finally block closes that
                 // connection whatever the outcome, so each call leaves it closed for the next one.
                 SqlCommand comm = new SqlCommand("uSP_UploadDocument", con);
@@ -72,7 +80,8 @@ namespace EMSWS
             }
             finally
             {
-                con.Close();
+                if (dbtype.Equals("MySQL")) { msql.Close(); }
+                else { con.Close(); }
             }
         }
         public int UpdateDocument(Document theDocument, int type)
@@ -82,7 +91,14 @@ namespace EMSWS
                 int ActionStatus = -1;
                 // type 1 replaces title, type, body and status through the stored procedure, while
                 // every other value changes only status and modifier.
-                if (type == 1)
+                if (type == 1 && dbtype.Equals("MySQL"))
+                {
+                    msql.Open();
+                    ActionStatus = msql.Execute("UPDATE eDocument SET do_title = @p1, do_type = @p2, do_doc = @p3, do_modifiedBy = @p4, do_modifyDate = @p5, "
+                        + "do_status = @p6 WHERE do_id = @p0", theDocument.DocumentID, theDocument.DocumentTitle, theDocument.DocumentType,
+                        theDocument.DocumentBody, theDocument.DocumentModifiedBy, DateTime.Now, theDocument.DocumentStatus);
+                }
+                else if (type == 1)
                 {
                     SqlCommand comm = new SqlCommand("uSP_UpdateDocument", con);
                     comm.CommandType = CommandType.StoredProcedure;
@@ -128,8 +144,9 @@ namespace EMSWS
             }
             finally
             {
-                // Only the shared connection is closed here, whichever path ran.
-                con.Close();
+                // SQL Server: only the shared connection is closed here, whichever path ran.
+                if (dbtype.Equals("MySQL")) { msql.Close(); }
+                else { con.Close(); }
             }
         }
                

@@ -1267,7 +1267,8 @@ namespace EMSWS
                 strSQL = string.Empty;
                 // The semester label and class name are joined as "semester - name". The alias
                 // spelling is read back unchanged further below, so both must change together.
-                strSQL += "select se_semester + ' - ' + cl_name as SemesrerClassName ";
+                if (dbtype.Equals("MySQL")) strSQL += "select concat(se_semester, ' - ', cl_name) as SemesrerClassName ";
+                else strSQL += "select se_semester + ' - ' + cl_name as SemesrerClassName ";
                 strSQL += "from eSemester ";
                 strSQL += "Left outer join eClass ON se_id = cl_se_id ";
                 strSQL += "WHERE cl_id = {0} ";

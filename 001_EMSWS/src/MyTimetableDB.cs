@@ -185,6 +185,8 @@ namespace EMSWS
                 if (dbtype.Equals("MySQL"))
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    strSQL = strSQL.Replace("cl_name + ' - ' + su_name", "concat(cl_name, ' - ', su_name)");
                     ds = msql.Query(strSQL, SemesterID, TeacherID);
                 }
                 else
@@ -357,6 +359,8 @@ namespace EMSWS
                 if (dbtype.Equals("MySQL"))
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    strSQL = strSQL.Replace("su_name + ' - ' + em_name", "concat(su_name, ' - ', em_name)");
                     ds = msql.Query(strSQL, TimetableID);
                 }
                 else

@@ -24,8 +24,24 @@ namespace EMSWS
 
         public int AddStudentPhoto(int StudentID, Byte[] content)
         {
-            // Always opens a SQL Server connection from the "SQL" connection string, whatever
-            // DBType is configured.
+            if (dbtype.Equals("MySQL"))
+            {
+                try
+                {
+                    msql.Open();
+                    return msql.Execute("insert into eStudentPhoto (sp_st_id, sp_photo) values (@p0, @p1)", StudentID, content);
+                }
+                catch (Exception ex)
+                {
+                    LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+                    return -1;
+                }
+                finally
+                {
+                    msql.Close();
+                }
+            }
+            // SQL Server: opens its own connection from the "SQL" connection string.
             System.Data.SqlClient.SqlConnection sqlConnection1 = new System.Data.SqlClient.SqlConnection(AssemblyConfiguration.ConnectionString("SQL"));
             // Open sits outside the try, so a connection failure reaches the caller as an
             // exception instead of -1.
@@ -56,6 +72,23 @@ namespace EMSWS
 
         public int UpdateStudentPhoto(int StudentID, Byte[] content)
         {
+            if (dbtype.Equals("MySQL"))
+            {
+                try
+                {
+                    msql.Open();
+                    return msql.Execute("Update eStudentPhoto set sp_photo = @p1 WHERE sp_st_id = @p0 ", StudentID, content);
+                }
+                catch (Exception ex)
+                {
+                    LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+                    return -1;
+                }
+                finally
+                {
+                    msql.Close();
+                }
+            }
 
             System.Data.SqlClient.SqlConnection sqlConnection1 = new System.Data.SqlClient.SqlConnection(AssemblyConfiguration.ConnectionString("SQL"));
             sqlConnection1.Open();

@@ -166,7 +166,8 @@ namespace EMSWS
 		            // The ti_type label comes from the resource keys and is quoted through
 		            // SqlText, because the text is embedded as a literal. Only type 0 replaces
 		            // ti_type with this label; types 1 and 2 return the raw value.
-		            SQL += "ti_type = case when HD.ti_type = 1 then '"+SqlText(Helper.GetValueByKey("6.Main"))+"' else '"+SqlText(Helper.GetValueByKey("7.Additional"))+"' end ";
+		            if (dbtype == "MySQL") SQL += "case when HD.ti_type = 1 then '"+SqlText(Helper.GetValueByKey("6.Main"))+"' else '"+SqlText(Helper.GetValueByKey("7.Additional"))+"' end as ti_type ";
+		            else SQL += "ti_type = case when HD.ti_type = 1 then '"+SqlText(Helper.GetValueByKey("6.Main"))+"' else '"+SqlText(Helper.GetValueByKey("7.Additional"))+"' end ";
                     SQL += "from ";
                     SQL += "(select ti_id, se_semester, cl_name, em_name as teacher, ti_staWeek, ti_endWeek, ti_type, ti_note ";
                     SQL += "from eSemester ";
@@ -567,6 +568,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    SQL = SQL.Replace("su_name + ' - ' + em_name", "concat(su_name, ' - ', em_name)");
                     Dtable = msql.Query(SQL, TimetableID);
                 }
                 else
@@ -742,7 +745,8 @@ namespace EMSWS
                 if (Helper.GetValueByKey("Language") == "cn")
                 {
                     SQL += "select se_semester, cl_name, em_name, st_number, st_name, st_dob, st_sex, st_phone, ";
-                    SQL += "sd_type = case when sd_type = 'S' then '"+SqlText(Helper.GetValueByKey("4.Stay"))+"' else '"+SqlText(Helper.GetValueByKey("5.Home"))+"' end ";
+                    if (dbtype == "MySQL") SQL += "case when sd_type = 'S' then '"+SqlText(Helper.GetValueByKey("4.Stay"))+"' else '"+SqlText(Helper.GetValueByKey("5.Home"))+"' end as sd_type ";
+                    else SQL += "sd_type = case when sd_type = 'S' then '"+SqlText(Helper.GetValueByKey("4.Stay"))+"' else '"+SqlText(Helper.GetValueByKey("5.Home"))+"' end ";
                 }
                 else
                 {
@@ -1049,6 +1053,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: LIMIT instead of TOP; range is a reserved word
+                    SQL = SQL.Replace(" range", " `range`").Replace("TOP 10 ", "").Replace("order by ord ", "order by ord LIMIT 10 ");
                     Dtable = msql.Query(SQL, AssignmentID);
                 }
                 else
@@ -1332,6 +1338,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    SQL = SQL.Replace("cl_name + ' - ' + su_name", "concat(cl_name, ' - ', su_name)");
                     Dtable = msql.Query(SQL, SemesterID, TeacherID);
                 }
                 else
@@ -1750,6 +1758,8 @@ namespace EMSWS
                     msql.Open();
                     // The argument order must match the placeholders: {0} is GradeID, {1} is
                     // SubjectID and {2} is Restriction.
+                    // MariaDB: LIMIT instead of TOP
+                    if (type == 1 || type == 2) SQL = SQL.Replace("TOP {2} ", "") + "LIMIT @p2 ";
                     Dtable = msql.Query(SQL, GradeID, SubjectID, Restriction);
                 }
                 else
@@ -1866,6 +1876,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: LIMIT instead of TOP
+                    if (type == 1 || type == 2) SQL = SQL.Replace("TOP {1} ", "") + "LIMIT @p1 ";
                     Dtable = msql.Query(SQL, OfferID, Restriction, ClassID);
                 }
                 else
@@ -1996,6 +2008,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: LIMIT instead of TOP; range is a reserved word
+                    SQL = SQL.Replace(" range", " `range`").Replace("TOP 10 ", "").Replace("order by ord ", "order by ord LIMIT 10 ");
                     Dtable = msql.Query(SQL, GradeID, SubjectID);
                 }
                 else
@@ -2097,6 +2111,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: LIMIT instead of TOP; range is a reserved word
+                    SQL = SQL.Replace(" range", " `range`").Replace("TOP 10 ", "").Replace("order by ord ", "order by ord LIMIT 10 ");
                     Dtable = msql.Query(SQL, OfferID);
                 }
                 else
@@ -2282,6 +2298,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    SQL = SQL.Replace("pa_name + ' ' + pa_title", "concat(pa_name, ' ', pa_title)").Replace("pa_title + ' ' + pa_name", "concat(pa_title, ' ', pa_name)");
                     Dtable = msql.Query(SQL, ClassID);
                 }
                 else
@@ -2530,6 +2548,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    SQL = SQL.Replace("ca_code + ' ' + ca_name", "concat(ca_code, ' ', ca_name)");
                     Dtable = msql.Query(SQL, CategoryID, RoomID);
                 }
                 else
@@ -2592,6 +2612,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    SQL = SQL.Replace("'No. ' + ro_number", "concat('No. ', ro_number)");
                     Dtable = msql.Query(SQL, RoomID, BookDate);
                 }
                 else
@@ -2701,6 +2723,8 @@ namespace EMSWS
                 if (dbtype == "MySQL")
                 {
                     msql.Open();
+                    // MariaDB: '+' adds numbers, concat() joins the texts
+                    SQL = SQL.Replace("pa_name + ' ' + pa_title", "concat(pa_name, ' ', pa_title)").Replace("pa_title + ' ' + pa_name", "concat(pa_title, ' ', pa_name)");
                     Dtable = msql.Query(SQL, ClassID, StudentStudentIDList);
                 }
                 else

@@ -9,7 +9,7 @@ using System.Configuration;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://www.timetable-services.example")]
+	[WebService(Namespace="http://www.torveZa.com")]
 	public class UserWS : System.Web.Services.WebService
 	{
 		public UserWS()
@@ -51,7 +51,7 @@ namespace EMSWS
 			UserDB aMan = new UserDB();
 			string UserID = aMan.GetUserID(userName, password);
 			
-			if (UserID == string.Empty)
+			if (string.IsNullOrEmpty(UserID))
 			{
 				return null;
 			}			
