@@ -6,5 +6,11 @@ cd "$(dirname "$0")/.."
 scripts/install.sh
 dotnet build EMS.sln
 scripts/db-start.sh
-trap 'scripts/db-stop.sh' EXIT
-xvfb-run -a dotnet test EMS.sln --no-build
+trap 'scripts/stop.sh' EXIT
+scripts/start.sh
+# One test project at a time: several of them write the school row (syscon) of the one database.
+status=0
+for project in tests/*/*.Tests.csproj; do
+  xvfb-run -a dotnet test "$project" --no-build || status=1
+done
+exit $status

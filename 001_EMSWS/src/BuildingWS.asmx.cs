@@ -7,7 +7,7 @@ namespace EMSWS
 	using System.Data;
 	using System.Web.Security;
 
-	[WebService(Namespace="http://www.buildingservice.example")]
+	[WebService(Namespace="http://www.torveZa.com")]
 	public class BuildingWS : System.Web.Services.WebService
 	{
 		public BuildingWS()

@@ -6,7 +6,7 @@ using System.Web.Services;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://www.iWELSARIO.com")]
+	[WebService(Namespace="http://www.selvanex.cjb.net")]
 	public class CustomerWS : System.Web.Services.WebService
 	{
 		private System.ComponentModel.IContainer components = null;

@@ -5,7 +5,7 @@ using System.Web.Services;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://www.iWELSARIO.example")]
+	[WebService(Namespace="http://www.torveZa.com")]
 
 	public class GradeWS : System.Web.Services.WebService
 	{

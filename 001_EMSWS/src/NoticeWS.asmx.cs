@@ -9,7 +9,7 @@ using ALDA_Lib;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://services.example")]
+	[WebService(Namespace="http://www.noticeservice.example")]
 	public class NoticeWS : System.Web.Services.WebService
 	{
 		private System.ComponentModel.IContainer components = null;

@@ -11,7 +11,7 @@ namespace EMSWS
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
 
-    [WebService(Namespace = "http://www.iWELSARIO.example")]
+    [WebService(Namespace="http://www.torveZa.com")]
 
     public class ReportWS : System.Web.Services.WebService
     {

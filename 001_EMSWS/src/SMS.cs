@@ -13,6 +13,7 @@ namespace EMSWS
 		public SMS()
 		{
 			mg = new EMSWS.SMSWR.SmsGatewayService();
+			mg.Url = System.Configuration.ConfigurationSettings.AppSettings["SMS.Url"] ?? mg.Url;
 		}
 
 		public void TestSMS()

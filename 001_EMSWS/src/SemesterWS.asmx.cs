@@ -10,7 +10,7 @@ namespace EMSWS
     using System.Web.UI.WebControls;
     using System.Web.UI.HtmlControls;
 
-    [WebService(Namespace = "http://www.iWELSARIO.example")]
+    [WebService(Namespace="http://www.torveZa.com")]
 
     public class SemesterWS : System.Web.Services.WebService
     {

@@ -8,7 +8,7 @@ namespace EMSWS
 	/// <summary>
 	/// Summary description for StudentWS.
 	/// </summary>
-	[WebService( Namespace = "http://www.schoolservice.example" )]
+	[WebService( Namespace="http://www.torveZa.com" )]
 	public class StudentWS : System.Web.Services.WebService
 	{
 		private System.ComponentModel.IContainer components = null;

@@ -11,7 +11,7 @@ using System.Configuration;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://www.school-services.example")]
+	[WebService(Namespace="http://www.torveZa.com")]
 	public class SubjectWS : System.Web.Services.WebService
 	{
 		/// <summary>

@@ -7,7 +7,7 @@ using System.Web.Services;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://www.timetable-services.example")]
+	[WebService(Namespace="http://www.torveZa.com")]
 	public class TimetableWS : System.Web.Services.WebService
 	{
 		public TimetableWS()

@@ -6,7 +6,7 @@ using System.Web.Services;
 
 namespace EMSWS
 {
-	[WebService(Namespace="http://www.timetable-services.example")]
+	[WebService(Namespace="http://www.torveZa.com")]
 	public class UnitWS : System.Web.Services.WebService
 	{
 		public UnitWS()

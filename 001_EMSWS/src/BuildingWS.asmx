@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="BuildingWS.asmx.cs" Class="EMSWS.BuildingWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="ClassWS.asmx.cs" Class="EMSWS.ClassWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="CustomerWS.asmx.cs" Class="EMSWS.CustomerWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="EmployeeWS.asmx.cs" Class="EMSWS.EmployeeWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="FeeWS.asmx.cs" Class="EMSWS.FeeWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="GradeWS.asmx.cs" Class="EMSWS.GradeWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="NoticeWS.asmx.cs" Class="EMSWS.NoticeWS" %>

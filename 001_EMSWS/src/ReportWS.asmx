@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="ReportWS.asmx.cs" Class="EMSWS.ReportWS" %>

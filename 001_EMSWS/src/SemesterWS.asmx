@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="SemesterWS.asmx.cs" Class="EMSWS.SemesterWS" %>

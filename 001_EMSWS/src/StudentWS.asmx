@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="StudentWS.asmx.cs" Class="EMSWS.StudentWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="SubjectWS.cs" Class="EMSWS.SubjectWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="TimetableWS.asmx.cs" Class="EMSWS.TimetableWS" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="UnitWS.asmx.cs" Class="EMSWS.UnitWS" %>

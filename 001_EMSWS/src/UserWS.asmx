@@ -1,0 +1,1 @@
+<%@ WebService Language="c#" Codebehind="UserWS.asmx.cs" Class="EMSWS.UserWS" %>
