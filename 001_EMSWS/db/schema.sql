@@ -13,7 +13,7 @@ CREATE TABLE `eAccident` (
   `ad_createDate` DATETIME NULL,
   `ad_modifiedBy` INT NULL,
   `ad_modifyDate` DATETIME NULL,
-  `ad_status` INT NULL,
+  `ad_status` INT NULL DEFAULT 1,
   PRIMARY KEY (`ad_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -85,7 +85,7 @@ CREATE TABLE `eCategory` (
   `ca_code` VARCHAR(255) NULL,
   `ca_name` VARCHAR(255) NULL,
   `ca_note` VARCHAR(255) NULL,
-  `ca_status` INT NULL,
+  `ca_status` INT NULL DEFAULT 1,
   PRIMARY KEY (`ca_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -99,7 +99,7 @@ CREATE TABLE `eClass` (
   `cl_ro_id` INT NULL,
   `cl_em_id` INT NULL,
   `cl_note` VARCHAR(255) NULL,
-  `cl_status` INT NULL,
+  `cl_status` INT NULL DEFAULT 1,
   PRIMARY KEY (`cl_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -377,7 +377,7 @@ CREATE TABLE `ePayment` (
   `pm_st_id` INT NULL,
   `pm_se_id` INT NULL,
   `pm_total` DECIMAL(12,2) NULL,
-  `pm_cn_id` INT NULL,
+  `pm_cn_id` INT NULL DEFAULT -1,
   `pm_createDate` DATETIME NULL,
   `pm_createdBy` INT NULL,
   `pm_modifyDate` DATETIME NULL,
@@ -443,7 +443,7 @@ CREATE TABLE `eResult` (
   `re_score` DOUBLE NULL,
   `re_comments` VARCHAR(255) NULL,
   `re_submitDate` DATETIME NULL,
-  `re_receiver` INT NULL,
+  `re_receiver` INT NULL DEFAULT 0,
   `re_createDate` DATETIME NULL,
   `re_createdBy` INT NULL,
   `re_modifyDate` DATETIME NULL,

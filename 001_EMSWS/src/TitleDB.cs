@@ -248,7 +248,7 @@ namespace EMSWS
                 if (dbtype.Equals("MySQL"))
                 {
                     msql.Open();
-                    result = msql.Execute(sqlText, TitleID);
+                    result = msql.Execute("DELETE FROM eTitle WHERE tl_id = @p0", TitleID);
                 }
                 else
                 {

@@ -20,5 +20,15 @@ namespace EMSWS.Tests
             Assert.Equal(1, db.UpdateDocument(doc, 1));
             Assert.Equal(new byte[] { 9, 8 }, new Document(db.GetDocumentDetails(id).Tables[0].Rows[0]).DocumentBody);
         }
+
+        [Fact]
+        public void StudentPhotoIsStoredAndReadBack()
+        {
+            int st = D3Rows.Insert("INSERT INTO eStudent (st_name, st_status) VALUES ('Photo', 1)");
+            StudentPhotoDB db = new StudentPhotoDB();
+            Assert.Equal(1, db.AddStudentPhoto(st, new byte[] { 0, 92, 39, 255 }));
+            Assert.Equal(1, db.UpdateStudentPhoto(st, new byte[] { 7, 0 }));
+            Assert.Equal(new byte[] { 7, 0 }, new StudentPhoto(db.GetStudentPhoto(st).Tables[0].Rows[0]).SPPhoto);
+        }
     }
 }
