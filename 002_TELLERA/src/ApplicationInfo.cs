@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using TELLERA.Data;
 using TELLERA;
 
 namespace TELLERA {

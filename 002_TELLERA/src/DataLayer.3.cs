@@ -7,7 +7,6 @@ namespace TELLERA
 	using System.Web.Mail;
 	using Microsoft.Win32;
 	using CrystalDecisions.Windows.Forms;
-	using SourceGrid2.Cells.Editors;
 	using SourceGrid2.Cells;
 	using ComboBox = System.Windows.Forms.ComboBox;
 		

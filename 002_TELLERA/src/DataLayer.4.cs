@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 
-using TELLERA.AuthenticationWR;
-using TELLERA.FeeManagementWR;
 using TELLERA.UserWR;
 using TELLERA.StudentWR;
-using TELLERA.ScholarshipWR;
-using TELLERA.PendingWR;
 using ALDA_Lib;
 
 namespace TELLERA

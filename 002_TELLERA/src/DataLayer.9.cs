@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using WELSARIO_Lib;
+using ALDA_Lib;
 
 namespace TELLERA
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using WELSARIO_Lib;
+using ALDA_Lib;
 
 namespace TELLERA
 {

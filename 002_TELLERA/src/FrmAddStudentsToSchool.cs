@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using TELLERA.ClassWR;
 using TELLERA.StudentWR;
-using TELLERA.StudyMethodWR;
 #endregion
 
 namespace TELLERA

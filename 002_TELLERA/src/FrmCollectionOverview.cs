@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using WELSARIO_Lib;
+using ALDA_Lib;
 
 
 namespace TELLERA

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using WELSARIO_Lib;
+using ALDA_Lib;
 using TELLERA.StudentWR;
 
 namespace TELLERA

@@ -4,17 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TELLERA;
 using TELLERA.ClassWR;
-using TELLERA.OfferDayWR;
-using TELLERA.OfferTypeWR;
-using TELLERA.OfferPeriodWR;
-using TELLERA.RoomWR;
-using TELLERA.SCWR;
 using TELLERA.SemesterWR;
 using TELLERA.SubjectWR;
 using TELLERA.StudentWR;
-using TELLERA.TeacherWR;
-using TELLERA.ExamWR;
-using ALDA.Utility;
 using Microsoft.Win32;
 
 namespace TELLERA

@@ -5,7 +5,6 @@ namespace TELLERA
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using ALDA_Lib;
-	using crystalReport;
 
 	/// <summary>
 	/// Dialog used to view and modify the properties of a semester.

@@ -180,48 +180,48 @@ namespace TELLERA
             BarItem curve = myPane.AddBar(Helper.GetValueByKey("Global.Male"), xM, yM, Color.RoyalBlue);
             curve.Bar.Fill = new Fill(Color.RoyalBlue, Color.White, Color.RoyalBlue);
    
-            myPane.ClusterScaleWidth = 100;
+            myPane.BarSettings.ClusterScaleWidth = 100;
             // Stack draws the female bar on top of the male bar at the same x.
-            myPane.BarType = BarType.Stack;
+            myPane.BarSettings.Type = BarType.Stack;
 
             // female
             curve = myPane.AddBar(Helper.GetValueByKey("Global.Female"), xF, yF, Color.Red);
             curve.Bar.Fill = new Fill(Color.Red, Color.White, Color.Red);
 
-            myPane.ClusterScaleWidth = 100;
-            myPane.BarType = BarType.Stack;
+            myPane.BarSettings.ClusterScaleWidth = 100;
+            myPane.BarSettings.Type = BarType.Stack;
 
             // assign labels
             myPane.XAxis.Scale.TextLabels = labels;
             // Text axis: labels[i] appears under slot i instead of the numbers 100, 200 and so on.
             myPane.XAxis.Type = AxisType.Text;
 
-            myPane.XAxis.ScaleFontSpec.Angle = 65;
-            myPane.XAxis.ScaleFontSpec.Size = 8;
+            myPane.XAxis.Scale.FontSpec.Angle = 65;
+            myPane.XAxis.Scale.FontSpec.Size = 8;
 
             // fill the pane
-            myPane.PaneFill = new Fill(Color.WhiteSmoke, Color.Lavender, 0.0f);
-            myPane.AxisFill = new Fill( Color.FromArgb( 255, 255, 245 ), Color.FromArgb( 255, 255, 190 ), 90F );
+            myPane.Fill = new Fill(Color.WhiteSmoke, Color.Lavender, 0.0f);
+            myPane.Chart.Fill = new Fill( Color.FromArgb( 255, 255, 245 ), Color.FromArgb( 255, 255, 190 ), 90F );
 
             // show grids
-            myPane.XAxis.IsShowGrid = true;
-            myPane.YAxis.IsShowGrid = true;
+            myPane.XAxis.MajorGrid.IsVisible = true;
+            myPane.YAxis.MajorGrid.IsVisible = true;
 
             // The top is the largest stacked total, so the tallest bar touches the top of the
             // axis.
-            myPane.YAxis.Max = max;
+            myPane.YAxis.Scale.Max = max;
 
 
             // add a note
-            BoxItem note = new BoxItem( new RectangleF( 0, 110, 1200, 10 ),
+            BoxObj note = new BoxObj( 0, 110, 1200, 10,
                 Color.Empty,
                 Color.FromArgb( 225, 245, 225 ) );
 
             note.Location.CoordinateFrame = CoordType.PaneFraction;
             note.Location.AlignH = AlignH.Left;
             note.Location.AlignV = AlignV.Top;
-            note.ZOrder = ZOrder.C_BehindAxis;
-            myPane.GraphItemList.Add( note );
+            note.ZOrder = ZOrder.D_BehindAxis;
+            myPane.GraphObjList.Add( note );
 
 
             // Scales are computed from everything set above, so this runs last before the labels.
@@ -275,7 +275,7 @@ namespace TELLERA
                 // This shrinks the area by 10 per side, so a 632x398 client area gives a 612x378
                 // pane at (10,10).
                 rect.Inflate(-10, -10);
-                myPane.PaneRect = rect;
+                myPane.Rect = rect;
             }
         }
     }

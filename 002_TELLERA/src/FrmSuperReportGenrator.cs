@@ -6,10 +6,7 @@ using System.Resources;
 using TELLERA.SubjectWR;
 using TELLERA.GradeWR;
 using TELLERA.StudentWR;
-using TELLERA.ParantWR;
-using TELLERA.TeacherWR;
 using TELLERA.SemesterWR;
-using TELLERA.StudentSemesterWR;
 
 namespace TELLERA
 {

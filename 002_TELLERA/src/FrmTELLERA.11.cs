@@ -700,6 +700,7 @@ namespace TELLERA
             // theParent is passed through to the room dialog, which the other property dialogs do
             // not receive.
             FrmRoomProperty frm = new FrmRoomProperty(m_aDataLayer, RID, theParent);
+            frm.JoinMenus(contextMenuRoomClass, contextMenuStudentRoom);
 
             DialogResult DR = frm.ShowDialog();
             this.Refresh();

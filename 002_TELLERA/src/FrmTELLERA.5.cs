@@ -38,7 +38,7 @@ namespace TELLERA
 						// The timeout setting is parsed with Convert.ToInt16, so it must be a
 						// whole number from -32768 to 32767. A missing or non-numeric value throws
 						// and ends in the catch block before any page is opened.
-						if (WELSARIO_Lib.Com.IsInternetConnected(supportURL, Convert.ToInt16(timeoutSeconds)) == true)
+						if (ALDA_Lib.Com.IsInternetConnected(supportURL, Convert.ToInt16(timeoutSeconds)) == true)
 						{
 							// welcomeURL is a field, not a local. Once the support site has
 							// answered, it stays the fallback for later "SW" and "HP" selections
@@ -70,7 +70,7 @@ namespace TELLERA
 
 						if (subKey != null)
 						{					
-							myURL = (string)subKey.GetValue("URL");
+							myURL = (string)subKey.GetValue("URL", string.Empty);
 
 							if (!myURL.StartsWith("http://"))
 								myURL = "http://" + myURL;
@@ -81,7 +81,7 @@ namespace TELLERA
 						// If the stored site does not answer within the timeout, the page falls
 						// back to welcomeURL. That may be the support or help address set by an
 						// earlier "EM" or "HP" selection.
-						if (WELSARIO_Lib.Com.IsInternetConnected(myURL, Convert.ToInt16(Helper.GetValueByKey("Global.TimeoutSeconds"))) == false)
+						if (ALDA_Lib.Com.IsInternetConnected(myURL, Convert.ToInt16(Helper.GetValueByKey("Global.TimeoutSeconds"))) == false)
 						{
 							myURL = welcomeURL;
 						}
@@ -97,7 +97,7 @@ namespace TELLERA
 						SwitchRightPanel(tag);
 						string helpURL = Helper.GetValueByKey("Global.HelpURL");
 
-						if (WELSARIO_Lib.Com.IsInternetConnected(helpURL, Convert.ToInt16(Helper.GetValueByKey("Global.TimeoutSeconds"))) == true)
+						if (ALDA_Lib.Com.IsInternetConnected(helpURL, Convert.ToInt16(Helper.GetValueByKey("Global.TimeoutSeconds"))) == true)
 						{
 							// This overwrites the same shared welcomeURL field as the "EM" case.
 							// The last reachable one of the two becomes the fallback for the
@@ -634,7 +634,7 @@ namespace TELLERA
 
 						listView1.ContextMenu = contextMenuTitle;
 						contextMenuTitle.MenuItems[0].Text = Helper.GetValueByKey("FrmTELLERA.contextMenuTitle.mItemAddNewTitle");
-						contextMenuTitle.MenuItems[1].Text = "";
+						contextMenuTitle.MenuItems[1].Text = Helper.GetValueByKey("FrmTELLERA.contextMenuTitle.mItemDeleteTitle");
 						lblTitle.Text = Helper.GetTitleMessage(this.listView1.Items.Count);
 						this.Cursor = Cursors.Default;				
 						ShowLoadTime();	
@@ -651,7 +651,7 @@ namespace TELLERA
 
 						listView1.ContextMenu = contextMenuRelationship;
 						contextMenuRelationship.MenuItems[0].Text = Helper.GetValueByKey("FrmTELLERA.contextMenuRelationship.mItemAddRelationship");
-						contextMenuRelationship.MenuItems[1].Text = "";
+						contextMenuRelationship.MenuItems[1].Text = Helper.GetValueByKey("FrmTELLERA.contextMenuRelationship.mItemDeleteRelationship");
 						this.lblTitle.Text = Helper.GetTitleMessage(this.listView1.Items.Count);
 						this.Cursor = Cursors.Default;				
 						ShowLoadTime();	
@@ -1056,7 +1056,7 @@ namespace TELLERA
 				// Every failure in this handler ends here. It is written to the log and not
 				// rethrown, and the user sees no message. Steps already done before the throw,
 				// such as the cursor, the panel switch or the title, stay as they were left.
-				WELSARIO_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
 			}
 		}
 	}

@@ -183,7 +183,7 @@ namespace TELLERA
             {
                 // Any failure while filling the list is logged and swallowed, so the list can be
                 // left partly filled.
-                WELSARIO_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+                ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
             }
         }
 
@@ -829,7 +829,7 @@ namespace TELLERA
             }
             catch (System.Exception xc)
             {
-                WELSARIO_Lib.LogError.Write(xc.Message + "\r\n" + xc.StackTrace);
+                ALDA_Lib.LogError.Write(xc.Message + "\r\n" + xc.StackTrace);
             }
         }
         #endregion
@@ -899,7 +899,7 @@ namespace TELLERA
             }
             catch (System.Exception xc)
             {
-                WELSARIO_Lib.LogError.Write(xc.Message + "\r\n" + xc.StackTrace);
+                ALDA_Lib.LogError.Write(xc.Message + "\r\n" + xc.StackTrace);
             }
         }
         #endregion

@@ -3,7 +3,6 @@ namespace TELLERA
     using ALDA_Lib;
     using TELLERA.BuildingWR;
     using TELLERA.FeeWR;
-    using TELLERA.Helpers;
     using TELLERA.NoticeWR;
     using System;
     using System.Drawing;

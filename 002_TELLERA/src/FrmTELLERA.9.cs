@@ -1,14 +1,11 @@
 using ALDA_Lib;
 using TELLERA.ClassWR;
-using TELLERA.DashBoardWR;
 using TELLERA.EmployeeWR;
-using TELLERA.MarkWR;
 using TELLERA.NoticeWR;
 using TELLERA.StudentWR;
 using SubjectWR = TELLERA.SubjectWR;
 using TELLERA.TimetableWR;
 using TELLERA.UserWR;
-using TELLERA.Properties;
 using System;
 using System.Windows.Forms;
 

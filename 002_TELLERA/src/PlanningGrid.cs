@@ -5,6 +5,7 @@ using System.Xml;
 
 using SourceGrid2;
 using SourceGrid2.VisualModels;
+using VisualModels = SourceGrid2.VisualModels;
 using SourceGrid2.Cells;
 using SourceGrid2.Cells.Real;
 using SourceLibrary.Drawing;

@@ -137,28 +137,28 @@ namespace TELLERA
             
             curve.Bar.Fill = new ZedGraph.Fill(Color.RoyalBlue, Color.White, Color.RoyalBlue);
             
-            myPane.ClusterScaleWidth = 100;
-            myPane.BarType = ZedGraph.BarType.Cluster;
+            myPane.BarSettings.ClusterScaleWidth = 100;
+            myPane.BarSettings.Type = ZedGraph.BarType.Cluster;
 
             // Labels are shown in row order, so label i names the bar at xM[i].
             myPane.XAxis.Scale.TextLabels = labels;
             
             myPane.XAxis.Type = ZedGraph.AxisType.Text;
-            myPane.XAxis.ScaleFontSpec.Angle = 65;
-            myPane.XAxis.ScaleFontSpec.Size = 8;
+            myPane.XAxis.Scale.FontSpec.Angle = 65;
+            myPane.XAxis.Scale.FontSpec.Size = 8;
 
-            myPane.PaneFill = new ZedGraph.Fill(Color.WhiteSmoke, Color.Lavender, 0F);
+            myPane.Fill = new ZedGraph.Fill(Color.WhiteSmoke, Color.Lavender, 0F);
 
-            myPane.AxisFill = new ZedGraph.Fill(Color.FromArgb(255, 255, 245), Color.FromArgb(255, 255, 190), 90F);
+            myPane.Chart.Fill = new ZedGraph.Fill(Color.FromArgb(255, 255, 245), Color.FromArgb(255, 255, 190), 90F);
 
-            myPane.XAxis.IsShowGrid = true;
-            myPane.YAxis.IsShowGrid = true;
+            myPane.XAxis.MajorGrid.IsVisible = true;
+            myPane.YAxis.MajorGrid.IsVisible = true;
 
             // This pins the axis top to the largest count, so the tallest bar reaches the top of
             // the axis.
-            myPane.YAxis.Max = max;
+            myPane.YAxis.Scale.Max = max;
 
-            ZedGraph.BoxItem box = new ZedGraph.BoxItem(new RectangleF(0, 110, 1200, 10), Color.Empty, Color.FromArgb(225, 245, 225));
+            ZedGraph.BoxObj box = new ZedGraph.BoxObj(0, 110, 1200, 10, Color.Empty, Color.FromArgb(225, 245, 225));
 			
 			// The box's rectangle is measured in axis scale units, not pixels, so it moves and
 			// stretches with the scales.
@@ -166,7 +166,7 @@ namespace TELLERA
             box.Location.AlignH = ZedGraph.AlignH.Left;
             box.Location.AlignV = ZedGraph.AlignV.Top;
             box.ZOrder = ZedGraph.ZOrder.D_BehindAxis;
-            myPane.GraphItemList.Add(box);
+            myPane.GraphObjList.Add(box);
 
             // Scale ranges are recalculated here, after every setting that affects them is in
             // place.
@@ -226,7 +226,7 @@ namespace TELLERA
                 System.Drawing.Rectangle rect = this.ClientRectangle;
                 // For example, a 632×414 client area gives a pane of 612×394 placed at (10,10).
                 rect.Inflate(-10, -10);
-                myPane.PaneRect = rect;
+                myPane.Rect = rect;
             }
         }
         #endregion

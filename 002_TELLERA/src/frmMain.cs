@@ -119,17 +119,15 @@ namespace TELLERA
             f = new FrmTELLERA(m_DataLayer, this);
             f.MdiParent = this;
             f.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            f.WindowState = FormWindowState.Maximized;
+            // Filled, not maximized: Mono shows a maximized MDI child under a copy of this menu, which
+            // would not see the Enabled changes made on connect and disconnect.
+            f.Dock = DockStyle.Fill;
             f.Show();
             f.Activate();
             // Relies on FrmTELLERA being the first and only MDI child at this point, so this yields
             // the form just shown.
             f = (FrmTELLERA)this.MdiChildren[0];
             MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgDefault");
-
-            // Applied after the child is shown, so a saved WindowState, Height and Width override
-            // the designer size.
-            LoadRegistrySettings();
 
             //initialize time display timer.
             InitializeTimer2();
@@ -380,7 +378,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // frmMain
             // 
@@ -983,6 +981,9 @@ namespace TELLERA
         {
             // Starts offline. A connection is made only through the Connect menu.
             this.ChangeOnlineStatus(false);
+            // Here, after the form's auto-scaling that runs before Load, so that a saved WindowState,
+            // Height and Width override the designer size without being scaled again at each start.
+            LoadRegistrySettings();
         }
         private void InitialiseUILanguage()
         {

@@ -333,6 +333,7 @@ namespace TELLERA
 			// 
 			this.mItemDeleteTitle.Index = 1;
 			this.mItemDeleteTitle.Text = "Delete Title";
+			this.mItemDeleteTitle.Click += new System.EventHandler(this.mItemDeleteTitle_Click);
 			// 
 			// contextMenuClass
 			// 
@@ -692,7 +693,7 @@ namespace TELLERA
 			// contextMenuFee
 			// 
 			this.contextMenuFee.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.mItemAddFee});
+            this.mItemAddFee, new System.Windows.Forms.MenuItem(Helper.GetValueByKey("FrmTELLERA.contextMenuFee.mItemDeleteFee"), new System.EventHandler(this.mItemDeleteFee_Click))});
 			// 
 			// mItemAddFee
 			// 
@@ -731,6 +732,7 @@ namespace TELLERA
 			// 
 			this.mItemDeleteRelationship.Index = 1;
 			this.mItemDeleteRelationship.Text = "Delete Relation";
+			this.mItemDeleteRelationship.Click += new System.EventHandler(this.mItemDeleteRelationship_Click);
 			// 
 			// contextMenuEmployee
 			// 
@@ -917,6 +919,7 @@ namespace TELLERA
 			// 
 			this.mItemRefresh.Index = 8;
 			this.mItemRefresh.Text = "Refresh";
+			this.mItemRefresh.Click += new System.EventHandler(this.mItemRefresh_Click);
 			// 
 			// mItemAddStudentsToList
 			// 
@@ -1310,6 +1313,56 @@ namespace TELLERA
 			((System.ComponentModel.ISupportInitialize)(this.axWebBrowser1)).EndInit();
 			this.ResumeLayout(false);
 
+		}
+
+		private void mItemDeleteTitle_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (listView1.Items.Count < 1)
+					return;
+				string sMsg = string.Format(Helper.GetValueByKey("FrmTELLERA.Message.msgDeleteTitle"), listView1.FocusedItem.SubItems[1].Text);
+				if (MessageBox.Show(sMsg, Helper.GetValueByKey("Global.AppName"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+				{
+					if (m_aDataLayer.DeleteTitle(Int32.Parse(listView1.FocusedItem.Tag.ToString())) > 0)
+					{
+						DisplayTitleListView();
+						lblTitle.Text = Helper.GetTitleMessage(listView1.Items.Count);
+						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
+					}
+					else
+						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful");
+				}
+			}
+			catch (Exception exc)
+			{
+				ALDA_Lib.LogError.Write(exc.Message + "\r\n" + exc.StackTrace);
+			}
+		}
+
+		private void mItemDeleteRelationship_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (listView1.Items.Count < 1)
+					return;
+				string sMsg = string.Format(Helper.GetValueByKey("FrmTELLERA.Message.msgDeleteRelationship"), listView1.FocusedItem.SubItems[1].Text);
+				if (MessageBox.Show(sMsg, Helper.GetValueByKey("Global.AppName"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+				{
+					if (m_aDataLayer.DeleteRelationship(Int32.Parse(listView1.FocusedItem.Tag.ToString())) > 0)
+					{
+						DisplayRelationshipListView();
+						lblTitle.Text = Helper.GetTitleMessage(listView1.Items.Count);
+						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
+					}
+					else
+						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful");
+				}
+			}
+			catch (Exception exc)
+			{
+				ALDA_Lib.LogError.Write(exc.Message + "\r\n" + exc.StackTrace);
+			}
 		}
 	}
 }

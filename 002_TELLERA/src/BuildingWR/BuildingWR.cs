@@ -8,7 +8,7 @@ namespace TELLERA.BuildingWR
     /// Renaming a field or changing the namespace means incoming elements no longer match, and the
     /// affected fields keep their defaults.
     /// </summary>
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class Building
     {
         public int BuildingID;
@@ -20,14 +20,14 @@ namespace TELLERA.BuildingWR
         public int BuildingStatus;
     }
 
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class Time
     {
         public int TimeID;
         public string TimeTime;
     }
 
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class Reservation
     {
         public int ReservationID;
@@ -49,7 +49,7 @@ namespace TELLERA.BuildingWR
         public string ReservationNote;
     }
 
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class Defect
     {
         public int DefectID;
@@ -65,7 +65,7 @@ namespace TELLERA.BuildingWR
         public int DefectStatus;
     }
 
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class RoomType
     {
         public int RoomTypeID;
@@ -73,7 +73,7 @@ namespace TELLERA.BuildingWR
         public decimal RoomTypeRent;
     }
 
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class Room
     {
         public int RoomID;
@@ -89,7 +89,7 @@ namespace TELLERA.BuildingWR
         public int RoomStatus;
     }
 
-	[XmlTypeAttribute(Namespace = "http://www.vendor.example")]
+	[XmlTypeAttribute(Namespace = "http://www.torveZa.com")]
 	public class MyFloor
 	{
 		public int FloorID;
@@ -100,7 +100,7 @@ namespace TELLERA.BuildingWR
 		public int FloorBuildingID;
 	}
 
-    [XmlTypeAttribute(Namespace="http://www.vendor.example")]
+    [XmlTypeAttribute(Namespace="http://www.torveZa.com")]
     public class Floor
     {
         public int FloorID;
@@ -111,7 +111,7 @@ namespace TELLERA.BuildingWR
         public int FloorBuildingID;
     }
 
-	[XmlTypeAttribute(Namespace = "http://www.vendor.example")]
+	[XmlTypeAttribute(Namespace = "http://www.torveZa.com")]
 	public class MyBuilding
 	{
 		public int BuildingID;

@@ -7,7 +7,7 @@ namespace TELLERA.NoticeWR
     /// XmlSerializer will not match the elements when reading or writing. Public field names become
     /// element names, so renaming a field changes what is sent over the wire.
     /// </summary>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class Notice
     {
         /// <summary>
@@ -38,14 +38,14 @@ namespace TELLERA.NoticeWR
         public Int32 NoticePriority = 0;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class Level
     {
         public Int32 LevelID = 0;
         public string LevelName;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class Accident
     {
         public Int32 AccidentID = 0;
@@ -63,14 +63,14 @@ namespace TELLERA.NoticeWR
         public Int32 AccidentStatus = 0;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class ItemStatus
     {
         public Int32 ItemStatusID = 0;
         public string ItemStatusName;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class Item
     {
         public Int32 ItemID = 0;
@@ -101,7 +101,7 @@ namespace TELLERA.NoticeWR
     /// This is kept as a separate XML type from Category, which has the same ID, code and name
     /// fields but also note and status.
     /// </summary>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class MyCategory
     {
         public Int32 CategoryID = 0;
@@ -112,7 +112,7 @@ namespace TELLERA.NoticeWR
         public decimal CategoryTotalCurrentValue = 0;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class Category
     {
         public Int32 CategoryID = 0;
@@ -126,7 +126,7 @@ namespace TELLERA.NoticeWR
     /// This is a separate XML type from Document. It carries no body, and its created-by and
     /// modified-by fields are strings, so one cannot be deserialized as the other.
     /// </summary>
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class MyDocument
     {
         public Int32 DocumentID = 0;
@@ -140,7 +140,7 @@ namespace TELLERA.NoticeWR
         public Int32 DocumentOwnerID = 0;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class Document
     {
         public Int32 DocumentID = 0;
@@ -164,7 +164,7 @@ namespace TELLERA.NoticeWR
         public Int32 DocumentStatus = 0;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class GradeSchool
     {
         public Int32 GSID = 0;
@@ -173,7 +173,7 @@ namespace TELLERA.NoticeWR
         public string GSRelativeSchoolName;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class RelativeSchool
     {
         public Int32 RelativeSchoolID = 0;
@@ -192,7 +192,7 @@ namespace TELLERA.NoticeWR
         public Int32 RelativeSchoolStatus = 0;
     }
 
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.service.example")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.noticeservice.example")]
     public class School
     {
         public string SchoolName;

@@ -15,7 +15,7 @@ namespace TELLERA.StudentWR
     /// become the XML type and element names, so renaming either changes the XML the service
     /// receives. Fields are written in declaration order.
     /// </summary>
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Student
 	{
 		public int StudentID;
@@ -60,7 +60,7 @@ namespace TELLERA.StudentWR
 		public decimal StudentTotal;
 		public string StudentPassword;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Behavior
 	{
 		public int BehaviorID;
@@ -78,14 +78,14 @@ namespace TELLERA.StudentWR
 		public System.DateTime BehaviorModifyDate;
 		public int BehaviorStatus;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
     public class AbsentRecord
 	{
 		public int AbsentTypeID;
 		public string AbsentType;
 		public int AbsentTotal;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class StudentPhoto
 	{
 		public int SPStudentID;
@@ -95,19 +95,19 @@ namespace TELLERA.StudentWR
         [System.Xml.Serialization.XmlElement(DataType = "base64Binary")]
 		public byte[] SPPhoto;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Relationship
 	{
 		public int RelationID;
 		public string Relation;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Title
 	{
 		public int TitleID;
 		public string TitleName;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Payment
 	{
 		public int PaymentID; 
@@ -122,7 +122,7 @@ namespace TELLERA.StudentWR
 		public int PaymentModifiedBy;
 		public int PaymentCollectionID;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Parent
 	{
 		public int ParentID;
@@ -146,13 +146,13 @@ namespace TELLERA.StudentWR
 		public string ParentNote;
 		public int ParentStatus;
 	}	
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class StudyStatus
 	{
 		public int StudyStatusID;
 		public string StudyStatusName;
 	}		
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class MyStudy
 	{
         public int StudyID;
@@ -166,7 +166,7 @@ namespace TELLERA.StudentWR
 		public string StudyStatus;
 		public decimal TotalScore;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class Study
 	{
 		public int StudyID;
@@ -184,13 +184,13 @@ namespace TELLERA.StudentWR
 		public System.DateTime StudyRegDate;
 		public decimal TotalScore;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class StudentStatus
 	{
 		public int StudentStatusID;
 		public string StudentStatusName;
 	}		
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
 	public class MyStudent
 	{
 		public int MyStudentID;
@@ -203,7 +203,7 @@ namespace TELLERA.StudentWR
 		public int MyStudyID;
 		public double MyDiscount;
 	}
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.iALDA.com")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.torveZa.com")]
     public class StudentTemp
     {
         /// <summary>

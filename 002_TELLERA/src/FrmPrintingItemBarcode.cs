@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+using CrystalDecisions.Shared;
+using CrystalDecisions.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+
+namespace TELLERA
+{
+	/// <summary>
+	/// Previews the barcode labels of the items of one category.
+	/// </summary>
+	public class FrmPrintingItemBarcode : System.Windows.Forms.Form
+	{
+		private CrystalReportViewer crystalReportViewer1;
+
+		DataLayer m_DataLayer = null;
+		private int CategoryID = -1;
+
+		public FrmPrintingItemBarcode(DataLayer dl, int CID)
+		{
+			InitializeComponent();
+
+			this.Text = Helper.GetTextByControl(this);
+
+			m_DataLayer = dl;
+			CategoryID = CID;
+			this.PreViewReport();
+		}
+
+		#region Windows Form Designer generated code
+		private void InitializeComponent()
+		{
+			this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+			this.SuspendLayout();
+			this.crystalReportViewer1.ActiveViewIndex = -1;
+			this.crystalReportViewer1.DisplayGroupTree = false;
+			this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.crystalReportViewer1.Name = "crystalReportViewer1";
+			this.crystalReportViewer1.ReportSource = null;
+			this.crystalReportViewer1.TabIndex = 0;
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(432, 350);
+			this.Controls.Add(this.crystalReportViewer1);
+			this.Name = "FrmPrintingItemBarcode";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Tag = "FrmTELLERA.contextMenuItem.mItemPrintingItemBarcode";
+			this.Text = "Printing Item Barcode";
+			this.ResumeLayout(false);
+		}
+		#endregion
+
+		private void PreViewReport()
+		{
+			this.Cursor = Cursors.WaitCursor;
+			FrmSplashProcessReport splash = new FrmSplashProcessReport();
+			splash.Show();
+
+			try
+			{
+				NoticeWR.Item[] theItems = m_DataLayer.GetItemListByCategory(CategoryID);
+				if (theItems != null)
+				{
+					DataSet ds = new DataSet();
+					DataTable dt = ds.Tables.Add("Item");
+					dt.Columns.Add("it_number");
+					dt.Columns.Add("it_barcode");
+					dt.Columns.Add("it_name");
+					foreach (NoticeWR.Item theItem in theItems)
+						dt.Rows.Add(theItem.ItemNumber, theItem.ItemBarcode, theItem.ItemName);
+
+					ReportDocument rpt = new ReportDocument();
+					string crystalPath = Application.StartupPath + Helper.GetValueByKey("ReportPath") + "rptItemBarcode.rpt";
+					rpt.Load(crystalPath, OpenReportMethod.OpenReportByTempCopy);
+					rpt.Database.Tables[0].SetDataSource(ds);
+					this.crystalReportViewer1.ReportSource = rpt;
+				}
+				else
+				{
+					MessageBox.Show(Helper.GetValueByKey("FrmReport.NoDataMessage"), Helper.GetValueByKey("Global.AppName"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					this.DialogResult = DialogResult.Abort;
+				}
+			}
+			catch(Exception ex)
+			{
+				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+			}
+
+			this.Cursor = Cursors.Default;
+			splash.Dispose();
+			this.WindowState = FormWindowState.Maximized;
+		}
+	}
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+using CrystalDecisions.Shared;
+using CrystalDecisions.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+
+namespace TELLERA
+{
+	/// <summary>
+	/// Previews the receipt of one payment, found by its transaction ID or, when that is empty, by PaymentID.
+	/// </summary>
+	public class FrmPrintingPaymentReceipt : System.Windows.Forms.Form
+	{
+		private CrystalReportViewer crystalReportViewer1;
+
+		DataLayer m_DataLayer = null;
+		private int SemesterID = -1;
+		private string TransID = string.Empty;
+		private int PaymentID = -1;
+		public FrmPrintingPaymentReceipt(DataLayer dl, int SID, string TID, int PID)
+		{
+			InitializeComponent();
+			this.Text = Helper.GetTextByControl(this);
+
+			m_DataLayer = dl;
+			SemesterID = SID;
+			TransID = TID;
+			PaymentID = PID;
+			this.PreViewReport();
+		}
+
+		#region Windows Form Designer generated code
+		private void InitializeComponent()
+		{
+			this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+			this.SuspendLayout();
+			this.crystalReportViewer1.ActiveViewIndex = -1;
+			this.crystalReportViewer1.DisplayGroupTree = false;
+			this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.crystalReportViewer1.Name = "crystalReportViewer1";
+			this.crystalReportViewer1.ReportSource = null;
+			this.crystalReportViewer1.TabIndex = 0;
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(424, 358);
+			this.Controls.Add(this.crystalReportViewer1);
+			this.Name = "FrmPrintingPaymentReceipt";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Tag = "FrmPayment.PaymentReceipt";
+			this.Text = "Payment Receipt";
+			this.ResumeLayout(false);
+		}
+		#endregion
+
+		/// <summary>
+		/// With no data the form tells so and its DialogResult is Abort.
+		/// </summary>
+		private void PreViewReport()
+		{
+			this.DialogResult = DialogResult.None;
+			this.Cursor = Cursors.WaitCursor;
+			FrmSplashProcessReport splash = new FrmSplashProcessReport();
+			splash.Show();
+
+			try
+			{
+				DataSet ds = m_DataLayer.GetPaymentDetails(SemesterID, TransID, PaymentID);
+				DataSet ds1 = m_DataLayer.GetReportHeader();
+				if (ds != null && ds1 != null)
+				{
+					ReportDocument rpt = new TELLERA_Reports.rptPaymentReceipt();
+					rpt.OpenSubreport(@"rptReportHeader.rpt").SetDataSource(ds1);
+					rpt.Database.Tables[0].SetDataSource(ds);
+					this.crystalReportViewer1.ReportSource = rpt;
+				}
+				else if (ds == null)
+				{
+					MessageBox.Show(Helper.GetValueByKey("FrmReport.NoDataMessage"), Helper.GetValueByKey("Global.AppName"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					this.DialogResult = DialogResult.Abort;
+				}
+			}
+			catch(Exception ex)
+			{
+				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+			}
+
+			this.Cursor = Cursors.Default;
+			splash.Dispose();
+			this.WindowState = FormWindowState.Maximized;
+		}
+	}
+}

@@ -1,0 +1,227 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ALDA_Lib;
+using TELLERA;
+using Xunit;
+
+namespace Client.Tests
+{
+	/// <summary>
+	/// The forms of subjects, offers, assignments, diary, attendance, documents and timetables,
+	/// filled and applied against the running server.
+	/// </summary>
+	public class ClientForms2Tests
+	{
+		static int Id(string sql, params object[] args)
+		{
+			MySqlClient db = new MySqlClient(MySqlClient.GetMySQLConnectionString("127.0.0.1:13306", "ems", "ems", "ems"));
+			try { return Convert.ToInt32(db.Query(sql + "; SELECT LAST_INSERT_ID()", args).Tables[0].Rows[0][0]); }
+			finally { db.Close(); }
+		}
+
+		static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+		static T F<T>(Form form, string name) { return ClientSession.Field<T>(form, name); }
+
+		/// <summary>Shows the form, presses the button and returns the texts of the message boxes.</summary>
+		static System.Collections.Generic.List<string> Press(Form form, string button = "btnApply")
+		{
+			form.Show();
+			return ClientSession.Click(form, button);
+		}
+
+		static int NewClass() { return Id("INSERT INTO eClass (cl_number, cl_name, cl_status) VALUES ('9Z', @p0, 1)", Unique("C")); }
+
+		static int NewOffer(int classID, string subject)
+		{
+			int subjectID = Id("INSERT INTO eSubject (su_name, su_em_id) VALUES (@p0, 0)", subject);
+			return Id("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_status, of_type, of_compulsory) VALUES (@p0, @p1, 0, 2, 1, 'P', 1)", classID, subjectID);
+		}
+
+		[Fact]
+		public void SubjectIsAddedThenRenamedWithItsHeadTeacher()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			string teacher = Unique("T"), name = Unique("S");
+			int teacherID = Id("INSERT INTO eEmployee (em_name, em_status) VALUES (@p0, 1)", teacher);
+			dl.GetSubjectList();
+			Form add = new FrmAddSubject(dl);
+			F<TextBox>(add, "txtSubject").Text = name;
+			ComboBox head = F<ComboBox>(add, "cmbHeadTeacher");
+			head.SelectedIndex = head.Items.IndexOf(teacher);
+			Press(add);
+			Assert.Equal(DialogResult.OK, add.DialogResult);
+
+			TELLERA.SubjectWR.Subject subject = dl.GetSubjectList().Single(s => s.SubjectName == name);
+			Assert.Equal(teacherID, subject.SubjectHeadTeacherID);
+			Form edit = new FrmSubjectProperty(dl, subject);
+			F<TextBox>(edit, "txtSubject").Text = name + "b";
+			Press(edit);
+			Assert.Equal(DialogResult.OK, edit.DialogResult);
+			Assert.Equal(name + "b", dl.GetSubjectDetails(subject.SubjectID).SubjectName);
+		}
+
+		[Fact]
+		public void OfferIsAddedActiveWithATeacherOfTheSubjectGroup()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int classID = NewClass();
+			string subject = Unique("S"), teacher = Unique("T");
+			int subjectID = Id("INSERT INTO eSubject (su_name, su_em_id) VALUES (@p0, 0)", subject);
+			int teacherID = Id("INSERT INTO eEmployee (em_name, em_status) VALUES (@p0, 1)", teacher);
+			ClientSession.Execute("INSERT INTO eEmployeeSubject (es_em_id, es_su_id) VALUES (@p0, @p1)", teacherID, subjectID);
+			Form form = new FrmAddOffer(dl, classID);
+			ComboBox subjects = F<ComboBox>(form, "cmbSubject");
+			subjects.SelectedIndex = subjects.Items.IndexOf(subject);
+			F<ComboBox>(form, "cmbTeacher").SelectedIndex = 0;
+			F<TextBox>(form, "txtHours").Text = "4";
+			Press(form);
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+
+			TELLERA.SubjectWR.Offer offer = dl.GetOfferListByClass(classID).Single();
+			Assert.Equal(new object[] { subjectID, teacherID, 4, 1, 1, "P" },
+				new object[] { offer.OfferSubjectID, offer.OfferTeacherID, offer.OfferMinHour, offer.OfferStatus, offer.OfferCompulsory, offer.OfferType });
+		}
+
+		[Fact]
+		public void AssignmentWeightIsHeldToWhatIsLeftAndAStudentHandsItInOnce()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int classID = NewClass();
+			int offerID = NewOffer(classID, "Maths");
+			Id("INSERT INTO eAssignment (as_of_id, as_name, as_date, as_weight, as_type) VALUES (@p0, 'Exam', @p1, 80, 1)", offerID, DateTime.Today);
+			int studentID = Id("INSERT INTO eStudent (st_number, st_name, st_status) VALUES ('S1', 'Ann', 1)");
+			Id("INSERT INTO eStudy (sd_st_id, sd_cl_id, sd_status) VALUES (@p0, @p1, 1)", studentID, classID);
+			dl.GetAssignmentListByOffer(offerID);
+			Form add = new FrmAddAssignment(dl, offerID, "Maths");
+			F<TextBox>(add, "txtAssignment").Text = "Essay";
+			F<TextBox>(add, "txtWeight").Text = "50";
+			Press(add);
+			Assert.Equal(DialogResult.OK, add.DialogResult);
+			TELLERA.SubjectWR.Assignment essay = dl.GetAssignmentListByOffer(offerID).Single(a => a.AssignmentName == "Essay");
+			Assert.Equal(20, essay.AssignmentWeight);
+			Assert.Equal(3, essay.AssignmentType);
+
+			Form handIn = new FrmAssignmentSubmition(dl, essay.AssignmentID);
+			F<ComboBox>(handIn, "cmbStudent").SelectedIndex = 0;
+			F<TextBox>(handIn, "txtComments").Text = "on time";
+			Press(handIn);
+			Assert.Equal(DialogResult.OK, handIn.DialogResult);
+			Assert.Equal(studentID, dl.GetResultDetailsByStudentAndAssignment(studentID, essay.AssignmentID).ResultStudentID);
+
+			// A second hand-in of the same student is refused with a message box; the form stays open.
+			Form again = new FrmAssignmentSubmition(dl, essay.AssignmentID);
+			F<ComboBox>(again, "cmbStudent").SelectedIndex = 0;
+			Assert.Contains(again.Text, Press(again));
+			Assert.False(again.IsDisposed);
+			Assert.Single(dl.GetResultListByAssignment(essay.AssignmentID));
+			again.Dispose();
+		}
+
+		[Fact]
+		public void DiaryEntryIsAddedToAnOffer()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int offerID = NewOffer(NewClass(), Unique("S"));
+			dl.GetDiaryListByOffer(offerID);
+			Form form = new FrmAddDiary(dl, offerID);
+			F<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2025, 3, 4);
+			F<TextBox>(form, "txtDesc").Text = "Fractions";
+			F<RichTextBox>(form, "txtBody").Text = "Halves and quarters";
+			Press(form);
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+
+			TELLERA.SubjectWR.TeachingDiary diary = dl.GetDiaryListByOffer(offerID).Single();
+			Assert.Equal(new object[] { new DateTime(2025, 3, 4), "Fractions", "Halves and quarters" }, new object[] { diary.DiaryDate.Date, diary.DiaryDesc, diary.DiaryBody });
+		}
+
+		[Fact]
+		public void AttendanceDateAndAbsentTypeAreAddedAndTheTypeRenamed()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int classID = NewClass();
+			dl.GetAttendanceListByClass(classID);
+			Form form = new FrmAddAttendance(dl, classID);
+			F<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2025, 5, 6);
+			Press(form);
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Assert.Equal(new DateTime(2025, 5, 6), dl.GetAttendanceListByClass(classID).Single().AttendanceDate.Date);
+
+			string type = Unique("A");
+			Form add = new FrmAddAttendanceRecordStatus(dl);
+			F<TextBox>(add, "txtStatus").Text = type;
+			Press(add);
+			Assert.Equal(DialogResult.OK, add.DialogResult);
+			TELLERA.ClassWR.AttendanceRecordStatus status = dl.GetAttendanceRecordStatusList().Single(s => s.AttendanceRecordStatusName == type);
+			Form edit = new FrmAttendanceRecordStatusProperty(dl, status);
+			F<TextBox>(edit, "txtStatus").Text = type + "b";
+			Press(edit);
+			Assert.Equal(DialogResult.OK, edit.DialogResult);
+			Assert.Contains(dl.GetAttendanceRecordStatusList(), s => s.AttendanceRecordStatusID == status.AttendanceRecordStatusID && s.AttendanceRecordStatusName == type + "b");
+		}
+
+		[Fact]
+		public void DocumentIsUploadedToAClass()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int classID = NewClass();
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("notes") + ".txt");
+			System.IO.File.WriteAllBytes(file, new byte[] { 1, 2, 3, 250 });
+			Form form = new FrmUploadDocument(dl, classID, "Class");
+			F<TextBox>(form, "txtFile").Text = file;
+			Press(form, "btnUpload");
+			System.IO.File.Delete(file);
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+
+			TELLERA.NoticeWR.MyDocument listed = dl.GetDocListByClass(classID).Single();
+			TELLERA.NoticeWR.Document document = dl.GetDocumentDetails(listed.DocumentID);
+			Assert.Equal(System.IO.Path.GetFileNameWithoutExtension(file) + ".txt", document.DocumentTitle + document.DocumentType);
+			Assert.Equal(new byte[] { 1, 2, 3, 250 }, document.DocumentBody);
+		}
+
+		[Fact]
+		public void TimetableIsAddedForTheWeeksThenItsWeeksAndNoteEdited()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			ClientSession.Execute("INSERT IGNORE INTO eWeek (wk_id, wk_week) VALUES (1, 'Week 1'), (2, 'Week 2')");
+			ClientSession.Execute("INSERT IGNORE INTO eTimeSheet (ts_id, ts_staTime, ts_endTime) VALUES (1, '08:00', '08:45')");
+			TELLERA.TimetableWR.Week[] weeks = dl.GetWeekList();
+			int classID = NewClass();
+			Form add = new FrmAddTimetable(dl, classID);
+			F<TextBox>(add, "txtNote").Text = "First";
+			Press(add);
+			Assert.Equal(DialogResult.OK, add.DialogResult);
+			TELLERA.TimetableWR.Timetable timetable = dl.GetTimetableListByClass(classID).Single();
+			Assert.Equal(new object[] { weeks.First().WeekID, weeks.Last().WeekID, 1, "First" },
+				new object[] { timetable.TimetableStartWeek, timetable.TimetableEndWeek, timetable.TimetableType, timetable.TimetableNote });
+
+			Form edit = new FrmTimetableProperty(dl, timetable);
+			F<ComboBox>(edit, "cmbEndWeek").SelectedIndex = 0;
+			F<TextBox>(edit, "txtNote").Text = "Short";
+			Press(edit);
+			Assert.Equal(DialogResult.OK, edit.DialogResult);
+			TELLERA.TimetableWR.Timetable edited = dl.GetTimetableDetails(timetable.TimetableID);
+			Assert.Equal(new object[] { weeks[0].WeekID, "Short" }, new object[] { edited.TimetableEndWeek, edited.TimetableNote });
+		}
+
+		[Fact]
+		public void TimeSheetPeriodAndWeeksAreAdded()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			Form sheet = new FrmAddTimeSheet(dl);
+			F<TextBox>(sheet, "txtStartTime").Text = "23:10";
+			F<TextBox>(sheet, "txtFinishTime").Text = "23:59";
+			Press(sheet);
+			Assert.Equal(DialogResult.OK, sheet.DialogResult);
+			Assert.Contains(dl.GetTimeSheetList(), t => t.TimeSheetStartTime == "23:10" && t.TimeSheetEndTime == "23:59");
+
+			TELLERA.TimetableWR.Week[] before = dl.GetWeekList();
+			Form weeks = new FrmAddWeeks(dl);
+			F<NumericUpDown>(weeks, "nudWeeks").Value = 2;
+			Press(weeks);
+			Assert.Equal(DialogResult.OK, weeks.DialogResult);
+			Assert.True(dl.GetWeekList().Length >= (before == null ? 0 : before.Length) + 2);
+		}
+	}
+}

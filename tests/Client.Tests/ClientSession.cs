@@ -1,0 +1,105 @@
+using System;
+using System.Configuration;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using ALDA_Lib;
+using TELLERA;
+using Xunit;
+
+// WinForms on one thread at a time, and some tests rewrite the one school row.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Client.Tests
+{
+	/// <summary>
+	/// A client signed in to the running server (scripts/start.sh) the way FrmLogin does, as a user
+	/// that the test writes, behind a licensed school row that the test writes too.
+	/// </summary>
+	public static class ClientSession
+	{
+		public const string Server = "127.0.0.1:8080";
+		static readonly MySqlClient db = new MySqlClient(MySqlClient.GetMySQLConnectionString("127.0.0.1:13306", "ems", "ems", "ems"));
+
+		static ClientSession()
+		{
+			// Mono: the first SOAP proxy hands the settings to System.Web, which then reads those of the
+			// test host instead of this test's App.config (the client's): keep the client's.
+			FieldInfo system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+			object settings = system.GetValue(null);
+			new TELLERA.UserWR.UserWS("http://" + Server + "/");
+			system.SetValue(null, settings);
+			LicensedSchool(365);
+		}
+
+		public static void Execute(string sql, params object[] args)
+		{
+			db.Execute(sql, args);
+			db.Close();
+		}
+
+		public static void LicensedSchool(int days)
+		{
+			Execute("DELETE FROM syscon");
+			Execute("INSERT INTO syscon (co_name, co_license, co_license2, co_type, co_ShowSemesters, co_emailEnable, co_smsEnable, co_staDate, co_lock) "
+				+ "VALUES ('Test School', @p0, @p1, 1, 1, 0, 0, @p2, 0)", DataProtection.ProtectData(days.ToString()), DataProtection.ProtectData("FULL"), DateTime.Today);
+		}
+
+		/// <summary>Writes a user with every access right and returns its login name.</summary>
+		public static string NewUser(string password)
+		{
+			string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
+			Execute("INSERT INTO eUser (us_type, us_f_id, us_loginName, us_loginPass, us_staDate, us_passLength, us_passLife, us_earlyRenew, us_forceChange, "
+				+ "us_accessTeaching, us_accessHR, us_accessStudent, us_accessAccounting, us_accessAdmin, us_accessOffice, us_status, us_CreatedBy, us_modifiedBy, "
+				+ "us_createDate, us_modifyDate, us_lastPassChange, us_online, us_count) VALUES (1, 0, @p0, @p1, @p2, 6, 90, 14, 0, 1, 1, 1, 1, 1, 1, 1, 0, 0, @p2, @p2, @p2, 0, 0)",
+				name, password, DateTime.Now);
+			return name;
+		}
+
+		/// <summary>A DataLayer signed in as a new user.</summary>
+		public static DataLayer SignedIn()
+		{
+			DataLayer dataLayer = new DataLayer();
+			DataLayerResult result = dataLayer.Login(NewUser("secret1"), "secret1", Server);
+			if (result != DataLayerResult.Success)
+				throw new InvalidOperationException("sign-in: " + result);
+			return dataLayer;
+		}
+	
+		/// <summary>A control (or any field) of a form, by its field name.</summary>
+		public static T Field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>
+		/// Clicks a button of the form; a timer closes each message box it shows and returns their texts.
+		/// </summary>
+		public static List<string> Click(Form form, string button)
+		{
+			List<string> messages = new List<string>();
+			using (Timer closer = new Timer())
+			{
+				closer.Interval = 100;
+				closer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open.Modal && open != form)
+						{
+							foreach (Control c in open.Controls)
+								if (c.Text.Length > 0) messages.Add(c.Text);
+							// Mono's message box draws its text: it is in a field, not in a control
+							FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+							if (text != null) messages.Add((string)text.GetValue(open));
+							messages.Add(open.Text);
+							open.Close();
+							return;
+						}
+				};
+				closer.Start();
+				Field<Button>(form, button).PerformClick();
+			}
+			return messages;
+		}
+	}
+}
