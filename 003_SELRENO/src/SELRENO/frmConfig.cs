@@ -1634,6 +1634,18 @@ namespace SELRENO
 			{
 				Cursor = Cursors.WaitCursor;
 				int iResult =-1;
+				// the server's SMS gateway, at the endpoint and with the account just written
+				EMSWS.SMS sms = new EMSWS.SMS();
+				sms.mg.Url = config.GetValue("//appSettings//add[@key='SMS.Url']");
+				try
+				{
+					sms.mg.disconnect(sms.mg.connect(txtSMSUserName.Text.Trim(), txtSMSPassword.Text.Trim()));
+					iResult = 1;
+				}
+				catch (Exception ex)
+				{
+					ALDA_Lib.LogError.Write(ex.Message +Environment.NewLine+ ex.StackTrace);
+				}
 
 				if(iResult > 0)
 				{
