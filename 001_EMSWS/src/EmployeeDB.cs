@@ -7,64 +7,15 @@ namespace EMSWS
     /// <summary>
     /// eEmployee, with the names Employee(DataRow) reads (CreatedBy, ModifiedBy, Position). The SQL is the same on both engines.
     /// </summary>
-    public class EmployeeDB
+    public class EmployeeDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
         internal const string Employees = "select E.*, E1.em_name as CreatedBy, E2.em_name as ModifiedBy, po_name as Position from eEmployee E "
             + "left outer join eEmployee E1 ON E.em_createdBy = E1.em_id left outer join eEmployee E2 ON E.em_modifiedBy = E2.em_id "
             + "left outer join ePosition ON E.em_po_id = po_id WHERE E.em_status <> 666 ";
 
-        public EmployeeDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DataTable Table(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(strSQL, args);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
-        }
-
-        int Run(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                return db.Execute(strSQL, args);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
-        }
-
         public DataRow GetEmployeeDetails(int EmployeeID)
         {
-            DataTable dt = Table(Employees + "AND E.em_id = @p0", EmployeeID);
-            return dt != null ? dt.Rows[0] : null;
+            return Row(Employees + "AND E.em_id = @p0", EmployeeID);
         }
 
         public DataTable GetEmployeeList()

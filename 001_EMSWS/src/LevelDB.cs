@@ -7,72 +7,16 @@ namespace EMSWS
     /// <summary>
     /// Safety levels (eLevel) used by the behaviour records.
     /// </summary>
-    public class LevelDB
+    public class LevelDB : DBClass
     {
-        string dbtype;
-        ALDA_Lib.SqlClient sql;
-        ALDA_Lib.MySqlClient msql;
-
-        public LevelDB()
-        {
-            dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                msql = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DbClient Db
-        {
-            get { return dbtype.Equals("MySQL") ? (DbClient)msql : sql; }
-        }
-
-        DataTable Select(string strSQL, params object[] args)
-        {
-            try
-            {
-                Db.Open();
-                DataTable theTable = Db.Query(strSQL, args).Tables[0];
-                return theTable.Rows.Count > 0 ? theTable : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                Db.Close();
-            }
-        }
-
-        int Run(string strSQL, params object[] args)
-        {
-            try
-            {
-                Db.Open();
-                return Db.Execute(strSQL, args);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                Db.Close();
-            }
-        }
-
         public DataTable GetLevelList()
         {
-            return Select("select * from eLevel ORDER BY lv_id");
+            return Table("select * from eLevel ORDER BY lv_id");
         }
 
         public DataRow GetLevelDetails(int LevelID)
         {
-            DataTable theTable = Select("select * from eLevel WHERE lv_id = @p0", LevelID);
-            return theTable != null ? theTable.Rows[0] : null;
+            return Row("select * from eLevel WHERE lv_id = @p0", LevelID);
         }
 
         public int AddLevel(Level aLevel)

@@ -8,47 +8,11 @@ namespace EMSWS
     /// The school logo and signature images (single eLogo row). type "signature" selects
     /// lg_signature, any other type lg_logo.
     /// </summary>
-    public class LogoDB
+    public class LogoDB : DBClass
     {
-        string dbtype;
-        ALDA_Lib.SqlClient sql;
-        ALDA_Lib.MySqlClient msql;
-
-        public LogoDB()
-        {
-            dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                msql = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DbClient Db
-        {
-            get { return dbtype.Equals("MySQL") ? (DbClient)msql : sql; }
-        }
-
         static string Column(string type)
         {
             return type == "signature" ? "lg_signature" : "lg_logo";
-        }
-
-        int Run(string strSQL, byte[] content)
-        {
-            try
-            {
-                Db.Open();
-                return Db.Execute(strSQL, content);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                Db.Close();
-            }
         }
 
         public int StoreBlob2DataBase(byte[] content, string type)
@@ -63,21 +27,7 @@ namespace EMSWS
 
         public DataSet GetLogo()
         {
-            try
-            {
-                Db.Open();
-                DataSet theData = Db.Query("select * from eLogo");
-                return theData.Tables[0].Rows.Count > 0 ? theData : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                Db.Close();
-            }
+            return Select("select * from eLogo");
         }
     }
 }

@@ -7,38 +7,8 @@ namespace EMSWS
     /// <summary>
     /// eParent, linked to students through eParentStudent. The SQL is the same on both engines.
     /// </summary>
-    public class ParentDB
+    public class ParentDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public ParentDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DataSet Select(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(strSQL, args);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
-        }
-
         /// <summary>
         /// The student's parents, primary contact first (the notifiers greet the first row).
         /// </summary>

@@ -7,26 +7,8 @@ namespace EMSWS
     /// <summary>
     /// The school settings row (syscon) and the licence check.
     /// </summary>
-    public class SchoolDB
+    public class SchoolDB : DBClass
     {
-        string dbtype;
-        ALDA_Lib.SqlClient sql;
-        ALDA_Lib.MySqlClient msql;
-
-        public SchoolDB()
-        {
-            dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                msql = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DbClient Db
-        {
-            get { return dbtype.Equals("MySQL") ? (DbClient)msql : sql; }
-        }
-
         /// <summary>
         /// The settings row (every co_ column, the licence still protected), null when there is none.
         /// </summary>
@@ -34,8 +16,8 @@ namespace EMSWS
         {
             try
             {
-                Db.Open();
-                DataTable theTable = Db.Query("select * from syscon").Tables[0];
+                db.Open();
+                DataTable theTable = db.Query("select * from syscon").Tables[0];
                 return theTable.Rows.Count > 0 ? theTable.Rows[0] : null;
             }
             catch (Exception ex)
@@ -45,7 +27,7 @@ namespace EMSWS
             }
             finally
             {
-                Db.Close();
+                db.Close();
             }
         }
 
@@ -56,8 +38,8 @@ namespace EMSWS
         {
             try
             {
-                Db.Open();
-                return Db.Execute("UPDATE syscon SET co_name = @p0, co_address1 = @p1, co_address2 = @p2, co_pcode = @p3, co_phone1 = @p4, co_phone2 = @p5, "
+                db.Open();
+                return db.Execute("UPDATE syscon SET co_name = @p0, co_address1 = @p1, co_address2 = @p2, co_pcode = @p3, co_phone1 = @p4, co_phone2 = @p5, "
                     + "co_fax = @p6, co_email = @p7, co_web = @p8, co_principle = @p9, co_ShowSemesters = @p10, co_emailEnable = @p11, co_smsEnable = @p12",
                     theSchool.SchoolName, theSchool.SchoolAddress1, theSchool.SchoolAddress2, theSchool.SchoolPostCode, theSchool.SchoolPhone1,
                     theSchool.SchoolPhone2, theSchool.SchoolFax, theSchool.SchoolEmail, theSchool.SchoolWeb, theSchool.SchoolPrinciple,
@@ -70,7 +52,7 @@ namespace EMSWS
             }
             finally
             {
-                Db.Close();
+                db.Close();
             }
         }
 
@@ -83,8 +65,8 @@ namespace EMSWS
         {
             try
             {
-                Db.Open();
-                DataTable theTable = Db.Query("select co_license, co_staDate, co_checkDate, co_lock from syscon").Tables[0];
+                db.Open();
+                DataTable theTable = db.Query("select co_license, co_staDate, co_checkDate, co_lock from syscon").Tables[0];
                 if (theTable.Rows.Count != 1)
                     return 0;
                 DataRow theRow = theTable.Rows[0];
@@ -96,10 +78,10 @@ namespace EMSWS
                 DateTime today = DateTime.Today;
                 if (theRow["co_checkDate"] != DBNull.Value && today < ((DateTime)theRow["co_checkDate"]).Date)
                 {
-                    Db.Execute("UPDATE syscon SET co_lock = 1");
+                    db.Execute("UPDATE syscon SET co_lock = 1");
                     return -9;
                 }
-                Db.Execute("UPDATE syscon SET co_checkDate = @p0", today);
+                db.Execute("UPDATE syscon SET co_checkDate = @p0", today);
                 days -= (today - ((DateTime)theRow["co_staDate"]).Date).Days;
                 return days > 0 ? days : days - 1;
             }
@@ -110,7 +92,7 @@ namespace EMSWS
             }
             finally
             {
-                Db.Close();
+                db.Close();
             }
         }
     }

@@ -7,26 +7,8 @@ namespace EMSWS
     /// <summary>
     /// Semesters (eSemester). se_status: 0 waiting, 1 current, 2 finished, 666 deleted.
     /// </summary>
-    public class SemesterDB
+    public class SemesterDB : DBClass
     {
-        string dbtype;
-        ALDA_Lib.SqlClient sql;
-        ALDA_Lib.MySqlClient msql;
-
-        public SemesterDB()
-        {
-            dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                msql = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DbClient Db
-        {
-            get { return dbtype.Equals("MySQL") ? (DbClient)msql : sql; }
-        }
-
         /// <summary>
         /// The first rows of a query newest first: LIMIT on MySQL, TOP on SQL Server.
         /// </summary>
@@ -35,43 +17,6 @@ namespace EMSWS
             if (dbtype.Equals("MySQL"))
                 return "select * from eSemester where " + where + " ORDER BY se_id DESC LIMIT " + top;
             return "select TOP (" + top + ") * from eSemester where " + where + " ORDER BY se_id DESC";
-        }
-
-        DataSet Select(string strSQL, params object[] args)
-        {
-            try
-            {
-                Db.Open();
-                DataSet theData = Db.Query(strSQL, args);
-                return theData.Tables[0].Rows.Count > 0 ? theData : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                Db.Close();
-            }
-        }
-
-        int Run(string strSQL, params object[] args)
-        {
-            try
-            {
-                Db.Open();
-                return Db.Execute(strSQL, args);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                Db.Close();
-            }
         }
 
         public DataSet GetSemesters()
@@ -84,8 +29,7 @@ namespace EMSWS
         /// </summary>
         public DataTable GetTopXSemesters(int X, int SemesterID)
         {
-            DataSet theData = Select(Newest("@p0", "se_id <= @p1 AND se_status <> 666"), X, SemesterID);
-            return theData != null ? theData.Tables[0] : null;
+            return Table(Newest("@p0", "se_id <= @p1 AND se_status <> 666"), X, SemesterID);
         }
 
         public DataSet GetSemesterDetails(int SemesterID)

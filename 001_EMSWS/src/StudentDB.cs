@@ -8,24 +8,13 @@ namespace EMSWS
     /// eStudent, with the creator and modifier names that Student(DataRow) reads. Class, room and
     /// semester filters go through eStudy. The SQL is the same on both engines.
     /// </summary>
-    public class StudentDB
+    public class StudentDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
         const string Students = "select eStudent.*, E1.em_name as CreatedBy, E2.em_name as ModifiedBy from eStudent "
             + "left outer join eEmployee E1 ON st_createdBy = E1.em_id left outer join eEmployee E2 ON st_modifiedBy = E2.em_id ";
         const string InClass = Students + "inner join eStudy ON st_id = sd_st_id WHERE st_status <> 666 AND sd_status <> 666 ";
         const string Current = "(select cl_id from eClass inner join eSemester ON cl_se_id = se_id where se_status = 1)";
         const string NoRoom = InClass + "AND (sd_ro_id IS NULL OR sd_ro_id <= 0) AND st_sex = @p1 ";
-
-        public StudentDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
 
         /// <summary>
         /// An unset date (DateTime.MinValue) is stored as NULL.
@@ -33,55 +22,6 @@ namespace EMSWS
         internal static object D(DateTime d)
         {
             return d == DateTime.MinValue ? (object)DBNull.Value : d;
-        }
-
-        DataSet Select(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(strSQL, args);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
-        }
-
-        DataTable Table(string strSQL, params object[] args)
-        {
-            DataSet ds = Select(strSQL, args);
-            return ds != null ? ds.Tables[0] : null;
-        }
-
-        DataRow Row(string strSQL, params object[] args)
-        {
-            DataSet ds = Select(strSQL, args);
-            return ds != null ? ds.Tables[0].Rows[0] : null;
-        }
-
-        int Run(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                return db.Execute(strSQL, args);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
         }
 
         public DataRow GetStudentDetails(int StudentID)

@@ -8,57 +8,9 @@ namespace EMSWS
     /// eStudy: a student's enrolment in a class (status → eStudyStatus, 666 deleted), with bedroom,
     /// discount, registration and total score. The SQL is the same on both engines.
     /// </summary>
-    public class StudyDB
+    public class StudyDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
         const string Current = "(select cl_id from eClass inner join eSemester ON cl_se_id = se_id where se_status = 1)";
-
-        public StudyDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DataSet Select(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(strSQL, args);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
-        }
-
-        int Run(string strSQL, params object[] args)
-        {
-            try
-            {
-                db.Open();
-                return db.Execute(strSQL, args);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
-        }
 
         /// <summary>
         /// Runs strSQL (@p0 = student id, @p1 = ClassID) for each student; the sum of rows, -1 on the first failure.
@@ -97,8 +49,7 @@ namespace EMSWS
 
         public DataRow GetStudyDetails(int StudyID)
         {
-            DataSet ds = Select("select * from eStudy WHERE sd_id = @p0", StudyID);
-            return ds != null ? ds.Tables[0].Rows[0] : null;
+            return Row("select * from eStudy WHERE sd_id = @p0", StudyID);
         }
 
         /// <summary>

@@ -7,73 +7,18 @@ namespace EMSWS
     /// <summary>
     /// User accounts (eUser). Passwords are stored and compared as the client sends them.
     /// </summary>
-    public class UserDB
+    public class UserDB : DBClass
     {
-        string dbtype;
-        ALDA_Lib.SqlClient sql;
-        ALDA_Lib.MySqlClient msql;
-
         const string UserSelect = "select U.*, E.em_name as Rname, P.po_name as Position, C.em_name as CreatedBy, M.em_name as ModifiedBy "
             + "from eUser U left outer join eEmployee E ON U.us_f_id = E.em_id left outer join ePosition P ON E.em_po_id = P.po_id "
             + "left outer join eEmployee C ON U.us_CreatedBy = C.em_id left outer join eEmployee M ON U.us_modifiedBy = M.em_id ";
-
-        public UserDB()
-        {
-            dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                msql = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                sql = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
-        DbClient Db
-        {
-            get { return dbtype.Equals("MySQL") ? (DbClient)msql : sql; }
-        }
-
-        DataTable Select(string strSQL, params object[] args)
-        {
-            try
-            {
-                Db.Open();
-                DataTable theTable = Db.Query(strSQL, args).Tables[0];
-                return theTable.Rows.Count > 0 ? theTable : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                Db.Close();
-            }
-        }
-
-        int Run(string strSQL, params object[] args)
-        {
-            try
-            {
-                Db.Open();
-                return Db.Execute(strSQL, args);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                Db.Close();
-            }
-        }
 
         /// <summary>
         /// The id (as text) of the enabled account with this name and password, null when none.
         /// </summary>
         public string GetUserID(string userName, string password)
         {
-            DataTable theTable = Select("select us_id from eUser where us_loginName = @p0 AND us_loginPass = @p1 AND us_status = 1", userName, password);
+            DataTable theTable = Table("select us_id from eUser where us_loginName = @p0 AND us_loginPass = @p1 AND us_status = 1", userName, password);
             return theTable != null && theTable.Rows.Count == 1 ? theTable.Rows[0]["us_id"].ToString() : null;
         }
 
@@ -83,24 +28,23 @@ namespace EMSWS
         /// </summary>
         public string GetUserID(string userName, string password, string CurrentIP)
         {
-            DataTable theTable = Select("select us_id from eUser where us_loginName = @p0 AND us_loginPass = @p1 AND us_status = 1 AND us_currentIP = @p2", userName, password, CurrentIP);
+            DataTable theTable = Table("select us_id from eUser where us_loginName = @p0 AND us_loginPass = @p1 AND us_status = 1 AND us_currentIP = @p2", userName, password, CurrentIP);
             return theTable != null && theTable.Rows.Count == 1 ? theTable.Rows[0]["us_id"].ToString() : null;
         }
 
         public DataRow GetUserInfo(int userID)
         {
-            DataTable theTable = Select(UserSelect + "where U.us_id = @p0 AND U.us_status <> 666", userID);
-            return theTable != null ? theTable.Rows[0] : null;
+            return Row(UserSelect + "where U.us_id = @p0 AND U.us_status <> 666", userID);
         }
 
         public DataTable GetUserList()
         {
-            return Select(UserSelect + "where U.us_status <> 666 ORDER BY U.us_loginName");
+            return Table(UserSelect + "where U.us_status <> 666 ORDER BY U.us_loginName");
         }
 
         public DataTable GetOnlineUserList()
         {
-            return Select(UserSelect + "where U.us_status <> 666 AND U.us_online = 1 ORDER BY U.us_loginName");
+            return Table(UserSelect + "where U.us_status <> 666 AND U.us_online = 1 ORDER BY U.us_loginName");
         }
 
         public int AddUser(User aUser)
@@ -157,7 +101,7 @@ namespace EMSWS
         /// </summary>
         public int GetCollectorIDByUnamePass(string Uname, string Pass)
         {
-            DataTable theTable = Select("select us_f_id from eUser where us_loginName = @p0 AND us_loginPass = @p1 AND us_status = 1", Uname, Pass);
+            DataTable theTable = Table("select us_f_id from eUser where us_loginName = @p0 AND us_loginPass = @p1 AND us_status = 1", Uname, Pass);
             return theTable != null ? (int)theTable.Rows[0]["us_f_id"] : -1;
         }
 
@@ -169,7 +113,7 @@ namespace EMSWS
             string status = tblName == "eUser" ? "us_status" : tblName == "eStudent" ? "st_status" : null;
             if (status == null)
                 return -1;
-            DataTable theTable = Select("select count(*) as total from " + tblName + " where " + status + " <> 666");
+            DataTable theTable = Table("select count(*) as total from " + tblName + " where " + status + " <> 666");
             return theTable != null ? Convert.ToInt32(theTable.Rows[0]["total"]) : -1;
         }
     }

@@ -40,6 +40,7 @@ namespace TELLERA
 			this.crystalReportViewer1.Name = "crystalReportViewer1";
 			this.crystalReportViewer1.ReportSource = null;
 			this.crystalReportViewer1.TabIndex = 0;
+			this.crystalReportViewer1.Load += new System.EventHandler(this.crystalReportViewer1_Load);
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(432, 350);
 			this.Controls.Add(this.crystalReportViewer1);
@@ -84,6 +85,11 @@ namespace TELLERA
 			this.Cursor = Cursors.Default;
 			splash.Dispose();
 			this.WindowState = FormWindowState.Maximized;
+		}
+
+		private void crystalReportViewer1_Load(object sender, System.EventArgs e)
+		{
+			frmMain.openForms.Add(this);
 		}
 	}
 }

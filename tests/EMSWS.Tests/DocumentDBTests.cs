@@ -8,7 +8,7 @@ namespace EMSWS.Tests
         [Fact]
         public void DocumentIsUploadedReplacedAndDownloaded()
         {
-            int cl = D3Rows.Insert("INSERT INTO eClass (cl_name, cl_status) VALUES ('3C', 1)");
+            int cl = TestRows.Insert("INSERT INTO eClass (cl_name, cl_status) VALUES ('3C', 1)");
             DocumentDB db = new DocumentDB();
             Assert.Equal(1, db.UploadDocument(new Document { DocumentTitle = "Plan", DocumentBody = new byte[] { 1, 0, 255 }, DocumentType = "pdf",
                 DocumentClassID = cl, DocumentCreatedBy = 5, DocumentModifiedBy = 5 }));
@@ -24,7 +24,7 @@ namespace EMSWS.Tests
         [Fact]
         public void StudentPhotoIsStoredAndReadBack()
         {
-            int st = D3Rows.Insert("INSERT INTO eStudent (st_name, st_status) VALUES ('Photo', 1)");
+            int st = TestRows.Insert("INSERT INTO eStudent (st_name, st_status) VALUES ('Photo', 1)");
             StudentPhotoDB db = new StudentPhotoDB();
             Assert.Equal(1, db.AddStudentPhoto(st, new byte[] { 0, 92, 39, 255 }));
             Assert.Equal(1, db.UpdateStudentPhoto(st, new byte[] { 7, 0 }));

@@ -8,9 +8,9 @@ namespace EMSWS.Tests
         [Fact]
         public void TotalFeeOfAClassIsTheSumOfItsActiveFeeDetails()
         {
-            int se = D3Rows.Insert("INSERT INTO eSemester (se_semester, se_status) VALUES (@p0, 1)", "S" + D3Rows.Unique());
-            int gr = D3Rows.Insert("INSERT INTO eGrade (gr_se_id, gr_gt_id) VALUES (@p0, 1)", se);
-            int cl = D3Rows.Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_gr_id, cl_status) VALUES ('1A', @p0, @p1, 1)", se, gr);
+            int se = TestRows.Insert("INSERT INTO eSemester (se_semester, se_status) VALUES (@p0, 1)", "S" + TestRows.Unique());
+            int gr = TestRows.Insert("INSERT INTO eGrade (gr_se_id, gr_gt_id) VALUES (@p0, 1)", se);
+            int cl = TestRows.Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_gr_id, cl_status) VALUES ('1A', @p0, @p1, 1)", se, gr);
             FeeDB fees = new FeeDB();
             Assert.Equal(1, fees.AddFee(se, gr));
             Fee fee = new Fee(fees.GetFeeListBySemesterGrade(se, gr).Tables[0].Rows[0]);

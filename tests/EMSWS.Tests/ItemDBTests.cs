@@ -5,32 +5,14 @@ using Xunit;
 
 namespace EMSWS.Tests
 {
-    /// <summary>Rows for the d3 tests, written straight into the test database.</summary>
-    static class D3Rows
-    {
-        static readonly Random rnd = new Random();
-        public static int Unique() { lock (rnd) return rnd.Next(100000, 900000000); }
-
-        public static int Insert(string sql, params object[] args)
-        {
-            ALDA_Lib.MySqlClient db = new ALDA_Lib.MySqlClient(AssemblyConfiguration.ConnectionString("MySQL"));
-            try
-            {
-                db.Execute(sql, args);
-                return Convert.ToInt32(db.Query("select LAST_INSERT_ID() as id").Tables[0].Rows[0]["id"]);
-            }
-            finally { db.Close(); }
-        }
-    }
-
     public class ItemDBTests
     {
         [Fact]
         public void ItemAddedToACategoryIsCheckedByItsBarcode()
         {
-            int u = D3Rows.Unique();
-            int ca = D3Rows.Insert("INSERT INTO eCategory (ca_code, ca_name, ca_status) VALUES (@p0, @p0, 1)", "C" + u);
-            int st = D3Rows.Insert("INSERT INTO eItemStatus (is_status) VALUES (@p0)", "Good " + u);
+            int u = TestRows.Unique();
+            int ca = TestRows.Insert("INSERT INTO eCategory (ca_code, ca_name, ca_status) VALUES (@p0, @p0, 1)", "C" + u);
+            int st = TestRows.Insert("INSERT INTO eItemStatus (is_status) VALUES (@p0)", "Good " + u);
             ItemDB db = new ItemDB();
             Assert.Equal(1, db.AddItem(new Item { ItemNumber = "N" + u, ItemName = "Desk", ItemPurchaseDate = DateTime.Today,
                 ItemPurchasePrice = 120.50m, ItemCurrentValue = 80m, ItemStatusID = st, ItemCategoryID = ca }, 1));
@@ -51,14 +33,14 @@ namespace EMSWS.Tests
         [Fact]
         public void FloorUnderABuildingIsCountedAndKeptWhileItHasRooms()
         {
-            int bu = D3Rows.Insert("INSERT INTO eBuilding (bu_number, bu_name, bu_status) VALUES (@p0, 'Main', 1)", "B" + D3Rows.Unique());
+            int bu = TestRows.Insert("INSERT INTO eBuilding (bu_number, bu_name, bu_status) VALUES (@p0, 'Main', 1)", "B" + TestRows.Unique());
             FloorDB db = new FloorDB();
             Assert.Equal(1, db.AddFloor(new Floor { FloorBuildingID = bu, FloorName = "Ground" }));
 
             Floor floor = new Floor(db.GetFloorListByBuilding(bu).Tables[0].Rows[0]);
             Assert.Equal("Ground", floor.FloorName);
             Assert.Equal(1, new MyBuilding(new MyBuildingDB().GetMyBuildingList().Tables[0].Select("bu_id = " + bu)[0]).BuildingNumberOfFloor);
-            D3Rows.Insert("INSERT INTO eRoom (ro_number, ro_fl_id, ro_bu_id, ro_status) VALUES ('1', @p0, @p1, 1)", floor.FloorID, bu);
+            TestRows.Insert("INSERT INTO eRoom (ro_number, ro_fl_id, ro_bu_id, ro_status) VALUES ('1', @p0, @p1, 1)", floor.FloorID, bu);
             Assert.Equal(-2, db.DeleteFloor(floor.FloorID));
         }
     }

@@ -10,12 +10,12 @@ namespace EMSWS.Tests
         [Fact]
         public void TopNStudentsAndScoreBandsOfAnOffer()
         {
-            int cl = D3Rows.Insert("INSERT INTO eClass (cl_name, cl_status) VALUES ('2B', 1)");
-            int of = D3Rows.Insert("INSERT INTO eOffer (of_cl_id, of_su_id, of_status) VALUES (@p0, 0, 1)", cl);
+            int cl = TestRows.Insert("INSERT INTO eClass (cl_name, cl_status) VALUES ('2B', 1)");
+            int of = TestRows.Insert("INSERT INTO eOffer (of_cl_id, of_su_id, of_status) VALUES (@p0, 0, 1)", cl);
             foreach (int score in new[] { 45, 95, 75 })
             {
-                int st = D3Rows.Insert("INSERT INTO eStudent (st_name, st_status) VALUES (@p0, 1)", "Score " + score);
-                D3Rows.Insert("INSERT INTO eScore (sc_st_id, sc_of_id, sc_total, sc_totalText) VALUES (@p0, @p1, @p2, @p2)", st, of, score);
+                int st = TestRows.Insert("INSERT INTO eStudent (st_name, st_status) VALUES (@p0, 1)", "Score " + score);
+                TestRows.Insert("INSERT INTO eScore (sc_st_id, sc_of_id, sc_total, sc_totalText) VALUES (@p0, @p1, @p2, @p2)", st, of, score);
             }
             ReportDB db = new ReportDB();
 
@@ -31,16 +31,16 @@ namespace EMSWS.Tests
         [Fact]
         public void TimetableGridsJoinClassSubjectAndTeacherTexts()
         {
-            int se = D3Rows.Insert("INSERT INTO eSemester (se_semester, se_status) VALUES ('2025', 1)");
-            int em = D3Rows.Insert("INSERT INTO eEmployee (em_name, em_status) VALUES ('Ms Lee', 1)");
-            int cl = D3Rows.Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_em_id, cl_status) VALUES ('7B', @p0, @p1, 1)", se, em);
-            int su = D3Rows.Insert("INSERT INTO eSubject (su_name) VALUES ('Maths')");
-            int of = D3Rows.Insert("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_status) VALUES (@p0, @p1, @p2, 1)", cl, su, em);
-            int ti = D3Rows.Insert("INSERT INTO eTimetable (ti_cl_id, ti_type, ti_status) VALUES (@p0, 1, 1)", cl);
-            int dy = D3Rows.Insert("INSERT INTO eDay (dy_ti_id, dy_dp_id) VALUES (@p0, 1)", ti);
-            int ts = D3Rows.Unique();
-            D3Rows.Insert("INSERT INTO eTimeSheet (ts_id, ts_staTime, ts_endTime) VALUES (@p0, '08:00', '08:45')", ts);
-            D3Rows.Insert("INSERT INTO eSession (sn_dy_id, sn_ts_id, sn_staTime, sn_endTime, sn_of_id) VALUES (@p0, @p1, '08:00', '08:45', @p2)", dy, ts, of);
+            int se = TestRows.Insert("INSERT INTO eSemester (se_semester, se_status) VALUES ('2025', 1)");
+            int em = TestRows.Insert("INSERT INTO eEmployee (em_name, em_status) VALUES ('Ms Lee', 1)");
+            int cl = TestRows.Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_em_id, cl_status) VALUES ('7B', @p0, @p1, 1)", se, em);
+            int su = TestRows.Insert("INSERT INTO eSubject (su_name) VALUES ('Maths')");
+            int of = TestRows.Insert("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_status) VALUES (@p0, @p1, @p2, 1)", cl, su, em);
+            int ti = TestRows.Insert("INSERT INTO eTimetable (ti_cl_id, ti_type, ti_status) VALUES (@p0, 1, 1)", cl);
+            int dy = TestRows.Insert("INSERT INTO eDay (dy_ti_id, dy_dp_id) VALUES (@p0, 1)", ti);
+            int ts = TestRows.Unique();
+            TestRows.Insert("INSERT INTO eTimeSheet (ts_id, ts_staTime, ts_endTime) VALUES (@p0, '08:00', '08:45')", ts);
+            TestRows.Insert("INSERT INTO eSession (sn_dy_id, sn_ts_id, sn_staTime, sn_endTime, sn_of_id) VALUES (@p0, @p1, '08:00', '08:45', @p2)", dy, ts, of);
             ReportDB db = new ReportDB();
 
             Assert.Equal("7B - Maths", db.GetTimetableForTeacher(se, em).Tables[0].Select("ts_id = " + ts)[0]["Monday"]);

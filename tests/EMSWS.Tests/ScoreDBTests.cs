@@ -10,19 +10,19 @@ namespace EMSWS.Tests
         [Fact]
         public void TotalIsKeptAndConvertedByTheGradingScale()
         {
-            int student = D2bRows.Unique();
-            int offer = D2bRows.Offer(D2bRows.Unique(), 1, "T");
-            int points = 5000 + D2bRows.Unique() % 1000;
-            string grade = "G" + D2bRows.Unique();
+            int student = TestRows.Unique();
+            int offer = TestRows.Offer(TestRows.Unique(), 1, "T");
+            int points = 5000 + TestRows.Unique() % 1000;
+            string grade = "G" + TestRows.Unique();
             new ScoreExchangeDB().AddGrading(new ScoreExchange { ExchangeMin = points, ExchangeMax = points, ExchangeText = grade });
-            int a1 = D2bRows.Insert("INSERT INTO eAssignment (as_of_id, as_name, as_weight) VALUES (@p0, 'A1', 50)", offer);
-            D2bRows.Insert("INSERT INTO eResult (re_st_id, re_as_id, re_score) VALUES (@p0, @p1, @p2)", student, a1, points * 2.0);
+            int a1 = TestRows.Insert("INSERT INTO eAssignment (as_of_id, as_name, as_weight) VALUES (@p0, 'A1', 50)", offer);
+            TestRows.Insert("INSERT INTO eResult (re_st_id, re_as_id, re_score) VALUES (@p0, @p1, @p2)", student, a1, points * 2.0);
             ResultDB rdb = new ResultDB();
 
             Assert.Equal(1, rdb.UpdateScoreTable(student, offer));
             Assert.Equal(grade, new Score(new ScoreDB().GetScoreListByOffer(offer).Tables[0].Rows[0]).ScoreTotalText);
-            int a2 = D2bRows.Insert("INSERT INTO eAssignment (as_of_id, as_name, as_weight) VALUES (@p0, 'A2', 50)", offer);
-            D2bRows.Insert("INSERT INTO eResult (re_st_id, re_as_id, re_score) VALUES (@p0, @p1, 10)", student, a2);
+            int a2 = TestRows.Insert("INSERT INTO eAssignment (as_of_id, as_name, as_weight) VALUES (@p0, 'A2', 50)", offer);
+            TestRows.Insert("INSERT INTO eResult (re_st_id, re_as_id, re_score) VALUES (@p0, @p1, 10)", student, a2);
             Assert.Equal(1, rdb.UpdateScoreTable(student, offer));
 
             DataSet ds = new ScoreDB().GetScoreListByOffer(offer);

@@ -9,11 +9,11 @@ namespace EMSWS.Tests
         [Fact]
         public void TeacherIsBusyOnlyInTheSessionsOfHisOffers()
         {
-            int semester = D2bRows.Unique(), teacher = D2bRows.Unique();
-            int cl = D2bRows.Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_status) VALUES ('S', @p0, 1)", semester);
-            int offer = D2bRows.Offer(cl, teacher, "P");
-            int ti = D2bRows.Insert("INSERT INTO eTimetable (ti_cl_id, ti_type, ti_status) VALUES (@p0, 1, 1)", cl);
-            int day = D2bRows.Insert("INSERT INTO eDay (dy_ti_id, dy_dp_id, dy_day) VALUES (@p0, 2, 'Tuesday')", ti);
+            int semester = TestRows.Unique(), teacher = TestRows.Unique();
+            int cl = TestRows.Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_status) VALUES ('S', @p0, 1)", semester);
+            int offer = TestRows.Offer(cl, teacher, "P");
+            int ti = TestRows.Insert("INSERT INTO eTimetable (ti_cl_id, ti_type, ti_status) VALUES (@p0, 1, 1)", cl);
+            int day = TestRows.Insert("INSERT INTO eDay (dy_ti_id, dy_dp_id, dy_day) VALUES (@p0, 2, 'Tuesday')", ti);
             SessionDB db = new SessionDB();
             db.AddSession(new Session { SessionDayID = day, SessionTimeSheetID = 3, SessionStaTime = "09:00", SessionEndTime = "09:45" });
             Session session = new Session(db.GetSessionListByDay(day).Tables[0].Rows[0]);

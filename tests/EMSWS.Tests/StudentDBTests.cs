@@ -5,44 +5,14 @@ using Xunit;
 
 namespace EMSWS.Tests
 {
-    /// <summary>Rows for the d2a tests, written straight into the test database.</summary>
-    static class D2aRows
-    {
-        static readonly Random rnd = new Random();
-        public static int Unique() { lock (rnd) return rnd.Next(100000, 900000000); }
-
-        public static int Insert(string sql, params object[] args)
-        {
-            ALDA_Lib.MySqlClient db = new ALDA_Lib.MySqlClient(AssemblyConfiguration.ConnectionString("MySQL"));
-            try
-            {
-                db.Execute(sql, args);
-                return Convert.ToInt32(db.Query("select LAST_INSERT_ID() as id").Tables[0].Rows[0]["id"]);
-            }
-            finally { db.Close(); }
-        }
-
-        public static int Class(int SemesterID)
-        {
-            return Insert("INSERT INTO eClass (cl_name, cl_se_id, cl_status) VALUES (@p0, @p1, 1)", "C" + Unique(), SemesterID);
-        }
-
-        public static int Student(int ClassID, out string number)
-        {
-            number = "N" + Unique();
-            return new StudentDB().AddStudent(new Student { StudentNumber = number, StudentName = "Name " + number, StudentSex = "M",
-                StudentDOB = new DateTime(2010, 5, 17), StudentStartDate = DateTime.Today, StudentPassword = "pw" }, ClassID, 1);
-        }
-    }
-
     public class StudentDBTests
     {
         [Fact]
         public void AStudentAddedToAClassIsFoundByNumberBarcodeAndSearch()
         {
-            int cl = D2aRows.Class(0);
+            int cl = TestRows.Class(0);
             string number;
-            int id = D2aRows.Student(cl, out number);
+            int id = TestRows.Student(cl, out number);
             StudentDB db = new StudentDB();
 
             Assert.True(id > 0);
@@ -64,7 +34,7 @@ namespace EMSWS.Tests
         public void AParentAddedForAStudentIsLinkedToIt()
         {
             string number;
-            int st = D2aRows.Student(D2aRows.Class(0), out number);
+            int st = TestRows.Student(TestRows.Class(0), out number);
             ParentDB db = new ParentDB();
 
             int pa = db.AddParent(new Parent { ParentName = "Parent " + number, ParentPrimary = 1, ParentStatus = 1, ParentEmail = "p@example.org" }, st);

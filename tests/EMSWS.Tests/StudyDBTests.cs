@@ -13,16 +13,16 @@ namespace EMSWS.Tests
     {
         static int Semester(int status)
         {
-            return D2aRows.Insert("INSERT INTO eSemester (se_semester, se_status) VALUES (@p0, @p1)", "S" + D2aRows.Unique(), status);
+            return TestRows.Insert("INSERT INTO eSemester (se_semester, se_status) VALUES (@p0, @p1)", "S" + TestRows.Unique(), status);
         }
 
         [Fact]
         public void RegisteredAndFlaggedUpStudentsMoveToTheNextSemesterOnce()
         {
             int last = Semester(2), next = Semester(0);
-            int cl = D2aRows.Class(last), cl2 = D2aRows.Class(next);
+            int cl = TestRows.Class(last), cl2 = TestRows.Class(next);
             string number;
-            int st = D2aRows.Student(cl, out number);
+            int st = TestRows.Student(cl, out number);
             StudyDB db = new StudyDB();
             StudentDB students = new StudentDB();
 
@@ -45,12 +45,12 @@ namespace EMSWS.Tests
         public void BedroomsAreKeptFromTheLastSemester()
         {
             int last = Semester(2), now = Semester(1);
-            int room = D2aRows.Unique();
+            int room = TestRows.Unique();
             string number;
-            int st = D2aRows.Student(D2aRows.Class(last), out number);
+            int st = TestRows.Student(TestRows.Class(last), out number);
             StudyDB db = new StudyDB();
             StudentDB students = new StudentDB();
-            Assert.Equal(1, db.AddStudies(new int[] { st }, D2aRows.Class(now)));
+            Assert.Equal(1, db.AddStudies(new int[] { st }, TestRows.Class(now)));
             Study old = new Study(db.GetStudyDetailBySemesterStudent(last, st).Tables[0].Rows[0]);
             old.StudyRoomID = room;
             Assert.Equal(1, db.UpdateStudy(old));
