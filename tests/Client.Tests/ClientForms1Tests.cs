@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using TELLERA;
 using TELLERA.StudentWR;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
@@ -14,27 +15,6 @@ namespace Client.Tests
 	/// </summary>
 	public class ClientForms1Tests
 	{
-		static readonly Random random = new Random();
-
-		static int NewID()
-		{
-			lock (random) return random.Next(100000000, 2000000000);
-		}
-
-		static Form Type(Form form, string field, string text)
-		{
-			ClientSession.Field<Control>(form, field).Text = text;
-			return form;
-		}
-
-		/// <summary>Shows the form as its caller does, presses Apply and returns the form's DialogResult.</summary>
-		static DialogResult Apply(Form form)
-		{
-			form.Show();
-			ClientSession.Click(form, "btnApply");
-			return form.DialogResult;
-		}
-
 		[Fact]
 		public void AddSemesterSavesNameYearAndDates()
 		{

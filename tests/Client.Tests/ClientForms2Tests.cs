@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using ALDA_Lib;
 using TELLERA;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
@@ -13,24 +13,6 @@ namespace Client.Tests
 	/// </summary>
 	public class ClientForms2Tests
 	{
-		static int Id(string sql, params object[] args)
-		{
-			MySqlClient db = new MySqlClient(MySqlClient.GetMySQLConnectionString("127.0.0.1:13306", "ems", "ems", "ems"));
-			try { return Convert.ToInt32(db.Query(sql + "; SELECT LAST_INSERT_ID()", args).Tables[0].Rows[0][0]); }
-			finally { db.Close(); }
-		}
-
-		static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
-
-		static T F<T>(Form form, string name) { return ClientSession.Field<T>(form, name); }
-
-		/// <summary>Shows the form, presses the button and returns the texts of the message boxes.</summary>
-		static System.Collections.Generic.List<string> Press(Form form, string button = "btnApply")
-		{
-			form.Show();
-			return ClientSession.Click(form, button);
-		}
-
 		static int NewClass() { return Id("INSERT INTO eClass (cl_number, cl_name, cl_status) VALUES ('9Z', @p0, 1)", Unique("C")); }
 
 		static int NewOffer(int classID, string subject)
@@ -47,18 +29,16 @@ namespace Client.Tests
 			int teacherID = Id("INSERT INTO eEmployee (em_name, em_status) VALUES (@p0, 1)", teacher);
 			dl.GetSubjectList();
 			Form add = new FrmAddSubject(dl);
-			F<TextBox>(add, "txtSubject").Text = name;
-			ComboBox head = F<ComboBox>(add, "cmbHeadTeacher");
+			Type(add, "txtSubject", name);
+			ComboBox head = Field<ComboBox>(add, "cmbHeadTeacher");
 			head.SelectedIndex = head.Items.IndexOf(teacher);
-			Press(add);
-			Assert.Equal(DialogResult.OK, add.DialogResult);
+			Assert.Equal(DialogResult.OK, Apply(add));
 
 			TELLERA.SubjectWR.Subject subject = dl.GetSubjectList().Single(s => s.SubjectName == name);
 			Assert.Equal(teacherID, subject.SubjectHeadTeacherID);
 			Form edit = new FrmSubjectProperty(dl, subject);
-			F<TextBox>(edit, "txtSubject").Text = name + "b";
-			Press(edit);
-			Assert.Equal(DialogResult.OK, edit.DialogResult);
+			Type(edit, "txtSubject", name + "b");
+			Assert.Equal(DialogResult.OK, Apply(edit));
 			Assert.Equal(name + "b", dl.GetSubjectDetails(subject.SubjectID).SubjectName);
 		}
 
@@ -72,12 +52,11 @@ namespace Client.Tests
 			int teacherID = Id("INSERT INTO eEmployee (em_name, em_status) VALUES (@p0, 1)", teacher);
 			ClientSession.Execute("INSERT INTO eEmployeeSubject (es_em_id, es_su_id) VALUES (@p0, @p1)", teacherID, subjectID);
 			Form form = new FrmAddOffer(dl, classID);
-			ComboBox subjects = F<ComboBox>(form, "cmbSubject");
+			ComboBox subjects = Field<ComboBox>(form, "cmbSubject");
 			subjects.SelectedIndex = subjects.Items.IndexOf(subject);
-			F<ComboBox>(form, "cmbTeacher").SelectedIndex = 0;
-			F<TextBox>(form, "txtHours").Text = "4";
-			Press(form);
-			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Field<ComboBox>(form, "cmbTeacher").SelectedIndex = 0;
+			Type(form, "txtHours", "4");
+			Assert.Equal(DialogResult.OK, Apply(form));
 
 			TELLERA.SubjectWR.Offer offer = dl.GetOfferListByClass(classID).Single();
 			Assert.Equal(new object[] { subjectID, teacherID, 4, 1, 1, "P" },
@@ -95,25 +74,23 @@ namespace Client.Tests
 			Id("INSERT INTO eStudy (sd_st_id, sd_cl_id, sd_status) VALUES (@p0, @p1, 1)", studentID, classID);
 			dl.GetAssignmentListByOffer(offerID);
 			Form add = new FrmAddAssignment(dl, offerID, "Maths");
-			F<TextBox>(add, "txtAssignment").Text = "Essay";
-			F<TextBox>(add, "txtWeight").Text = "50";
-			Press(add);
-			Assert.Equal(DialogResult.OK, add.DialogResult);
+			Type(add, "txtAssignment", "Essay");
+			Type(add, "txtWeight", "50");
+			Assert.Equal(DialogResult.OK, Apply(add));
 			TELLERA.SubjectWR.Assignment essay = dl.GetAssignmentListByOffer(offerID).Single(a => a.AssignmentName == "Essay");
 			Assert.Equal(20, essay.AssignmentWeight);
 			Assert.Equal(3, essay.AssignmentType);
 
 			Form handIn = new FrmAssignmentSubmition(dl, essay.AssignmentID);
-			F<ComboBox>(handIn, "cmbStudent").SelectedIndex = 0;
-			F<TextBox>(handIn, "txtComments").Text = "on time";
-			Press(handIn);
-			Assert.Equal(DialogResult.OK, handIn.DialogResult);
+			Field<ComboBox>(handIn, "cmbStudent").SelectedIndex = 0;
+			Type(handIn, "txtComments", "on time");
+			Assert.Equal(DialogResult.OK, Apply(handIn));
 			Assert.Equal(studentID, dl.GetResultDetailsByStudentAndAssignment(studentID, essay.AssignmentID).ResultStudentID);
 
 			// A second hand-in of the same student is refused with a message box; the form stays open.
 			Form again = new FrmAssignmentSubmition(dl, essay.AssignmentID);
-			F<ComboBox>(again, "cmbStudent").SelectedIndex = 0;
-			Assert.Contains(again.Text, Press(again));
+			Field<ComboBox>(again, "cmbStudent").SelectedIndex = 0;
+			Assert.Contains(again.Text, Click(again));
 			Assert.False(again.IsDisposed);
 			Assert.Single(dl.GetResultListByAssignment(essay.AssignmentID));
 			again.Dispose();
@@ -126,11 +103,10 @@ namespace Client.Tests
 			int offerID = NewOffer(NewClass(), Unique("S"));
 			dl.GetDiaryListByOffer(offerID);
 			Form form = new FrmAddDiary(dl, offerID);
-			F<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2025, 3, 4);
-			F<TextBox>(form, "txtDesc").Text = "Fractions";
-			F<RichTextBox>(form, "txtBody").Text = "Halves and quarters";
-			Press(form);
-			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Field<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2025, 3, 4);
+			Type(form, "txtDesc", "Fractions");
+			Type(form, "txtBody", "Halves and quarters");
+			Assert.Equal(DialogResult.OK, Apply(form));
 
 			TELLERA.SubjectWR.TeachingDiary diary = dl.GetDiaryListByOffer(offerID).Single();
 			Assert.Equal(new object[] { new DateTime(2025, 3, 4), "Fractions", "Halves and quarters" }, new object[] { diary.DiaryDate.Date, diary.DiaryDesc, diary.DiaryBody });
@@ -143,21 +119,18 @@ namespace Client.Tests
 			int classID = NewClass();
 			dl.GetAttendanceListByClass(classID);
 			Form form = new FrmAddAttendance(dl, classID);
-			F<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2025, 5, 6);
-			Press(form);
-			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Field<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2025, 5, 6);
+			Assert.Equal(DialogResult.OK, Apply(form));
 			Assert.Equal(new DateTime(2025, 5, 6), dl.GetAttendanceListByClass(classID).Single().AttendanceDate.Date);
 
 			string type = Unique("A");
 			Form add = new FrmAddAttendanceRecordStatus(dl);
-			F<TextBox>(add, "txtStatus").Text = type;
-			Press(add);
-			Assert.Equal(DialogResult.OK, add.DialogResult);
+			Type(add, "txtStatus", type);
+			Assert.Equal(DialogResult.OK, Apply(add));
 			TELLERA.ClassWR.AttendanceRecordStatus status = dl.GetAttendanceRecordStatusList().Single(s => s.AttendanceRecordStatusName == type);
 			Form edit = new FrmAttendanceRecordStatusProperty(dl, status);
-			F<TextBox>(edit, "txtStatus").Text = type + "b";
-			Press(edit);
-			Assert.Equal(DialogResult.OK, edit.DialogResult);
+			Type(edit, "txtStatus", type + "b");
+			Assert.Equal(DialogResult.OK, Apply(edit));
 			Assert.Contains(dl.GetAttendanceRecordStatusList(), s => s.AttendanceRecordStatusID == status.AttendanceRecordStatusID && s.AttendanceRecordStatusName == type + "b");
 		}
 
@@ -169,8 +142,8 @@ namespace Client.Tests
 			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Unique("notes") + ".txt");
 			System.IO.File.WriteAllBytes(file, new byte[] { 1, 2, 3, 250 });
 			Form form = new FrmUploadDocument(dl, classID, "Class");
-			F<TextBox>(form, "txtFile").Text = file;
-			Press(form, "btnUpload");
+			Type(form, "txtFile", file);
+			Click(form, "btnUpload");
 			System.IO.File.Delete(file);
 			Assert.Equal(DialogResult.OK, form.DialogResult);
 
@@ -189,18 +162,16 @@ namespace Client.Tests
 			TELLERA.TimetableWR.Week[] weeks = dl.GetWeekList();
 			int classID = NewClass();
 			Form add = new FrmAddTimetable(dl, classID);
-			F<TextBox>(add, "txtNote").Text = "First";
-			Press(add);
-			Assert.Equal(DialogResult.OK, add.DialogResult);
+			Type(add, "txtNote", "First");
+			Assert.Equal(DialogResult.OK, Apply(add));
 			TELLERA.TimetableWR.Timetable timetable = dl.GetTimetableListByClass(classID).Single();
 			Assert.Equal(new object[] { weeks.First().WeekID, weeks.Last().WeekID, 1, "First" },
 				new object[] { timetable.TimetableStartWeek, timetable.TimetableEndWeek, timetable.TimetableType, timetable.TimetableNote });
 
 			Form edit = new FrmTimetableProperty(dl, timetable);
-			F<ComboBox>(edit, "cmbEndWeek").SelectedIndex = 0;
-			F<TextBox>(edit, "txtNote").Text = "Short";
-			Press(edit);
-			Assert.Equal(DialogResult.OK, edit.DialogResult);
+			Field<ComboBox>(edit, "cmbEndWeek").SelectedIndex = 0;
+			Type(edit, "txtNote", "Short");
+			Assert.Equal(DialogResult.OK, Apply(edit));
 			TELLERA.TimetableWR.Timetable edited = dl.GetTimetableDetails(timetable.TimetableID);
 			Assert.Equal(new object[] { weeks[0].WeekID, "Short" }, new object[] { edited.TimetableEndWeek, edited.TimetableNote });
 		}
@@ -210,17 +181,15 @@ namespace Client.Tests
 		{
 			DataLayer dl = ClientSession.SignedIn();
 			Form sheet = new FrmAddTimeSheet(dl);
-			F<TextBox>(sheet, "txtStartTime").Text = "23:10";
-			F<TextBox>(sheet, "txtFinishTime").Text = "23:59";
-			Press(sheet);
-			Assert.Equal(DialogResult.OK, sheet.DialogResult);
+			Type(sheet, "txtStartTime", "23:10");
+			Type(sheet, "txtFinishTime", "23:59");
+			Assert.Equal(DialogResult.OK, Apply(sheet));
 			Assert.Contains(dl.GetTimeSheetList(), t => t.TimeSheetStartTime == "23:10" && t.TimeSheetEndTime == "23:59");
 
 			TELLERA.TimetableWR.Week[] before = dl.GetWeekList();
 			Form weeks = new FrmAddWeeks(dl);
-			F<NumericUpDown>(weeks, "nudWeeks").Value = 2;
-			Press(weeks);
-			Assert.Equal(DialogResult.OK, weeks.DialogResult);
+			Field<NumericUpDown>(weeks, "nudWeeks").Value = 2;
+			Assert.Equal(DialogResult.OK, Apply(weeks));
 			Assert.True(dl.GetWeekList().Length >= (before == null ? 0 : before.Length) + 2);
 		}
 	}

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +7,7 @@ using TELLERA.BuildingWR;
 using TELLERA.EmployeeWR;
 using TELLERA.NoticeWR;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
@@ -16,27 +16,6 @@ namespace Client.Tests
 	/// </summary>
 	public class ClientForms3Tests
 	{
-		static readonly Random random = new Random();
-
-		static int NewID()
-		{
-			lock (random) return random.Next(100000000, 2000000000);
-		}
-
-		static Form Type(Form form, string field, string text)
-		{
-			ClientSession.Field<Control>(form, field).Text = text;
-			return form;
-		}
-
-		/// <summary>Shows the form as its caller does, presses Apply and returns the form's DialogResult.</summary>
-		static DialogResult Apply(Form form)
-		{
-			form.Show();
-			ClientSession.Click(form, "btnApply");
-			return form.DialogResult;
-		}
-
 		[Fact]
 		public void BuildingFloorAndRoomTypeAreSavedThroughTheirForms()
 		{
@@ -150,24 +129,6 @@ namespace Client.Tests
 			Assert.Equal(position.PositionID, employee.EmployeePositionID);
 			Assert.Equal("F", employee.EmployeeSex);
 			Assert.Equal(employee.EmployeeID.ToString("D8"), employee.EmployeeBarcode);
-		}
-
-		/// <summary>Runs the action and returns the types of the dialogs it shows, closing each.</summary>
-		static List<Type> Opened(Action open)
-		{
-			List<Type> shown = new List<Type>();
-			using (Timer closer = new Timer())
-			{
-				closer.Interval = 100;
-				closer.Tick += delegate
-				{
-					foreach (Form f in Application.OpenForms)
-						if (f.Modal) { shown.Add(f.GetType()); f.Close(); return; }
-				};
-				closer.Start();
-				open();
-			}
-			return shown;
 		}
 
 		static FrmRoomProperty RoomForm(DataLayer dl, int room)

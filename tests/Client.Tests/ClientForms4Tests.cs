@@ -1,28 +1,15 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 using TELLERA;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
 	/// <summary>Fees, payments and cash collection through their forms against the running server.</summary>
 	public class ClientForms4Tests
 	{
-		static int NewID()
-		{
-			return new Random().Next(1000000, int.MaxValue - 10);
-		}
-
-		/// <summary>The first row of a print form's report data.</summary>
-		static DataRow ReportRow(Form form)
-		{
-			ReportDocument rpt = (ReportDocument)ClientSession.Field<CrystalReportViewer>(form, "crystalReportViewer1").ReportSource;
-			return ((DataSet)rpt.Database.Tables[0].DataSource).Tables[0].Rows[0];
-		}
-
 		/// <summary>A student in a class of a new semester; returns the semester id (= class id = student id).</summary>
 		static int StudentInClass()
 		{
@@ -57,9 +44,7 @@ namespace Client.Tests
 			form.Show();
 			ClientSession.Field<TextBox>(form, "txtName").Text = "Books";
 			ClientSession.Field<TextBox>(form, "txtAmount").Text = "12.50";
-			ClientSession.Click(form, "btnApply");
-
-			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Assert.Equal(DialogResult.OK, Apply(form));
 			TELLERA.FeeWR.FeeDetail detail = dl.GetFeeDetailListByFee(fee)[0];
 			Assert.Equal("Books", detail.FeeDetailName);
 			Assert.Equal(12.5, detail.FeeDetailAmount);
@@ -72,10 +57,10 @@ namespace Client.Tests
 			DataLayer dl = ClientSession.SignedIn();
 			string transID = Pay(dl, id, 0, 40);
 
-			DataRow receipt = ReportRow(new FrmPrintingPaymentReceipt(dl, id, transID, -1));
+			DataRow receipt = Row(Viewed(new FrmPrintingPaymentReceipt(dl, id, transID, -1)));
 			Assert.Equal("N" + id, receipt["st_name"]);
 			Assert.Equal(40m, receipt["pm_total"]);
-			Assert.Equal(40m, Convert.ToDecimal(ReportRow(new FrmPrintingOverdueStudentList(dl, id, new int[] { id, 0 }))["paied"]));
+			Assert.Equal(40m, Convert.ToDecimal(Row(Viewed(new FrmPrintingOverdueStudentList(dl, id, new int[] { id, 0 })))["paied"]));
 		}
 
 		[Fact]
@@ -95,15 +80,14 @@ namespace Client.Tests
 			ClientSession.Field<TextBox>(form, "txtUserName").Text = collector;
 			ClientSession.Field<TextBox>(form, "txtPassword").Text = "wrong";
 			// a wrong password is refused and nothing is collected
-			Assert.Contains(Helper.GetValueByKey("FrmPayment.msgCollectorNotFound"), ClientSession.Click(form, "btnApply"));
+			Assert.Contains(Helper.GetValueByKey("FrmPayment.msgCollectorNotFound"), Click(form));
 			Assert.Null(dl.GetCollectionListBySemester(id));
 
 			ClientSession.Field<TextBox>(form, "txtPassword").Text = "collect1";
-			ClientSession.Click(form, "btnApply");
-			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Assert.Equal(DialogResult.OK, Apply(form));
 			TELLERA.FeeWR.Collection collection = dl.GetCollectionListBySemester(id)[0];
 			Assert.Equal(id + 1, collection.CollectionEmployeeID);
-			DataRow row = ReportRow(new FrmPrintingPaymentsCollectionReceipt(dl, collection.CollectionID));
+			DataRow row = Row(Viewed(new FrmPrintingPaymentsCollectionReceipt(dl, collection.CollectionID)));
 			Assert.Equal("Collector", row["collector"]);
 			Assert.Equal("Cashier", row["casher"]);
 		}

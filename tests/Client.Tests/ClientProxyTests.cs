@@ -1,10 +1,9 @@
-using System;
 using System.Data;
 using System.Linq;
-using ALDA_Lib;
 using TELLERA;
 using TELLERA.TimetableWR;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
@@ -13,13 +12,6 @@ namespace Client.Tests
 	/// </summary>
 	public class ClientProxyTests
 	{
-		static object Scalar(string sql, params object[] args)
-		{
-			MySqlClient db = new MySqlClient(MySqlClient.GetMySQLConnectionString("127.0.0.1:13306", "ems", "ems", "ems"));
-			try { return db.Query(sql, args).Tables[0].Rows[0][0]; }
-			finally { db.Close(); }
-		}
-
 		[Fact]
 		public void SignInReadsTheUserThroughUserWR()
 		{
@@ -27,7 +19,7 @@ namespace Client.Tests
 			Assert.Equal(DataLayerResult.AuthenticationFailure, new DataLayer().Login(name, "pw1", ClientSession.Server));
 			DataLayer dl = new DataLayer();
 			Assert.Equal(DataLayerResult.Success, dl.Login(name, "Pw1", ClientSession.Server));
-			Assert.Equal(Convert.ToInt32(Scalar("SELECT us_id FROM eUser WHERE us_loginName = @p0", name)), dl.CurrentUser.UserID);
+			Assert.Equal(Scalar("SELECT us_id FROM eUser WHERE us_loginName = @p0", name), dl.CurrentUser.UserID);
 			Assert.Equal(1, dl.CurrentUser.UserAccessAdmin);
 			Assert.True(dl.appInfo.LicenseLife > 14);
 		}
@@ -36,9 +28,9 @@ namespace Client.Tests
 		public void ReportDataSetListsTheRoomsOfABuilding()
 		{
 			DataLayer dl = ClientSession.SignedIn();
-			object building = Scalar("INSERT INTO eBuilding (bu_number, bu_name, bu_status) VALUES ('B9', 'Client Hall', 1); SELECT LAST_INSERT_ID()");
+			int building = Id("INSERT INTO eBuilding (bu_number, bu_name, bu_status) VALUES ('B9', 'Client Hall', 1)");
 			ClientSession.Execute("INSERT INTO eRoom (ro_number, ro_name, ro_bu_id, ro_status) VALUES ('R1', 'Lab', @p0, 1), ('R2', 'Gone', @p0, 666)", building);
-			DataTable rooms = dl.GetRoomListByBuilding(Convert.ToInt32(building)).Tables[0];
+			DataTable rooms = dl.GetRoomListByBuilding(building).Tables[0];
 			Assert.Equal(new[] { "Lab" }, rooms.Rows.Cast<DataRow>().Select(r => r["ro_name"].ToString()));
 			Assert.Equal("Client Hall", rooms.Rows[0]["bu_name"]);
 		}
@@ -50,7 +42,7 @@ namespace Client.Tests
 			if (dl.GetTimeSheetList() == null)
 				Assert.Equal(1, dl.InsertTimeSheet(new TimeSheet { TimeSheetStartTime = "08:00", TimeSheetEndTime = "08:45" }));
 			TimeSheet[] periods = dl.GetTimeSheetList();
-			int classID = new Random().Next(1000000, int.MaxValue);
+			int classID = NewID();
 			Assert.True(dl.InsertTimetable(new Timetable { TimetableType = 1, TimetableStartWeek = 1, TimetableEndWeek = 10, TimetableNote = "Client", TimetableClassID = classID }) > 0);
 
 			Timetable timetable = dl.GetTimetableListByClass(classID).Single();

@@ -1,9 +1,12 @@
 using System;
 using System.Configuration;
 using System.Collections.Generic;
+using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using ALDA_Lib;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
 using TELLERA;
 using Xunit;
 
@@ -20,6 +23,7 @@ namespace Client.Tests
 	{
 		public const string Server = "127.0.0.1:8080";
 		static readonly MySqlClient db = new MySqlClient(MySqlClient.GetMySQLConnectionString("127.0.0.1:13306", "ems", "ems", "ems"));
+		static readonly Random random = new Random();
 
 		static ClientSession()
 		{
@@ -72,34 +76,89 @@ namespace Client.Tests
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
 		}
 
-		/// <summary>
-		/// Clicks a button of the form; a timer closes each message box it shows and returns their texts.
-		/// </summary>
-		public static List<string> Click(Form form, string button)
+		/// <summary>Runs the action; a timer hands each dialog it shows to seen, then closes it.</summary>
+		static void Closing(Action<Form> seen, Action run)
 		{
-			List<string> messages = new List<string>();
 			using (Timer closer = new Timer())
 			{
 				closer.Interval = 100;
 				closer.Tick += delegate
 				{
 					foreach (Form open in Application.OpenForms)
-						if (open.Modal && open != form)
-						{
-							foreach (Control c in open.Controls)
-								if (c.Text.Length > 0) messages.Add(c.Text);
-							// Mono's message box draws its text: it is in a field, not in a control
-							FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-							if (text != null) messages.Add((string)text.GetValue(open));
-							messages.Add(open.Text);
-							open.Close();
-							return;
-						}
+						if (open.Modal) { seen(open); open.Close(); return; }
 				};
 				closer.Start();
-				Field<Button>(form, button).PerformClick();
+				run();
 			}
+		}
+
+		/// <summary>Runs the action and returns the types of the dialogs it shows, closing each.</summary>
+		public static List<Type> Opened(Action open)
+		{
+			List<Type> shown = new List<Type>();
+			Closing(f => shown.Add(f.GetType()), open);
+			return shown;
+		}
+
+		/// <summary>
+		/// Shows the form (as its caller does) and clicks a button of it; a timer closes each message box it shows and returns their texts.
+		/// </summary>
+		public static List<string> Click(Form form, string button = "btnApply")
+		{
+			List<string> messages = new List<string>();
+			form.Show();
+			Closing(open =>
+			{
+				foreach (Control c in open.Controls)
+					if (c.Text.Length > 0) messages.Add(c.Text);
+				// Mono's message box draws its text: it is in a field, not in a control
+				FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+				if (text != null) messages.Add((string)text.GetValue(open));
+				messages.Add(open.Text);
+			}, () => Field<Button>(form, button).PerformClick());
 			return messages;
+		}
+
+		/// <summary>Shows the form, presses Apply and returns the form's DialogResult.</summary>
+		public static DialogResult Apply(Form form)
+		{
+			Click(form);
+			return form.DialogResult;
+		}
+
+		/// <summary>Types the text into a control of the form.</summary>
+		public static Form Type(Form form, string field, string text)
+		{
+			Field<Control>(form, field).Text = text;
+			return form;
+		}
+
+		public static int NewID()
+		{
+			lock (random) return random.Next(100000000, 2000000000);
+		}
+
+		public static string Unique(string prefix) { return prefix + Guid.NewGuid().ToString("N").Substring(0, 8); }
+
+		public static int Scalar(string sql, params object[] args)
+		{
+			try { return Convert.ToInt32(db.Query(sql, args).Tables[0].Rows[0][0]); }
+			finally { db.Close(); }
+		}
+
+		/// <summary>Runs an insert and returns the id it gave.</summary>
+		public static int Id(string insert, params object[] args) { return Scalar(insert + "; SELECT LAST_INSERT_ID()", args); }
+
+		/// <summary>The report a print form's viewer holds.</summary>
+		public static ReportDocument Viewed(Form form)
+		{
+			return (ReportDocument)Field<CrystalReportViewer>(form, "crystalReportViewer1").ReportSource;
+		}
+
+		/// <summary>The first row of a report's data.</summary>
+		public static DataRow Row(ReportDocument rpt)
+		{
+			return ((DataSet)rpt.Database.Tables[0].DataSource).Tables[0].Rows[0];
 		}
 	}
 }

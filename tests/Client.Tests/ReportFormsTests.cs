@@ -1,10 +1,8 @@
-using System;
-using System.Data;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Windows.Forms;
 using TELLERA;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
@@ -14,21 +12,16 @@ namespace Client.Tests
 		static ReportDocument Report(Form form)
 		{
 			form.Show();
-			ReportDocument rpt = (ReportDocument)ClientSession.Field<CrystalReportViewer>(form, "crystalReportViewer1").ReportSource;
+			ReportDocument rpt = Viewed(form);
 			form.Close();
 			return rpt;
-		}
-
-		static DataRow Row(ReportDocument rpt)
-		{
-			return ((DataSet)rpt.Database.Tables[0].DataSource).Tables[0].Rows[0];
 		}
 
 		[Fact]
 		public void ClassReportsShowTheClassesStudent()
 		{
 			DataLayer dl = ClientSession.SignedIn();
-			int id = new Random().Next(1000000, 2000000000);
+			int id = NewID();
 			string name = "st" + id;
 			ClientSession.Execute("INSERT INTO eClass (cl_id, cl_name, cl_status) VALUES (@p0, @p1, 1)", id, name);
 			ClientSession.Execute("INSERT INTO eStudent (st_id, st_name, st_status) VALUES (@p0, @p1, 1)", id, name);
@@ -55,20 +48,14 @@ namespace Client.Tests
 		public void ItemBarcodeShowsTheCategorysItemsOrSaysThereAreNone()
 		{
 			DataLayer dl = ClientSession.SignedIn();
-			int id = new Random().Next(1000000, 2000000000);
+			int id = NewID();
 			ClientSession.Execute("INSERT INTO eCategory (ca_id, ca_name, ca_status) VALUES (@p0, 'Desks', 1)", id);
 			ClientSession.Execute("INSERT INTO eItem (it_name, it_barcode, it_status, it_ca_id) VALUES ('Desk', @p1, 1, @p0)", id, "bc" + id);
 
 			Assert.Equal("bc" + id, Row(Report(new FrmPrintingItemBarcode(dl, id)))["it_barcode"]);
 
 			// a category without items: the form says there is no data
-			using (Timer closer = new Timer())
-			{
-				closer.Interval = 100;
-				closer.Tick += delegate { foreach (Form open in Application.OpenForms) if (open.Modal) { open.Close(); return; } };
-				closer.Start();
-				Assert.Equal(DialogResult.Abort, new FrmPrintingItemBarcode(dl, -id).DialogResult);
-			}
+			Opened(() => Assert.Equal(DialogResult.Abort, new FrmPrintingItemBarcode(dl, -id).DialogResult));
 		}
 	}
 }

@@ -6,9 +6,9 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using ALDA_Lib;
 using TELLERA;
 using Xunit;
+using static Client.Tests.ClientSession;
 
 namespace Client.Tests
 {
@@ -20,15 +20,6 @@ namespace Client.Tests
 	[Collection("licence")]
 	public class StartTests
 	{
-		static int Scalar(string sql, params object[] args)
-		{
-			MySqlClient db = new MySqlClient(MySqlClient.GetMySQLConnectionString("127.0.0.1:13306", "ems", "ems", "ems"));
-			try { return Convert.ToInt32(db.Query(sql, args).Tables[0].Rows[0][0]); }
-			finally { db.Close(); }
-		}
-
-		static int Id(string insert, params object[] args) { return Scalar(insert + "; SELECT LAST_INSERT_ID()", args); }
-
 		static void Fill(Form login, string user, string password)
 		{
 			ClientSession.Field<TextBox>(login, "txtUserName").Text = user;
@@ -41,8 +32,7 @@ namespace Client.Tests
 		{
 			FrmLogin form = new FrmLogin(new DataLayer(), null);
 			Fill(form, user, password);
-			form.Show();
-			messages = ClientSession.Click(form, "btnConnect");
+			messages = Click(form, "btnConnect");
 			return form;
 		}
 
@@ -91,7 +81,7 @@ namespace Client.Tests
 		[Fact]
 		public void MainWindowTreeShowsTheServersClassesUntilLogOut()
 		{
-			string user = ClientSession.NewUser("secret1"), name = Guid.NewGuid().ToString("N").Substring(0, 8);
+			string user = ClientSession.NewUser("secret1"), name = Unique("");
 			// the student part of the tree only, to load less
 			ClientSession.Execute("UPDATE eUser SET us_accessTeaching = 0, us_accessHR = 0, us_accessAccounting = 0, us_accessAdmin = 0, us_accessOffice = 0 WHERE us_loginName = @p0", user);
 			int semester = Id("INSERT INTO eSemester (se_semester, se_year, se_status, se_rent) VALUES (@p0, '2026', 1, 0)", "S" + name);
@@ -137,11 +127,9 @@ namespace Client.Tests
 			ClientSession.Field<TextBox>(form, "txtOldPassword").Text = "wrong";
 			ClientSession.Field<TextBox>(form, "txtNewPassword").Text = "secret2";
 			ClientSession.Field<TextBox>(form, "txtConfirmPassword").Text = "secret2";
-			form.Show();
-			Assert.Contains(Helper.GetValueByKey("FrmChangePassword.Message.msgWrongOldPassword"), ClientSession.Click(form, "btnApply"));
+			Assert.Contains(Helper.GetValueByKey("FrmChangePassword.Message.msgWrongOldPassword"), Click(form));
 			ClientSession.Field<TextBox>(form, "txtOldPassword").Text = "secret1";
-			ClientSession.Click(form, "btnApply");
-			Assert.Equal(DialogResult.OK, form.DialogResult);
+			Assert.Equal(DialogResult.OK, Apply(form));
 			Assert.NotNull(dl.GetUserList());
 			Assert.Equal(DataLayerResult.Success, new DataLayer().Login(dl.CurrentUser.UserName, "secret2", ClientSession.Server));
 		}
@@ -157,8 +145,7 @@ namespace Client.Tests
 			ClientSession.Field<TextBox>(form, "txtPhone1").Text = phone;
 			typeof(FrmAddLogo).GetField("newLogo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, logo);
 			typeof(FrmAddLogo).GetField("newSignature", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, signature);
-			form.Show();
-			Assert.Contains(Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful"), ClientSession.Click(form, "btnApply"));
+			Assert.Contains(Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful"), Click(form));
 			Assert.Equal(phone, dl.GetSchoolInfo().SchoolPhone1);
 			DataTable logos = dl.GetLogo().Tables[0];
 			Assert.Equal(1, logos.Rows.Count);
