@@ -55,6 +55,28 @@ namespace EMSWS
             return ds != null ? ds.Tables[0].Rows[0] : null;
         }
 
+        /// <summary>
+        /// The first column of the first row as a number; none when there is no row, -1 on failure.
+        /// </summary>
+        protected double Scalar(string strSQL, double none, params object[] args)
+        {
+            try
+            {
+                db.Open();
+                DataTable dt = db.Query(strSQL, args).Tables[0];
+                return dt.Rows.Count > 0 ? Convert.ToDouble(dt.Rows[0][0]) : none;
+            }
+            catch (Exception ex)
+            {
+                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+                return -1;
+            }
+            finally
+            {
+                db.Close();
+            }
+        }
+
         protected int Run(string strSQL, params object[] args)
         {
             try

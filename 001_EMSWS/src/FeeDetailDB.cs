@@ -8,9 +8,8 @@ namespace EMSWS
     /// eFeeDetail: the parts of a fee. Each write also sets the fee's fe_total to the sum of its active (status 1) details.
     /// The SQL is the same on both engines.
     /// </summary>
-    public class FeeDetailDB
+    public class FeeDetailDB : DBClass
     {
-        ALDA_Lib.DbClient db;
         string now;
 
         const string Total = "UPDATE eFee SET fe_total = (select COALESCE(sum(fd_amount), 0) from eFeeDetail "
@@ -18,38 +17,14 @@ namespace EMSWS
 
         public FeeDetailDB()
         {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-            {
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-                now = "now()";
-            }
-            else
-            {
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-                now = "getDate()";
-            }
+            now = dbtype.Equals("MySQL") ? "now()" : "getDate()";
         }
 
         public DataTable GetFeeDetailListByFee(int FID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select eFeeDetail.*, E1.em_name as CreatedBy, E2.em_name as ModifiedBy from eFeeDetail "
-                    + "left outer join eEmployee E1 ON fd_createdBy = E1.em_id left outer join eEmployee E2 ON fd_modifiedBy = E2.em_id "
-                    + "WHERE fd_fe_id = @p0 AND fd_status <> 666 order by fd_id", FID);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Table("select eFeeDetail.*, E1.em_name as CreatedBy, E2.em_name as ModifiedBy from eFeeDetail "
+                + "left outer join eEmployee E1 ON fd_createdBy = E1.em_id left outer join eEmployee E2 ON fd_modifiedBy = E2.em_id "
+                + "WHERE fd_fe_id = @p0 AND fd_status <> 666 order by fd_id", FID);
         }
 
         /// <summary>

@@ -7,55 +7,16 @@ namespace EMSWS
     /// <summary>
     /// eFloor: the floors of a building. The SQL is the same on both engines.
     /// </summary>
-    public class FloorDB
+    public class FloorDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public FloorDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
         public DataSet GetFloorListByBuilding(int BuildingID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select * from eFloor WHERE fl_bu_id = @p0 AND fl_status <> 666 order by fl_id", BuildingID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select * from eFloor WHERE fl_bu_id = @p0 AND fl_status <> 666 order by fl_id", BuildingID);
         }
 
         public DataSet GetFloorDetails(int FloorID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select * from eFloor WHERE fl_id = @p0", FloorID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select * from eFloor WHERE fl_id = @p0", FloorID);
         }
 
         /// <summary>
@@ -63,40 +24,14 @@ namespace EMSWS
         /// </summary>
         public int AddFloor(Floor aFloor)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("INSERT INTO eFloor (fl_bu_id, fl_floor, fl_area, fl_note, fl_status) VALUES (@p0, @p1, @p2, @p3, 1)",
-                    aFloor.FloorBuildingID, aFloor.FloorName, aFloor.FloorArea, aFloor.FloorNote);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("INSERT INTO eFloor (fl_bu_id, fl_floor, fl_area, fl_note, fl_status) VALUES (@p0, @p1, @p2, @p3, 1)",
+                aFloor.FloorBuildingID, aFloor.FloorName, aFloor.FloorArea, aFloor.FloorNote);
         }
 
         public int UpdateFloor(Floor aFloor)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eFloor SET fl_floor = @p1, fl_area = @p2, fl_note = @p3, fl_status = @p4 WHERE fl_id = @p0",
-                    aFloor.FloorID, aFloor.FloorName, aFloor.FloorArea, aFloor.FloorNote, aFloor.FloorStatus);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eFloor SET fl_floor = @p1, fl_area = @p2, fl_note = @p3, fl_status = @p4 WHERE fl_id = @p0",
+                aFloor.FloorID, aFloor.FloorName, aFloor.FloorArea, aFloor.FloorNote, aFloor.FloorStatus);
         }
 
         /// <summary>

@@ -7,65 +7,26 @@ namespace EMSWS
     /// <summary>
     /// eItem: the school's inventory, with its status name and room number. The SQL is the same on both engines.
     /// </summary>
-    public class ItemDB
+    public class ItemDB : DBClass
     {
-        ALDA_Lib.DbClient db;
         string now;
 
-        const string Select = "select eItem.*, is_status, ro_number from eItem "
+        const string SelectItem = "select eItem.*, is_status, ro_number from eItem "
             + "left outer join eItemStatus ON it_status = is_id left outer join eRoom ON it_ro_id = ro_id ";
 
         public ItemDB()
         {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-            {
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-                now = "now()";
-            }
-            else
-            {
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-                now = "getDate()";
-            }
+            now = dbtype.Equals("MySQL") ? "now()" : "getDate()";
         }
 
         public DataSet GetItemListByCategory(int CategoryID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE it_ca_id = @p0 AND it_status <> 666 order by it_name", CategoryID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select(SelectItem + "WHERE it_ca_id = @p0 AND it_status <> 666 order by it_name", CategoryID);
         }
 
         public DataRow GetItemDetails(int ItemID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE it_id = @p0", ItemID);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Row(SelectItem + "WHERE it_id = @p0", ItemID);
         }
 
         /// <summary>
@@ -100,42 +61,15 @@ namespace EMSWS
 
         public int UpdateItem(Item aItem)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eItem SET it_number = @p1, it_barcode = @p2, it_name = @p3, it_desc = @p4, it_purchaseDate = @p5, "
-                    + "it_purchasePrice = @p6, it_currentValue = @p7, it_note = @p8, it_status = @p9, it_ca_id = @p10, it_ro_id = @p11 WHERE it_id = @p0",
-                    aItem.ItemID, aItem.ItemNumber, aItem.ItemBarcode, aItem.ItemName, aItem.ItemDesc, aItem.ItemPurchaseDate,
-                    aItem.ItemPurchasePrice, aItem.ItemCurrentValue, aItem.ItemNote, aItem.ItemStatusID, aItem.ItemCategoryID, aItem.ItemRoomID);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eItem SET it_number = @p1, it_barcode = @p2, it_name = @p3, it_desc = @p4, it_purchaseDate = @p5, "
+                + "it_purchasePrice = @p6, it_currentValue = @p7, it_note = @p8, it_status = @p9, it_ca_id = @p10, it_ro_id = @p11 WHERE it_id = @p0",
+                aItem.ItemID, aItem.ItemNumber, aItem.ItemBarcode, aItem.ItemName, aItem.ItemDesc, aItem.ItemPurchaseDate,
+                aItem.ItemPurchasePrice, aItem.ItemCurrentValue, aItem.ItemNote, aItem.ItemStatusID, aItem.ItemCategoryID, aItem.ItemRoomID);
         }
 
         public DataTable GetItemListByRoom(int RoomID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE it_ro_id = @p0 AND it_status <> 666 order by it_name", RoomID);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Table(SelectItem + "WHERE it_ro_id = @p0 AND it_status <> 666 order by it_name", RoomID);
         }
 
         /// <summary>
@@ -143,20 +77,7 @@ namespace EMSWS
         /// </summary>
         public int CheckItem(string ItemBarcode)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eItem SET it_lastCheckDate = " + now + " WHERE it_barcode = @p0 AND it_status <> 666", ItemBarcode);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eItem SET it_lastCheckDate = " + now + " WHERE it_barcode = @p0 AND it_status <> 666", ItemBarcode);
         }
 
         /// <summary>
@@ -164,22 +85,8 @@ namespace EMSWS
         /// </summary>
         public DataTable GetItemListByCheckDate(DateTime theDateTime)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE (it_lastCheckDate IS NULL OR it_lastCheckDate < @p0) AND it_status <> 666 "
-                    + "order by it_ca_id, it_name", theDateTime);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Table(SelectItem + "WHERE (it_lastCheckDate IS NULL OR it_lastCheckDate < @p0) AND it_status <> 666 "
+                + "order by it_ca_id, it_name", theDateTime);
         }
     }
 }

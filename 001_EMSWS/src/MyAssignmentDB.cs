@@ -7,42 +7,17 @@ namespace EMSWS
     /// <summary>
     /// The assignments of an offer with one student's score for each.
     /// </summary>
-    public class MyAssignmentDB
+    public class MyAssignmentDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public MyAssignmentDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
         /// <summary>
         /// score is 0 for an assignment the student has no result for.
         /// </summary>
         public DataTable GetMyAssignmentListByStudentOffer(int StudentID, int OfferID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select as_name, of_type, as_weight, COALESCE(re_score, 0) as score from eAssignment "
-                    + "inner join eOffer ON as_of_id = of_id "
-                    + "left outer join eResult ON re_as_id = as_id AND re_st_id = @p0 "
-                    + "WHERE as_of_id = @p1 order by as_date, as_id", StudentID, OfferID);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Table("select as_name, of_type, as_weight, COALESCE(re_score, 0) as score from eAssignment "
+                + "inner join eOffer ON as_of_id = of_id "
+                + "left outer join eResult ON re_as_id = as_id AND re_st_id = @p0 "
+                + "WHERE as_of_id = @p1 order by as_date, as_id", StudentID, OfferID);
         }
     }
 }

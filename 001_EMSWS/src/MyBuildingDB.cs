@@ -7,39 +7,14 @@ namespace EMSWS
     /// <summary>
     /// The buildings with their count of floors. The SQL is the same on both engines.
     /// </summary>
-    public class MyBuildingDB
+    public class MyBuildingDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public MyBuildingDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
         public DataSet GetMyBuildingList()
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select bu_id, bu_number, bu_name, bu_area, bu_year, COALESCE(noFloor, 0) as noFloor, bu_status "
-                    + "from eBuilding left outer join "
-                    + "(select fl_bu_id, count(*) as noFloor from eFloor where fl_status <> 666 group by fl_bu_id) B ON bu_id = B.fl_bu_id "
-                    + "where bu_status <> 666 order by bu_number");
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select bu_id, bu_number, bu_name, bu_area, bu_year, COALESCE(noFloor, 0) as noFloor, bu_status "
+                + "from eBuilding left outer join "
+                + "(select fl_bu_id, count(*) as noFloor from eFloor where fl_status <> 666 group by fl_bu_id) B ON bu_id = B.fl_bu_id "
+                + "where bu_status <> 666 order by bu_number");
         }
     }
 }

@@ -7,118 +7,38 @@ namespace EMSWS
     /// <summary>
     /// eOffer: a subject offered to a class with a teacher. The SQL is the same on both engines.
     /// </summary>
-    public class OfferDB
+    public class OfferDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        const string Select = "select eOffer.*, su_name, em_name from eOffer "
+        const string SelectOffer = "select eOffer.*, su_name, em_name from eOffer "
             + "left outer join eSubject ON of_su_id = su_id left outer join eEmployee ON of_em_id = em_id ";
-
-        public OfferDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
 
         public DataSet GetOfferDetails(int OfferID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE of_id = @p0", OfferID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select(SelectOffer + "WHERE of_id = @p0", OfferID);
         }
 
         public int GetOfferIDByAssignment(int AssignmentID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select as_of_id from eAssignment WHERE as_id = @p0", AssignmentID);
-                return ds.Tables[0].Rows.Count > 0 ? Convert.ToInt32(ds.Tables[0].Rows[0]["as_of_id"]) : -1;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return (int)Scalar("select as_of_id from eAssignment WHERE as_id = @p0", -1, AssignmentID);
         }
 
         public DataTable GetOfferListByClass(int ClassID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE of_cl_id = @p0 AND of_status <> 666 order by su_name", ClassID);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Table(SelectOffer + "WHERE of_cl_id = @p0 AND of_status <> 666 order by su_name", ClassID);
         }
 
         public DataSet GetOfferListByTimetable(int TimetableID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE of_cl_id = (select ti_cl_id from eTimetable where ti_id = @p0) "
-                    + "AND of_status <> 666 order by su_name", TimetableID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select(SelectOffer + "WHERE of_cl_id = (select ti_cl_id from eTimetable where ti_id = @p0) "
+                + "AND of_status <> 666 order by su_name", TimetableID);
         }
 
         public int AddOffer(Offer aOffer)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_note, of_status, "
-                    + "of_alert, of_alertLevel, of_type, of_compulsory) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)",
-                    aOffer.OfferClassID, aOffer.OfferSubjectID, aOffer.OfferTeacherID, aOffer.OfferMinHour, aOffer.OfferNote,
-                    aOffer.OfferStatus, aOffer.OfferAlert, aOffer.OfferAlertLevel, aOffer.OfferType, aOffer.OfferCompulsory);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_note, of_status, "
+                + "of_alert, of_alertLevel, of_type, of_compulsory) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)",
+                aOffer.OfferClassID, aOffer.OfferSubjectID, aOffer.OfferTeacherID, aOffer.OfferMinHour, aOffer.OfferNote,
+                aOffer.OfferStatus, aOffer.OfferAlert, aOffer.OfferAlertLevel, aOffer.OfferType, aOffer.OfferCompulsory);
         }
 
         /// <summary>
@@ -126,23 +46,10 @@ namespace EMSWS
         /// </summary>
         public int UpdateOffer(Offer aOffer)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eOffer SET of_em_id = @p1, of_minHour = @p2, of_note = @p3, of_alert = @p4, "
-                    + "of_alertLevel = @p5, of_type = @p6, of_compulsory = @p7 WHERE of_id = @p0",
-                    aOffer.OfferID, aOffer.OfferTeacherID, aOffer.OfferMinHour, aOffer.OfferNote, aOffer.OfferAlert,
-                    aOffer.OfferAlertLevel, aOffer.OfferType, aOffer.OfferCompulsory);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eOffer SET of_em_id = @p1, of_minHour = @p2, of_note = @p3, of_alert = @p4, "
+                + "of_alertLevel = @p5, of_type = @p6, of_compulsory = @p7 WHERE of_id = @p0",
+                aOffer.OfferID, aOffer.OfferTeacherID, aOffer.OfferMinHour, aOffer.OfferNote, aOffer.OfferAlert,
+                aOffer.OfferAlertLevel, aOffer.OfferType, aOffer.OfferCompulsory);
         }
 
         /// <summary>
@@ -178,26 +85,13 @@ namespace EMSWS
         /// </summary>
         public int CopyOffersByClass(int TargetClassID, int ClassID)
         {
-            try
-            {
-                db.Open();
-                int Ret = db.Execute("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_note, of_status, of_filePath, "
-                    + "of_fileName, of_alert, of_alertLevel, of_type, of_compulsory) "
-                    + "select @p1, of_su_id, of_em_id, of_minHour, of_note, of_status, of_filePath, of_fileName, of_alert, "
-                    + "of_alertLevel, of_type, of_compulsory from eOffer WHERE of_cl_id = @p0 AND of_status <> 666 "
-                    + "AND of_su_id NOT IN (select of_su_id from eOffer where of_cl_id = @p1 AND of_status <> 666)",
-                    TargetClassID, ClassID);
-                return Ret > 0 ? Ret : -2;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            int Ret = Run("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_note, of_status, of_filePath, "
+                + "of_fileName, of_alert, of_alertLevel, of_type, of_compulsory) "
+                + "select @p1, of_su_id, of_em_id, of_minHour, of_note, of_status, of_filePath, of_fileName, of_alert, "
+                + "of_alertLevel, of_type, of_compulsory from eOffer WHERE of_cl_id = @p0 AND of_status <> 666 "
+                + "AND of_su_id NOT IN (select of_su_id from eOffer where of_cl_id = @p1 AND of_status <> 666)",
+                TargetClassID, ClassID);
+            return Ret == 0 ? -2 : Ret;
         }
 
         /// <summary>
@@ -205,22 +99,8 @@ namespace EMSWS
         /// </summary>
         public DataSet GetCompulsoryOfferListByClass(int ClassID, string type)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE of_cl_id = @p0 AND of_status <> 666 AND of_compulsory = 1 "
-                    + (type.Equals("P") ? "AND of_type = 'P' " : "") + "order by su_name", ClassID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select(SelectOffer + "WHERE of_cl_id = @p0 AND of_status <> 666 AND of_compulsory = 1 "
+                + (type.Equals("P") ? "AND of_type = 'P' " : "") + "order by su_name", ClassID);
         }
 
         /// <summary>
@@ -228,21 +108,7 @@ namespace EMSWS
         /// </summary>
         public DataTable GetAvaliableOfferListByClass(int ClassID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query(Select + "WHERE of_cl_id = @p0 AND of_status <> 666 AND of_em_id > 0 order by su_name", ClassID);
-                return ds.Tables[0].Rows.Count > 0 ? ds.Tables[0] : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Table(SelectOffer + "WHERE of_cl_id = @p0 AND of_status <> 666 AND of_em_id > 0 order by su_name", ClassID);
         }
     }
 }

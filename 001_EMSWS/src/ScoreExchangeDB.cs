@@ -7,19 +7,8 @@ namespace EMSWS
     /// <summary>
     /// eScoreExchange: the grading scale, a score range sx_min..sx_max turned into sx_text.
     /// </summary>
-    public class ScoreExchangeDB
+    public class ScoreExchangeDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public ScoreExchangeDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
         /// <summary>
         /// The same list, as the report service names it.
         /// </summary>
@@ -30,59 +19,19 @@ namespace EMSWS
 
         public DataSet GetScoreExchangeList()
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select * from eScoreExchange order by sx_max desc");
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select * from eScoreExchange order by sx_max desc");
         }
 
         public int AddGrading(ScoreExchange aGrading)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("INSERT INTO eScoreExchange (sx_min, sx_max, sx_text) VALUES (@p0, @p1, @p2)",
-                    aGrading.ExchangeMin, aGrading.ExchangeMax, aGrading.ExchangeText);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("INSERT INTO eScoreExchange (sx_min, sx_max, sx_text) VALUES (@p0, @p1, @p2)",
+                aGrading.ExchangeMin, aGrading.ExchangeMax, aGrading.ExchangeText);
         }
 
         public int UpdateGrading(ScoreExchange aGrading)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eScoreExchange SET sx_min = @p1, sx_max = @p2, sx_text = @p3 WHERE sx_id = @p0",
-                    aGrading.ExchangeID, aGrading.ExchangeMin, aGrading.ExchangeMax, aGrading.ExchangeText);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eScoreExchange SET sx_min = @p1, sx_max = @p2, sx_text = @p3 WHERE sx_id = @p0",
+                aGrading.ExchangeID, aGrading.ExchangeMin, aGrading.ExchangeMax, aGrading.ExchangeText);
         }
     }
 }

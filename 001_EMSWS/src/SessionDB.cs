@@ -7,39 +7,15 @@ namespace EMSWS
     /// <summary>
     /// eSession: one period (time-sheet slot) of a timetable day, with the offer taught in it.
     /// </summary>
-    public class SessionDB
+    public class SessionDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public SessionDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
         /// <summary>
         /// TimetableDB.AddDays calls this after deleting the days, so sessions left without a day go too.
         /// </summary>
         public int DeleteSessionByTimetable(int TimetableID)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("DELETE FROM eSession WHERE sn_dy_id IN (select dy_id from eDay where dy_ti_id = @p0) "
-                    + "OR sn_dy_id NOT IN (select dy_id from eDay)", TimetableID);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("DELETE FROM eSession WHERE sn_dy_id IN (select dy_id from eDay where dy_ti_id = @p0) "
+                + "OR sn_dy_id NOT IN (select dy_id from eDay)", TimetableID);
         }
 
         /// <summary>
@@ -47,21 +23,8 @@ namespace EMSWS
         /// </summary>
         public int AddSession(Session aSession)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("INSERT INTO eSession (sn_dy_id, sn_ts_id, sn_staTime, sn_endTime, sn_of_id) VALUES (@p0, @p1, @p2, @p3, -1)",
-                    aSession.SessionDayID, aSession.SessionTimeSheetID, aSession.SessionStaTime, aSession.SessionEndTime);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("INSERT INTO eSession (sn_dy_id, sn_ts_id, sn_staTime, sn_endTime, sn_of_id) VALUES (@p0, @p1, @p2, @p3, -1)",
+                aSession.SessionDayID, aSession.SessionTimeSheetID, aSession.SessionStaTime, aSession.SessionEndTime);
         }
 
         /// <summary>
@@ -90,40 +53,13 @@ namespace EMSWS
         /// </summary>
         public int AddSession2(Session aSession)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("INSERT INTO eSession (sn_dy_id, sn_ts_id, sn_staTime, sn_endTime, sn_of_id) VALUES (@p0, @p1, @p2, @p3, @p4)",
-                    aSession.SessionDayID, aSession.SessionTimeSheetID, aSession.SessionStaTime, aSession.SessionEndTime, aSession.SessionOfferID);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("INSERT INTO eSession (sn_dy_id, sn_ts_id, sn_staTime, sn_endTime, sn_of_id) VALUES (@p0, @p1, @p2, @p3, @p4)",
+                aSession.SessionDayID, aSession.SessionTimeSheetID, aSession.SessionStaTime, aSession.SessionEndTime, aSession.SessionOfferID);
         }
 
         public DataSet GetSessionDetails(int SessionID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select * from eSession WHERE sn_id = @p0", SessionID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select * from eSession WHERE sn_id = @p0", SessionID);
         }
 
         /// <summary>
@@ -131,40 +67,13 @@ namespace EMSWS
         /// </summary>
         public int UpdateSession(Session aSession)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eSession SET sn_of_id = @p1 WHERE sn_id = @p0", aSession.SessionID, aSession.SessionOfferID);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eSession SET sn_of_id = @p1 WHERE sn_id = @p0", aSession.SessionID, aSession.SessionOfferID);
         }
 
         public DataSet GetSessionListByTimetable(int TimetableID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select eSession.* from eSession inner join eDay ON sn_dy_id = dy_id "
-                    + "WHERE dy_ti_id = @p0 order by dy_dp_id, sn_ts_id", TimetableID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select eSession.* from eSession inner join eDay ON sn_dy_id = dy_id "
+                + "WHERE dy_ti_id = @p0 order by dy_dp_id, sn_ts_id", TimetableID);
         }
 
         /// <summary>
@@ -173,25 +82,11 @@ namespace EMSWS
         /// </summary>
         public int GetTeacherStatusByDaySession(int DayTempID, int SessionTempID, int EmployeeID, int SemesterID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select count(*) as total from eSession "
-                    + "inner join eDay ON sn_dy_id = dy_id inner join eTimetable ON dy_ti_id = ti_id "
-                    + "inner join eOffer ON sn_of_id = of_id inner join eClass ON of_cl_id = cl_id "
-                    + "WHERE dy_dp_id = @p0 AND sn_ts_id = @p1 AND of_em_id = @p2 AND cl_se_id = @p3 AND ti_status = 1",
-                    DayTempID, SessionTempID, EmployeeID, SemesterID);
-                return Convert.ToInt32(ds.Tables[0].Rows[0]["total"]);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return (int)Scalar("select count(*) as total from eSession "
+                + "inner join eDay ON sn_dy_id = dy_id inner join eTimetable ON dy_ti_id = ti_id "
+                + "inner join eOffer ON sn_of_id = of_id inner join eClass ON of_cl_id = cl_id "
+                + "WHERE dy_dp_id = @p0 AND sn_ts_id = @p1 AND of_em_id = @p2 AND cl_se_id = @p3 AND ti_status = 1",
+                -1, DayTempID, SessionTempID, EmployeeID, SemesterID);
         }
 
         /// <summary>
@@ -199,26 +94,12 @@ namespace EMSWS
         /// </summary>
         public DataSet GetMySessionListByDay(int DayID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select sn_id, sn_staTime, sn_endTime, dy_dp_id, sn_ts_id, "
-                    + "case when su_name IS NULL then '-' else su_name end as subject, "
-                    + "case when em_name IS NULL then '-' else em_name end as teacher from eSession "
-                    + "Left outer join eOffer ON sn_of_id = of_id Left outer join eSubject ON of_su_id = su_id "
-                    + "Left outer join eEmployee ON of_em_id = em_id Left outer join eDay ON sn_dy_id = dy_id "
-                    + "WHERE sn_dy_id = @p0 order by sn_ts_id", DayID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select sn_id, sn_staTime, sn_endTime, dy_dp_id, sn_ts_id, "
+                + "case when su_name IS NULL then '-' else su_name end as subject, "
+                + "case when em_name IS NULL then '-' else em_name end as teacher from eSession "
+                + "Left outer join eOffer ON sn_of_id = of_id Left outer join eSubject ON of_su_id = su_id "
+                + "Left outer join eEmployee ON of_em_id = em_id Left outer join eDay ON sn_dy_id = dy_id "
+                + "WHERE sn_dy_id = @p0 order by sn_ts_id", DayID);
         }
     }
 }

@@ -7,36 +7,11 @@ namespace EMSWS
     /// <summary>
     /// eStudentOffer: a student taking an offer (so_status 1 attending / 0 cancelled, so_complete 1 done).
     /// </summary>
-    public class StudentOfferDB
+    public class StudentOfferDB : DBClass
     {
-        ALDA_Lib.DbClient db;
-
-        public StudentOfferDB()
-        {
-            string dbtype = AssemblyConfiguration.DBType();
-            if (dbtype.Equals("MySQL"))
-                db = new MySqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-            else
-                db = new SqlClient(AssemblyConfiguration.ConnectionString(dbtype));
-        }
-
         public DataSet GetStudentOfferListByOffer(int OfferID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select * from eStudentOffer WHERE so_of_id = @p0", OfferID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select * from eStudentOffer WHERE so_of_id = @p0", OfferID);
         }
 
         /// <summary>
@@ -87,40 +62,13 @@ namespace EMSWS
 
         public int UpdateStudentOffer(StudentOffer theStudentOffer)
         {
-            try
-            {
-                db.Open();
-                return db.Execute("UPDATE eStudentOffer SET so_status = @p1, so_complete = @p2 WHERE so_id = @p0",
-                    theStudentOffer.StudentOfferID, theStudentOffer.StudentOfferStatus, theStudentOffer.StudentOfferComplete);
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return -1;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Run("UPDATE eStudentOffer SET so_status = @p1, so_complete = @p2 WHERE so_id = @p0",
+                theStudentOffer.StudentOfferID, theStudentOffer.StudentOfferStatus, theStudentOffer.StudentOfferComplete);
         }
 
         public DataSet GetStudentOfferDetails(int SOID)
         {
-            try
-            {
-                db.Open();
-                DataSet ds = db.Query("select * from eStudentOffer WHERE so_id = @p0", SOID);
-                return ds.Tables[0].Rows.Count > 0 ? ds : null;
-            }
-            catch (Exception ex)
-            {
-                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-                return null;
-            }
-            finally
-            {
-                db.Close();
-            }
+            return Select("select * from eStudentOffer WHERE so_id = @p0", SOID);
         }
     }
 }
