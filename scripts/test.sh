@@ -11,6 +11,6 @@ scripts/start.sh
 # One test project at a time: several of them write the school row (syscon) of the one database.
 status=0
 for project in tests/*/*.Tests.csproj; do
-  xvfb-run -a dotnet test "$project" --no-build || status=1
+  timeout 1200 xvfb-run -a dotnet test "$project" --no-build || status=1
 done
 exit $status

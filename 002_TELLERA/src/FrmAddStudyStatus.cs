@@ -1,117 +1,32 @@
-using System;
-using System.Windows.Forms;
-
 namespace TELLERA
 {
 	/// <summary>
-	/// Adds a study status to the study status list.
+	/// Adds a study status to the study status list; FrmStudyStatusProperty renames one with the same form.
 	/// </summary>
-	public class FrmAddStudyStatus : System.Windows.Forms.Form
+	public class FrmAddStudyStatus : FrmAddListEntry
 	{
-		private System.Windows.Forms.Label lblStudyStatus;
-		private System.Windows.Forms.TextBox txtStudyStatus;
-		private System.Windows.Forms.Button btnApply;
-		private System.Windows.Forms.Button btnCancel;
-		private DataLayer m_DataLayer = null;
+		protected System.Windows.Forms.TextBox txtStudyStatus;
+		private TELLERA.StudentWR.StudyStatus theStudyStatus = null;
 
-		/// <summary>
-		/// Apply starts disabled and is enabled only by a non-blank study status.
-		/// </summary>
-		public FrmAddStudyStatus(DataLayer dl)
+		public FrmAddStudyStatus(DataLayer dl) : this(dl, null)
 		{
-			InitializeComponent();
-			InitialiseUILanguage();
-			m_DataLayer = dl;
-			btnApply.Enabled = false;
 		}
 
-		#region Windows Form Designer generated code
-		private void InitializeComponent()
+		protected FrmAddStudyStatus(DataLayer dl, TELLERA.StudentWR.StudyStatus aStudyStatus)
+			: base(dl, "FrmTELLERA.TreeView.trvSystemAdmin.StudyStatus", "FrmTELLERA.contextMenuStudyStatus.mItemStudyStatus", aStudyStatus, aStudyStatus == null ? null : aStudyStatus.StudyStatusName)
 		{
-			this.lblStudyStatus = new System.Windows.Forms.Label();
-			this.txtStudyStatus = new System.Windows.Forms.TextBox();
-			this.btnApply = new System.Windows.Forms.Button();
-			this.btnCancel = new System.Windows.Forms.Button();
-			this.SuspendLayout();
-			this.lblStudyStatus.Location = new System.Drawing.Point(16, 16);
-			this.lblStudyStatus.Name = "lblStudyStatus";
-			this.lblStudyStatus.Size = new System.Drawing.Size(80, 23);
-			this.lblStudyStatus.Tag = "FrmTELLERA.TreeView.trvSystemAdmin.StudyStatus";
-			this.lblStudyStatus.Text = "Study Status:";
-			this.txtStudyStatus.Location = new System.Drawing.Point(104, 16);
-			this.txtStudyStatus.Name = "txtStudyStatus";
-			this.txtStudyStatus.Size = new System.Drawing.Size(184, 20);
-			this.txtStudyStatus.TabIndex = 0;
-			this.txtStudyStatus.TextChanged += new System.EventHandler(this.txtStudyStatus_TextChanged);
-			this.btnApply.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.btnApply.Location = new System.Drawing.Point(132, 52);
-			this.btnApply.Name = "btnApply";
-			this.btnApply.TabIndex = 1;
-			this.btnApply.Tag = "Global.Button.btnApply";
-			this.btnApply.Text = "&Apply";
-			this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
-			this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.btnCancel.Location = new System.Drawing.Point(212, 52);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.TabIndex = 2;
-			this.btnCancel.Tag = "Global.Button.btnCancel";
-			this.btnCancel.Text = "&Cancel";
-			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(304, 86);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblStudyStatus, this.txtStudyStatus, this.btnApply, this.btnCancel });
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.Name = "FrmAddStudyStatus";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Tag = "FrmTELLERA.contextMenuStudyStatus.mItemStudyStatus";
-			this.Text = "Add Study Status";
-			this.ResumeLayout(false);
+			txtStudyStatus = txtName;
+			theStudyStatus = aStudyStatus;
 		}
-		#endregion
 
-		/// <summary>
-		/// DialogResult is OK only when InsertStudyStatus reports the new row; the form is disposed in every case.
-		/// </summary>
-		private void btnApply_Click(object sender, System.EventArgs e)
+		protected override int Save(string name)
 		{
-			this.DialogResult = DialogResult.None;
-			this.Cursor = Cursors.WaitCursor;
-			btnApply.Enabled = false;
-			try
+			if (theStudyStatus != null)
 			{
-				if (m_DataLayer.InsertStudyStatus(txtStudyStatus.Text.Trim()) > 0)
-					this.DialogResult = DialogResult.OK;
+				theStudyStatus.StudyStatusName = name;
+				return m_DataLayer.UpdateStudyStatus(theStudyStatus);
 			}
-			catch (Exception ex)
-			{
-				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-				this.DialogResult = DialogResult.Abort;
-			}
-			finally
-			{
-				this.Cursor = Cursors.Default;
-				this.Dispose(true);
-			}
-		}
-
-		private void btnCancel_Click(object sender, System.EventArgs e)
-		{
-			this.DialogResult = DialogResult.Cancel;
-			this.Dispose(true);
-		}
-
-		private void txtStudyStatus_TextChanged(object sender, System.EventArgs e)
-		{
-			btnApply.Enabled = txtStudyStatus.Text.Trim() != string.Empty;
-		}
-
-		private void InitialiseUILanguage()
-		{
-			this.Text = Helper.GetTextByControl(this);
-			foreach (Control c in this.Controls)
-				if (c.Tag != null) c.Text = Helper.GetTextByControl(c);
+			return m_DataLayer.InsertStudyStatus(name);
 		}
 	}
 }

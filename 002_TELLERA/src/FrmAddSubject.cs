@@ -4,28 +4,49 @@ using System.Windows.Forms;
 namespace TELLERA
 {
 	/// <summary>
-	/// Adds a subject (subject group) with its head teacher.
+	/// Adds a subject (subject group) with its head teacher; FrmSubjectProperty edits one with the same form.
 	/// </summary>
 	public class FrmAddSubject : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label lblSubject;
-		private System.Windows.Forms.TextBox txtSubject;
+		protected System.Windows.Forms.TextBox txtSubject;
 		private System.Windows.Forms.Label lblHeadTeacher;
-		private System.Windows.Forms.ComboBox cmbHeadTeacher;
+		protected System.Windows.Forms.ComboBox cmbHeadTeacher;
 		private System.Windows.Forms.Button btnCancel;
-		private System.Windows.Forms.Button btnApply;
+		protected System.Windows.Forms.Button btnApply;
 		private DataLayer m_DataLayer = null;
+		private TELLERA.SubjectWR.Subject theSubject = null;
 		private TELLERA.EmployeeWR.Employee[] theEmployeeList = null;
 
-		public FrmAddSubject(DataLayer dl)
+		public FrmAddSubject(DataLayer dl) : this(dl, null)
+		{
+		}
+
+		/// <summary>
+		/// With a subject the form edits it, headed by its name.
+		/// </summary>
+		protected FrmAddSubject(DataLayer dl, TELLERA.SubjectWR.Subject aSubject)
 		{
 			InitializeComponent();
 			InitialiseUILanguage();
 			m_DataLayer = dl;
+			theSubject = aSubject;
+			if (theSubject != null)
+			{
+				this.Text = theSubject.SubjectName;
+				txtSubject.Text = theSubject.SubjectName;
+			}
 			theEmployeeList = m_DataLayer.GetEmployeeList();
 			if (theEmployeeList != null)
 				for (int i = 0; i < theEmployeeList.Length; i++)
+				{
 					cmbHeadTeacher.Items.Add(theEmployeeList[i].EmployeeName);
+					if (theSubject != null && theEmployeeList[i].EmployeeID == theSubject.SubjectHeadTeacherID)
+						cmbHeadTeacher.SelectedIndex = i;
+				}
+			// The handlers run only from here on, so filling the form leaves Apply disabled.
+			txtSubject.TextChanged += new System.EventHandler(this.FormDataChange);
+			cmbHeadTeacher.SelectedIndexChanged += new System.EventHandler(this.FormDataChange);
 			btnApply.Enabled = false;
 		}
 
@@ -46,7 +67,6 @@ namespace TELLERA
 			// txtSubject
 			this.txtSubject.Location = new System.Drawing.Point(112, 16);
 			this.txtSubject.Size = new System.Drawing.Size(184, 20);
-			this.txtSubject.TextChanged += new System.EventHandler(this.txtSubject_TextChanged);
 			// lblHeadTeacher
 			this.lblHeadTeacher.Location = new System.Drawing.Point(16, 48);
 			this.lblHeadTeacher.Size = new System.Drawing.Size(88, 23);
@@ -78,7 +98,7 @@ namespace TELLERA
 		}
 		#endregion
 
-		private void txtSubject_TextChanged(object sender, System.EventArgs e)
+		private void FormDataChange(object sender, System.EventArgs e)
 		{
 			btnApply.Enabled = txtSubject.Text.Trim().Length > 0;
 		}
@@ -90,7 +110,7 @@ namespace TELLERA
 		}
 
 		/// <summary>
-		/// OK only when InsertSubject returns 1; the form is disposed in every case.
+		/// OK only when InsertSubject / UpdateSubject returns 1; the form is disposed in every case.
 		/// </summary>
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
@@ -99,11 +119,11 @@ namespace TELLERA
 				this.DialogResult = DialogResult.None;
 				this.Cursor = Cursors.WaitCursor;
 				btnApply.Enabled = false;
-				TELLERA.SubjectWR.Subject aSubject = new TELLERA.SubjectWR.Subject();
+				TELLERA.SubjectWR.Subject aSubject = theSubject == null ? new TELLERA.SubjectWR.Subject() : theSubject;
 				aSubject.SubjectName = txtSubject.Text.Trim();
 				if (cmbHeadTeacher.SelectedIndex >= 0)
 					aSubject.SubjectHeadTeacherID = theEmployeeList[cmbHeadTeacher.SelectedIndex].EmployeeID;
-				if (m_DataLayer.InsertSubject(aSubject) == 1)
+				if ((theSubject == null ? m_DataLayer.InsertSubject(aSubject) : m_DataLayer.UpdateSubject(aSubject)) == 1)
 					this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception ex)

@@ -1,9 +1,7 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 
 using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace TELLERA
@@ -12,117 +10,29 @@ namespace TELLERA
 	/// Previews the classes of a grade compared in one subject: type 1 by average score, 2 by students
 	/// with a score over Restriction, 3 by students under it.
 	/// </summary>
-	public class FrmPrintingClassScoreCompare : System.Windows.Forms.Form
+	public class FrmPrintingClassScoreCompare : FrmPrintingScoreReport
 	{
-		private CrystalReportViewer crystalReportViewer1;
-
-		DataLayer m_DataLayer = null;
 		private int GradeID = -1;
 		private int SubjectID = -1;
-		private int Restriction = -1;
-		private int type = -1;
 
-		private string header = string.Empty;
-
-		public FrmPrintingClassScoreCompare(DataLayer dl, int GID, int SID, int RES, int TP)
+		public FrmPrintingClassScoreCompare(DataLayer dl, int GID, int SID, int RES, int TP) : base(dl, RES, TP, "FrmReport.ClassCompare")
 		{
-			InitializeComponent();
-
-			this.Text = Helper.GetTextByControl(this);
-
-			m_DataLayer = dl;
 			GradeID = GID;
 			SubjectID = SID;
-			Restriction = RES;
-			type = TP;
-			this.InitailiseForm();
-			this.PreViewReport();
+			this.PreViewReport("FrmReport.AverageScoreClassCompare", "FrmReport.HeaderScoreGT", "FrmReport.HeaderScoreLT");
 		}
 
-		/// <summary>
-		/// Heads the report by type, with Restriction in the {0} slot of the text; the report takes it
-		/// quoted in its "top" formula.
-		/// </summary>
-		private void InitailiseForm()
+		protected override DataSet ReportData()
 		{
-			switch(type)
-			{
-				case 1:
-					this.Text = String.Format((string)Helper.GetValueByKey("FrmReport.AverageScoreClassCompare"), Restriction);
-					break;
-				case 2:
-					this.Text = String.Format((string)Helper.GetValueByKey("FrmReport.HeaderScoreGT"), Restriction);
-					break;
-				case 3:
-					this.Text = String.Format((string)Helper.GetValueByKey("FrmReport.HeaderScoreLT"), Restriction);
-					break;
-			}
-			this.header = "'" + this.Text + "'";
+			return m_DataLayer.ClassScoreCompareChart(GradeID, SubjectID, Restriction, type);
 		}
 
-		#region Windows Form Designer generated code
-		private void InitializeComponent()
+		protected override ReportDocument NewReport()
 		{
-			this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-			this.SuspendLayout();
-			this.crystalReportViewer1.ActiveViewIndex = -1;
-			this.crystalReportViewer1.DisplayGroupTree = false;
-			this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.crystalReportViewer1.Name = "crystalReportViewer1";
-			this.crystalReportViewer1.ReportSource = null;
-			this.crystalReportViewer1.TabIndex = 0;
-			this.crystalReportViewer1.Load += new System.EventHandler(this.crystalReportViewer1_Load);
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(432, 350);
-			this.Controls.Add(this.crystalReportViewer1);
-			this.Name = "FrmPrintingClassScoreCompare";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Tag = "FrmReport.ClassCompare";
-			this.Text = "Class Compare";
-			this.ResumeLayout(false);
-		}
-		#endregion
-
-		private void PreViewReport()
-		{
-			this.Cursor = Cursors.WaitCursor;
-			FrmSplashProcessReport splash = new FrmSplashProcessReport();
-			splash.Show();
-
-			try
-			{
-				DataSet ds = m_DataLayer.ClassScoreCompareChart(GradeID, SubjectID, Restriction, type);
-				DataSet dsReportHeader = m_DataLayer.GetReportHeader();
-				if (ds != null && dsReportHeader != null)
-				{
-					ReportDocument rpt = new ReportDocument();
-					string crystalPath = Application.StartupPath + Helper.GetValueByKey("ReportPath") + "rptClassScoreCompare.rpt";
-					rpt.Load(crystalPath, OpenReportMethod.OpenReportByTempCopy);
-					rpt.DataDefinition.FormulaFields["top"].Text = this.header;
-					rpt.OpenSubreport(@"rptReportHeader.rpt").SetDataSource(dsReportHeader);
-					rpt.OpenSubreport(@"rptReportFooter.rpt").SetDataSource(dsReportHeader);
-					rpt.Database.Tables[0].SetDataSource(ds);
-					this.crystalReportViewer1.ReportSource = rpt;
-				}
-				else if (ds == null)
-				{
-					MessageBox.Show(Helper.GetValueByKey("FrmReport.NoDataMessage"), Helper.GetValueByKey("Global.AppName"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					this.DialogResult = DialogResult.Abort;
-				}
-			}
-			catch(Exception ex)
-			{
-				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-			}
-
-			this.Cursor = Cursors.Default;
-			splash.Dispose();
-			this.WindowState = FormWindowState.Maximized;
-		}
-
-		private void crystalReportViewer1_Load(object sender, System.EventArgs e)
-		{
-			frmMain.openForms.Add(this);
+			ReportDocument rpt = new ReportDocument();
+			string crystalPath = Application.StartupPath + Helper.GetValueByKey("ReportPath") + "rptClassScoreCompare.rpt";
+			rpt.Load(crystalPath, OpenReportMethod.OpenReportByTempCopy);
+			return rpt;
 		}
 	}
 }

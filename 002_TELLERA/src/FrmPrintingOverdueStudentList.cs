@@ -10,17 +10,23 @@ namespace TELLERA
 {
 	/// <summary>
 	/// Previews the list of the given overdue students of a class: fee, rent, discount and what each has paid.
+	/// FrmPrintingOverdueWarnningLetter previews the same data in its own report.
 	/// </summary>
 	public class FrmPrintingOverdueStudentList : System.Windows.Forms.Form
 	{
 		private CrystalReportViewer crystalReportViewer1;
 
-		DataLayer m_DataLayer = null;
-		private int ClassID = -1;
+		protected DataLayer m_DataLayer = null;
+		protected int ClassID = -1;
 		private int[] StudentIDs = null;
-		public FrmPrintingOverdueStudentList(DataLayer dl, int CID, int[] SIDs)
+		public FrmPrintingOverdueStudentList(DataLayer dl, int CID, int[] SIDs) : this(dl, CID, SIDs, "FrmTELLERA.contextMenuClassPayment.mItemOverdueStudentList")
+		{
+		}
+
+		protected FrmPrintingOverdueStudentList(DataLayer dl, int CID, int[] SIDs, string tag)
 		{
 			InitializeComponent();
+			this.Tag = tag;
 			this.Text = Helper.GetTextByControl(this);
 
 			m_DataLayer = dl;
@@ -44,10 +50,7 @@ namespace TELLERA
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(424, 358);
 			this.Controls.Add(this.crystalReportViewer1);
-			this.Name = "FrmPrintingOverdueStudentList";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Tag = "FrmTELLERA.contextMenuClassPayment.mItemOverdueStudentList";
-			this.Text = "Overdue Student List";
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -68,7 +71,7 @@ namespace TELLERA
 				DataSet ds1 = m_DataLayer.GetReportHeader();
 				if (ds != null && ds1 != null)
 				{
-					ReportDocument rpt = new TELLERA_Reports.rptOverdueStudentList();
+					ReportDocument rpt = NewReport();
 					rpt.OpenSubreport(@"rptReportHeader.rpt").SetDataSource(ds1);
 					rpt.Database.Tables[0].SetDataSource(ds);
 					this.crystalReportViewer1.ReportSource = rpt;
@@ -87,6 +90,12 @@ namespace TELLERA
 			this.Cursor = Cursors.Default;
 			splash.Dispose();
 			this.WindowState = FormWindowState.Maximized;
+		}
+
+		/// <summary>The report the data goes to.</summary>
+		protected virtual ReportDocument NewReport()
+		{
+			return new TELLERA_Reports.rptOverdueStudentList();
 		}
 
 		private void crystalReportViewer1_Load(object sender, System.EventArgs e)

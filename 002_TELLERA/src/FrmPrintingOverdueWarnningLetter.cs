@@ -1,100 +1,27 @@
-using System;
-using System.Data;
 using System.Windows.Forms;
 
 using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace TELLERA
 {
 	/// <summary>
-	/// Previews the overdue warning letters to the parents of the given students of a class, with the class's fee details.
+	/// Previews the overdue warning letters to the parents of the given students of a class, with the class's fee details:
+	/// FrmPrintingOverdueStudentList with the letter's report.
 	/// </summary>
-	public class FrmPrintingOverdueWarnningLetter : System.Windows.Forms.Form
+	public class FrmPrintingOverdueWarnningLetter : FrmPrintingOverdueStudentList
 	{
-		private CrystalReportViewer crystalReportViewer1;
-
-		DataLayer m_DataLayer = null;
-		private int ClassID = -1;
-		private int[] StudentIDs = null;
-		public FrmPrintingOverdueWarnningLetter(DataLayer dl, int CID, int[] SIDs)
+		public FrmPrintingOverdueWarnningLetter(DataLayer dl, int CID, int[] SIDs) : base(dl, CID, SIDs, "FrmTELLERA.contextMenuClassPayment.mItemPriningWarnningLetter")
 		{
-			InitializeComponent();
-			this.Text = Helper.GetTextByControl(this);
-
-			m_DataLayer = dl;
-			ClassID = CID;
-			StudentIDs = SIDs;
-			this.PreViewReport();
 		}
 
-		#region Windows Form Designer generated code
-		private void InitializeComponent()
+		protected override ReportDocument NewReport()
 		{
-			this.crystalReportViewer1 = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-			this.SuspendLayout();
-			this.crystalReportViewer1.ActiveViewIndex = -1;
-			this.crystalReportViewer1.DisplayGroupTree = false;
-			this.crystalReportViewer1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.crystalReportViewer1.Name = "crystalReportViewer1";
-			this.crystalReportViewer1.ReportSource = null;
-			this.crystalReportViewer1.TabIndex = 0;
-			this.crystalReportViewer1.Load += new System.EventHandler(this.crystalReportViewer1_Load);
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(424, 358);
-			this.Controls.Add(this.crystalReportViewer1);
-			this.Name = "FrmPrintingOverdueWarnningLetter";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Tag = "FrmTELLERA.contextMenuClassPayment.mItemPriningWarnningLetter";
-			this.Text = "Printing Warning Letter";
-			this.ResumeLayout(false);
-		}
-		#endregion
-
-		/// <summary>
-		/// With no data the form tells so and its DialogResult is Abort.
-		/// </summary>
-		private void PreViewReport()
-		{
-			this.DialogResult = DialogResult.None;
-			this.Cursor = Cursors.WaitCursor;
-			FrmSplashProcessReport splash = new FrmSplashProcessReport();
-			splash.Show();
-
-			try
-			{
-				DataSet ds = m_DataLayer.GetOverdueWarnningLetter(ClassID, StudentIDs);
-				DataSet ds1 = m_DataLayer.GetReportHeader();
-				if (ds != null && ds1 != null)
-				{
-					ReportDocument rpt = new ReportDocument();
-					rpt.Load(Application.StartupPath + Helper.GetValueByKey("ReportPath") + "rptWarnningLetter.rpt", OpenReportMethod.OpenReportByTempCopy);
-					rpt.OpenSubreport(@"rptReportHeader.rpt").SetDataSource(ds1);
-					rpt.Database.Tables[0].SetDataSource(ds);
-					// The fee details go to the letter's second table.
-					rpt.Database.Tables[1].SetDataSource(m_DataLayer.GetFeeDetailsByClass(ClassID));
-					this.crystalReportViewer1.ReportSource = rpt;
-				}
-				else if (ds == null)
-				{
-					MessageBox.Show(Helper.GetValueByKey("FrmReport.NoDataMessage"), Helper.GetValueByKey("Global.AppName"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					this.DialogResult = DialogResult.Abort;
-				}
-			}
-			catch(Exception ex)
-			{
-				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
-			}
-
-			this.Cursor = Cursors.Default;
-			splash.Dispose();
-			this.WindowState = FormWindowState.Maximized;
-		}
-
-		private void crystalReportViewer1_Load(object sender, System.EventArgs e)
-		{
-			frmMain.openForms.Add(this);
+			ReportDocument rpt = new ReportDocument();
+			rpt.Load(Application.StartupPath + Helper.GetValueByKey("ReportPath") + "rptWarnningLetter.rpt", OpenReportMethod.OpenReportByTempCopy);
+			// The fee details go to the letter's second table.
+			rpt.Database.Tables[1].SetDataSource(m_DataLayer.GetFeeDetailsByClass(ClassID));
+			return rpt;
 		}
 	}
 }
