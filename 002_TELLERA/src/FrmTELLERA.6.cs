@@ -128,13 +128,13 @@ namespace TELLERA {
                                 break;
                         }
                         break;
-                    case "Cl":
+                    case "Pp":
                         UpdateCategoryAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Em":
+                    case "Ca":
                         UpdateItemAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Ps":
+                    case "Wa":
                         UpdateAccidentAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
                     case "Sp":
@@ -143,22 +143,22 @@ namespace TELLERA {
                     case "Se":
                         UpdateGradeAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Cs":
+                    case "Gd":
                         UpdateClassAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Tt":
+                    case "Ct":
                         UpdateTimetableAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Us":
+                    case "Cs":
                         UpdateStudentSemesterAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Oe":
+                    case "Cb":
                         // The parsed ID is stored in OfferID before the positive check, so the
                         // field keeps the value even when it is 0 and no editor opens.
                         OfferID = int.Parse(listView1.FocusedItem.Tag.ToString());
                         if (OfferID > 0)
                         {
-                            // "Oe" and "Tb" both open the offer editor. "Oe" passes true and "Tb"
+                            // "Cb" and "Tb" both open the offer editor. "Cb" passes true and "Tb"
                             // passes false as the second argument.
                             UpdateOfferAction(OfferID, true);
                         }
@@ -169,34 +169,34 @@ namespace TELLERA {
                     case "Ar":
                         DispalyAttendanceRecord(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Sd":
+                    case "Dc":
                         UpdateDocumentAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Ts":
+                    case "Ys":
                         UpdateStudyStatusAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Gd":
+                    case "Gn":
                         UpdateGradingAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Td":
+                    case "Th":
                         UpdateTimeSheetAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Ta":
+                    case "Rp":
                         UpdateRoomTypeAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Au":
+                    case "Is":
                         UpdateItemStatusAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Al":
+                    case "Rs":
                         UpdateRelationshipAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Sg":
+                    case "Tl":
                         UpdateTitleAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Sb":
+                    case "As":
                         UpdateAttendanceRecordStatusAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Rs":
+                    case "At":
                         FrmPrintingPaymentReceipt out_rp = null;
                         // The receipt window gets the current SemesterID and the clicked row's ID,
                         // with an empty string in between.
@@ -205,29 +205,29 @@ namespace TELLERA {
                         // Repaints this form after the receipt window has been shown.
                         this.Refresh();
                         break;
-                    case "To":
+                    case "Af":
                         UpdateFeeDetailAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "At":
+                    case "Us":
                         UpdateUserAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Gn":
+                    case "Al":
                         // The payment viewer is given the ClassID field together with the clicked
                         // row's ID.
                         FrmStudentPaymentViewer stView = new FrmStudentPaymentViewer(m_aDataLayer,ClassID,int.Parse(listView1.FocusedItem.Tag.ToString()));
                         stView.Show();
                         break;
-                    case "Sl":
+                    case "Sg":
                         UpdateSubjectAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Tn":
+                    case "Em":
                         UpdateEmployeeAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    // "Tn" and "Ca" lead to the same employee editor.
-                    case "Ca":
+                    // "Em" and "Sb" lead to the same employee editor.
+                    case "Sb":
                         UpdateEmployeeAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
-                    case "Pp":
+                    case "Ps":
                         UpdatePositionAction(int.Parse(listView1.FocusedItem.Tag.ToString()));
                         break;
                     case "Tb":
