@@ -156,9 +156,9 @@ CREATE TABLE `eDefect` (
   `de_fixReport` VARCHAR(255) NULL,
   `de_priority` INT NULL,
   `de_status` INT NULL,
-  `de_createDate` DATETIME NULL,
+  `de_createDate` DATETIME NULL DEFAULT CURRENT_TIMESTAMP,
   `de_createdBy` INT NULL,
-  `de_modifyDate` DATETIME NULL,
+  `de_modifyDate` DATETIME NULL DEFAULT CURRENT_TIMESTAMP,
   `de_modifiedBy` INT NULL,
   PRIMARY KEY (`de_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
@@ -414,7 +414,7 @@ CREATE TABLE `eRelativeSchool` (
   `rs_contact` VARCHAR(255) NULL,
   `rs_cphone` VARCHAR(255) NULL,
   `rs_note` VARCHAR(255) NULL,
-  `rs_status` INT NULL,
+  `rs_status` INT NULL DEFAULT 1,
   PRIMARY KEY (`rs_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -750,6 +750,6 @@ INSERT INTO `eGradeTemp` (`gt_id`, `gt_grade`, `gt_status`) VALUES (1,'Grade 1',
 INSERT INTO `eStudentStatus` (`ss_id`, `ss_status`) VALUES (1,'Active'),(2,'Suspended'),(3,'Left'),(4,'Graduated');
 INSERT INTO `eStudyStatus` (`ys_id`, `ys_status`) VALUES (1,'Studying'),(2,'Suspended'),(3,'Withdrawn'),(4,'Completed');
 INSERT INTO `eAttendanceRecordStatus` (`as_id`, `as_status`) VALUES (1,'Present'),(2,'Absent'),(3,'Late'),(4,'Excused');
-INSERT INTO `eLevel` (`lv_id`, `lv_level`) VALUES (1,'Low'),(2,'Medium'),(3,'High');
-INSERT INTO `eTime` (`tm_id`, `tm_time`) VALUES (1,'07:00'),(2,'07:30'),(3,'08:00'),(4,'08:30'),(5,'09:00'),(6,'09:30'),(7,'10:00'),(8,'10:30'),(9,'11:00'),(10,'11:30'),(11,'12:00'),(12,'12:30'),(13,'13:00'),(14,'13:30'),(15,'14:00'),(16,'14:30'),(17,'15:00'),(18,'15:30'),(19,'16:00'),(20,'16:30'),(21,'17:00'),(22,'17:30'),(23,'18:00');
+INSERT INTO `eLevel` (`lv_id`, `lv_level`) VALUES (1,'High'),(2,'Medium'),(3,'Low');
+INSERT INTO `eTime` (`tm_id`, `tm_time`) VALUES (1,'07:00'),(2,'07:15'),(3,'07:30'),(4,'07:45'),(5,'08:00'),(6,'08:15'),(7,'08:30'),(8,'08:45'),(9,'09:00'),(10,'09:15'),(11,'09:30'),(12,'09:45'),(13,'10:00'),(14,'10:15'),(15,'10:30'),(16,'10:45'),(17,'11:00'),(18,'11:15'),(19,'11:30'),(20,'11:45'),(21,'12:00'),(22,'12:15'),(23,'12:30'),(24,'12:45'),(25,'13:00'),(26,'13:15'),(27,'13:30'),(28,'13:45'),(29,'14:00'),(30,'14:15'),(31,'14:30'),(32,'14:45'),(33,'15:00'),(34,'15:15'),(35,'15:30'),(36,'15:45'),(37,'16:00'),(38,'16:15'),(39,'16:30'),(40,'16:45'),(41,'17:00'),(42,'17:15'),(43,'17:30'),(44,'17:45'),(45,'18:00');
 INSERT INTO `eYear` (`ye_id`, `ye_year`, `ye_point`) VALUES (1,'2024',0),(2,'2025',0),(3,'2026',-1),(4,'2027',-1),(5,'2028',-1),(6,'2029',-1),(7,'2030',-1),(8,'2031',-1),(9,'2032',-1),(10,'2033',-1),(11,'2034',-1),(12,'2035',-1);

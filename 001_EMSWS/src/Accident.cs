@@ -40,10 +40,10 @@ namespace EMSWS
 				AccidentDesc = dr["ad_desc"].ToString();
 				AccidentNote = dr["ad_note"].ToString();
 				AccidentCreatedBy = (int)dr["ad_createdBy"];
-				CreatedBy = (string) dr["createdBy"];
+				CreatedBy = dr["createdBy"].ToString();
 				AccidentCreateDate = (DateTime)dr["ad_createDate"];
 				AccidentModifiedBy = (int)dr["ad_modifiedBy"];
-				ModifiedBy = (string)dr["ModifiedBy"];
+				ModifiedBy = dr["ModifiedBy"].ToString();
 				AccidentModifyDate = (DateTime)dr["ad_modifyDate"];
 				AccidentStatus = (int)dr["ad_status"];
 			}

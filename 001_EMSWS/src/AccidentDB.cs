@@ -485,23 +485,20 @@ namespace EMSWS
             }
 
             String Subject = "Accident ocurred totay!";
-            // The greeting uses only the first parent row, and every parent receives this same
-            // text. Parents is non-null only when at least one row exists, because the list
-            // methods here return null for empty results.
-            String Message =
-                "Dear " + Parents.Tables[0].Rows[0]["pa_title"].ToString() + " " +
-                                Parents.Tables[0].Rows[0]["pa_name"] + ",\n\n" +
-                "RE: " + Subject + " \n\n" +
-                "Student No.: " + StudentDetails["st_number"].ToString() + "\n" +
-                "Student Name: " + StudentDetails["st_name"].ToString() + "\n" +
-                "Student DOB: " + ((DateTime)StudentDetails["st_dob"]).ToShortDateString() + "\n\n" +
-                Desc + "\n\n" +
-                "Yours sincerely, \n" +
-                TeacherName;
 
             int success = 0;
             for (int i = 0; i < Parents.Tables[0].Rows.Count; i++)
             {
+                String Message =
+                    "Dear " + Parents.Tables[0].Rows[i]["pa_title"].ToString() + " " +
+                                    Parents.Tables[0].Rows[i]["pa_name"] + ",\n\n" +
+                    "RE: " + Subject + " \n\n" +
+                    "Student No.: " + StudentDetails["st_number"].ToString() + "\n" +
+                    "Student Name: " + StudentDetails["st_name"].ToString() + "\n" +
+                    "Student DOB: " + ((DateTime)StudentDetails["st_dob"]).ToShortDateString() + "\n\n" +
+                    Desc + "\n\n" +
+                    "Yours sincerely, \n" +
+                    TeacherName;
                 string UserEmail = Parents.Tables[0].Rows[i]["pa_email"].ToString();
                 string FileFolder = string.Empty;
                 string FileName = string.Empty;

@@ -396,21 +396,19 @@ namespace EMSWS
                 if (rowEmployee != null)
                     FromName = rowEmployee["em_name"].ToString();
                 string strSubject = "Your child was absent today!";
-                // The greeting always uses the first parent row, so every parent receives the same
-                // salutation.
-                string strMessage =
-                    "Dear " + dsParent.Tables[0].Rows[0]["pa_title"].ToString()
-                    + " " + dsParent.Tables[0].Rows[0]["pa_name"]
-                    + ",\n\nRE: " + strSubject + " "
-                    + "\n\nStudent No.: " + rowStudent["st_number"].ToString()
-                    + "\nStudent Name: " + rowStudent["st_name"].ToString()
-                    + "\nStudent DOB: " + ((DateTime)rowStudent["st_dob"]).ToShortDateString()
-                    + "\n\n" + explanation
-                    + "\n\nYours sincerely, \n" + FromName;
 
                 int no_of_row = 0;
                 for (int i = 0; i < dsParent.Tables[0].Rows.Count; i++)
                 {
+                    string strMessage =
+                        "Dear " + dsParent.Tables[0].Rows[i]["pa_title"].ToString()
+                        + " " + dsParent.Tables[0].Rows[i]["pa_name"]
+                        + ",\n\nRE: " + strSubject + " "
+                        + "\n\nStudent No.: " + rowStudent["st_number"].ToString()
+                        + "\nStudent Name: " + rowStudent["st_name"].ToString()
+                        + "\nStudent DOB: " + ((DateTime)rowStudent["st_dob"]).ToShortDateString()
+                        + "\n\n" + explanation
+                        + "\n\nYours sincerely, \n" + FromName;
                     string strTo = dsParent.Tables[0].Rows[i]["pa_email"].ToString();
                     string strCc = string.Empty;
                     string strBcc = string.Empty;

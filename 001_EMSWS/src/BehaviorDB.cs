@@ -421,16 +421,6 @@ namespace EMSWS
 
             // Email Template
             string emailSubject = "Your child had bad behavior!";
-            // The greeting uses the first parent row's title and name, and the same body goes to
-            // every parent.
-            string emailBody = "Dear " + parentDS.Tables[0].Rows[0]["pa_title"].ToString() + " " +
-                parentDS.Tables[0].Rows[0]["pa_name"] + ",\n\n" +
-                "RE: " + emailSubject + " \n\n" +
-                "Student No.: " + studentRow["st_number"].ToString() + "\n" +
-                "Student Name: " + studentRow["st_name"].ToString() + "\n" +
-                "Student DOB: " + ((DateTime)studentRow["st_dob"]).ToShortDateString() +
-                "\n\n" + behaviorDesc +
-                "\n\n" + "Yours sincerely, \n" + sentName;
 
             // Loop though parent list
             int sentNum = 0;
@@ -438,6 +428,14 @@ namespace EMSWS
             // above 0 counts as sent.
             for (int i = 0; i < parentDS.Tables[0].Rows.Count; i++)
             {
+                string emailBody = "Dear " + parentDS.Tables[0].Rows[i]["pa_title"].ToString() + " " +
+                    parentDS.Tables[0].Rows[i]["pa_name"] + ",\n\n" +
+                    "RE: " + emailSubject + " \n\n" +
+                    "Student No.: " + studentRow["st_number"].ToString() + "\n" +
+                    "Student Name: " + studentRow["st_name"].ToString() + "\n" +
+                    "Student DOB: " + ((DateTime)studentRow["st_dob"]).ToShortDateString() +
+                    "\n\n" + behaviorDesc +
+                    "\n\n" + "Yours sincerely, \n" + sentName;
                 string parentMail = parentDS.Tables[0].Rows[i]["pa_email"].ToString();
                 string ccAddr = string.Empty;
                 string bccAddr = string.Empty;

@@ -157,9 +157,9 @@ namespace EMSWS
                 exeResult = -1;
                 tempID = -1;
 
-                // Each pass reopens the client before executing. On SQL Server every inserted row
-                // is followed at once by its fee record, so a failure leaves earlier semesters
-                // untouched and clears this one.
+                // Each pass reopens the client before executing. Every inserted row is followed
+                // at once by its fee record, so a failure leaves earlier semesters untouched and
+                // clears this one.
                 for (int i = 0; i < theGradeTempIDList.Length; i++)
                 {
                     tempID = theGradeTempIDList[i];
@@ -173,14 +173,14 @@ namespace EMSWS
                     {
                         sql.Open();
                         exeResult = sql.Execute(Command, tempID, SemesterID);
-                        if (exeResult > 0)
-                        {
-                            exeResult = InsertAFeeRecord(tempID, SemesterID);
-                        }
-
-                        if (exeResult < 0)
-                            return exeResult;
                     }
+                    if (exeResult > 0)
+                    {
+                        exeResult = InsertAFeeRecord(tempID, SemesterID);
+                    }
+
+                    if (exeResult < 0)
+                        return exeResult;
                 }
 
                 // For an empty list the loop never runs and -1 is returned.

@@ -58,14 +58,13 @@ namespace EMSWS
                 // is listed.
                 strSQL += "where no_status <> 666 ";
 
+                // A notice stays listed until a day after its end date.
                 if (dbtype.Equals("MySQL"))
                 {
-                    strSQL += "AND no_endDate >= now() - 1  ";
+                    strSQL += "AND no_endDate >= NOW() - INTERVAL 1 DAY ";
                 }
                 else
                 {
-                    // In SQL Server, subtracting 1 from getDate() moves back one day. A notice
-                    // therefore stays listed until a day after its end date.
                     strSQL += "AND no_endDate >= getDate() - 1 ";
                 }
                 // Newest notices come first. Priority only orders notices that share the same
@@ -113,7 +112,7 @@ namespace EMSWS
         }
 
         /// <summary>
-        /// Lists only notices with status 1 whose date range covers now, with the same one-unit
+        /// Lists only notices with status 1 whose date range covers now, with the same one-day
         /// margin on both sides.
         /// </summary>
         public DataTable GetActivateNoticeList()
@@ -127,14 +126,13 @@ namespace EMSWS
                 strSQL += "Left outer join eEmployee E1 ON no_createdBy = E1.em_id ";
                 strSQL += "Left outer join eEmployee E2 ON no_modifiedBy = E2.em_id ";
                 strSQL += "where no_status = 1 ";
+                // A notice shows from a day before its start date until a day after its end date.
                 if (dbtype.Equals("MySQL"))
                 {
-                    strSQL += "AND no_staDate <= now() + 1 AND no_endDate >= now() - 1 ";
+                    strSQL += "AND no_staDate <= NOW() + INTERVAL 1 DAY AND no_endDate >= NOW() - INTERVAL 1 DAY ";
                 }
                 else
                 {
-                    // In SQL Server the ±1 is one day, so a notice shows from a day before its
-                    // start date until a day after its end date.
                     strSQL += "AND no_staDate <= getDate() + 1 AND no_endDate >= getDate() - 1 ";
                 }
                 // Priority is descending here but ascending in GetNoticeList. In both methods it
