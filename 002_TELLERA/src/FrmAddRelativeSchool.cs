@@ -468,13 +468,13 @@ namespace TELLERA
 
 		#region Other functions
 		/// <summary>
-		/// DialogResult starts as OK and becomes Yes only when InsertRelativeSchool returns 1, so a
-		/// caller should treat Yes as saved and OK as a failed or thrown insert. The form is
+		/// DialogResult starts as None and becomes OK only when InsertRelativeSchool returns 1, so a
+		/// failed or thrown insert is reported as unsuccessful. The form is
 		/// disposed in every case, so one dialog saves at most once.
 		/// </summary>
 		private void SaveRelativeSchool()
 		{
-			this.DialogResult = DialogResult.OK;
+			this.DialogResult = DialogResult.None;
 			this.Cursor = Cursors.WaitCursor;
 			// Disabling Apply also blocks the Enter shortcut, which checks this button, from
 			// starting a second save.
@@ -503,13 +503,13 @@ namespace TELLERA
 				
 				if( iResult == 1)
 				{	
-					this.DialogResult = DialogResult.Yes;
+					this.DialogResult = DialogResult.OK;
 				}
 			}
 			catch(Exception ex)
 			{
 				// Exceptions are only logged, not shown or rethrown, so the caller sees just the
-				// OK result.
+				// None result.
 				LogError.Write( ex.Message + "\r\n" + ex.StackTrace );
 			}		
 			finally
