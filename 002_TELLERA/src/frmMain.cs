@@ -436,8 +436,30 @@ namespace TELLERA
             // the process after the loop.
             if (CommandLineArgs.Length == 1)
             {
+                Application.Idle += new EventHandler(WatchDialogs);
                 Application.Run(new frmMain());
             }      
+        }
+
+        /// <summary>
+        /// Mono enables the windows that a modal dialog disabled only when it raises the dialog's
+        /// FormClosed, which it skips for a dialog that disposes itself with no DialogResult (most
+        /// Close and Cancel buttons here). Such a dialog gets Cancel, as ShowDialog returns anyway.
+        /// </summary>
+        internal static void WatchDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form.Modal)
+                {
+                    form.Disposed -= new EventHandler(CancelDisposedDialog);
+                    form.Disposed += new EventHandler(CancelDisposedDialog);
+                }
+        }
+
+        private static void CancelDisposedDialog(object sender, EventArgs e)
+        {
+            if (((Form)sender).DialogResult == DialogResult.None)
+                ((Form)sender).DialogResult = DialogResult.Cancel;
         }
 
 		//************************************************************************
