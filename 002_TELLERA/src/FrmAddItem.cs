@@ -551,6 +551,7 @@ namespace TELLERA
 				item.ItemNumber = txtItemNumber.Text.Trim();
 				item.ItemName = txtItemName.Text.Trim();
 				item.ItemDesc = txtDesc.Text.Trim();
+				item.ItemNote = txtNote.Text.Trim();
 
 				item.ItemPurchaseDate = dateTimePicker1.Value;
 				// Convert.ToDecimal throws on non-numeric text such as "12,x". The catch below

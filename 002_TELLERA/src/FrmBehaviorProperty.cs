@@ -527,6 +527,7 @@ namespace TELLERA
                 behavior.BehaviorID = BehaviorID;
                 behavior.BehaviorDate = dateTimePicker1.Value;
                 behavior.BehaviorDesc = txtDesc.Text.Trim();
+                behavior.BehaviorNote = txtNote.Text.Trim();
                 behavior.BehaviorLevel = alevel;
                 behavior.BehaviorModifiedBy = m_DataLayer.CurrentUser.UserFID;
                 behavior.BehaviorStatus = status;
