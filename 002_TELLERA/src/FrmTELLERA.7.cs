@@ -841,7 +841,7 @@ namespace TELLERA
             // and the warning letters then work from the rows on screen at the moment the filter
             // ran.
             originalList = new ArrayList();
-            foreach (System.Windows.Forms.ListViewItem v in this.listView1.Items)
+            foreach (System.Windows.Forms.ListViewItem v in new ArrayList(this.listView1.Items))
             {
                 originalList.Add(v);
                 // Every row goes into originalList, including the ones about to be removed. This
