@@ -105,7 +105,12 @@ namespace TELLERA
 				for (int i = 0; i < ClassIDList.Length; i++)
 					ClassIDList[i] = (int)listView1.CheckedItems[i].Tag;
 				if (m_DataLayer.CopyClass(ClassIDList, SemesterID, GradeID) == 1)
+				{
+					// The students of each class carried over are flagged up, for Import Students From Last Semester.
+					foreach (int ClassID in ClassIDList)
+						m_DataLayer.SetStudentFlagUpByClass(ClassID);
 					this.DialogResult = DialogResult.OK;
+				}
 			}
 			catch (Exception ex)
 			{
