@@ -60,14 +60,14 @@ namespace TELLERA
 		/// </summary>
 		public void SendEmailAndSMSAbsent(int StudentID, int AttendanceID)
 		{
+			theClassWSUrl = ALDA_Lib.Com.GetURL(appInfo.Server, path, "ClassWS");
+
 			DataLayerResult dlResult = GetAuthorizationTicket();
 
 			if (dlResult == DataLayerResult.Success)
 			{
 				try
 				{
-					// Uses theClassWSUrl as last set by another method, because this method does
-					// not rebuild it.
 					m_WsClassData = new TELLERA.ClassWR.ClassWS(theClassWSUrl);
                     if (proxy != null)
                     {
