@@ -32,15 +32,19 @@ namespace ALDA_Lib
 		}
 
 		/// <summary>
-		/// The proxy of the Proxy.* settings, or null when none is to be used.
+		/// The proxy of the Proxy.* settings, or null when none is to be used. They are read afresh from
+		/// the program's configuration file, so a proxy just written there is used at once.
 		/// </summary>
 		public static WebProxy GetProxyClient()
 		{
-			if (Settings.Get("Proxy.UseProxyServer") != "1" || Settings.Get("Proxy.ProxyServer") == string.Empty || Settings.Get("Proxy.Port") == string.Empty)
+			Config config = new Config();
+			config.cfgFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+			Func<string, string> get = key => System.IO.File.Exists(config.cfgFile) ? config.GetValue("//appSettings//add[@key='" + key + "']") : Settings.Get(key);
+			if (get("Proxy.UseProxyServer") != "1" || get("Proxy.ProxyServer") == string.Empty || get("Proxy.Port") == string.Empty)
 				return null;
-			WebProxy proxy = new WebProxy(Settings.Get("Proxy.ProxyServer"), int.Parse(Settings.Get("Proxy.Port")));
-			if (Settings.Get("Proxy.ProxyUsername") != string.Empty && Settings.Get("Proxy.ProxyPassword") != string.Empty)
-				proxy.Credentials = new NetworkCredential(Settings.Get("Proxy.ProxyUsername"), Settings.Get("Proxy.ProxyPassword"));
+			WebProxy proxy = new WebProxy(get("Proxy.ProxyServer"), int.Parse(get("Proxy.Port")));
+			if (get("Proxy.ProxyUsername") != string.Empty && get("Proxy.ProxyPassword") != string.Empty)
+				proxy.Credentials = new NetworkCredential(get("Proxy.ProxyUsername"), get("Proxy.ProxyPassword"));
 			return proxy;
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ALDA_Lib;
@@ -33,11 +32,13 @@ namespace TELLERA
 			this.Text = Helper.GetTextByControl(this);
 			foreach (Control c in this.Controls)
 				if (c.Tag != null) c.Text = Helper.GetTextByControl(c);
-			ckbUseProxyServer.Checked = Helper.GetValueByKey("Proxy.UseProxyServer") == "1";
-			txtProxyServer.Text = Helper.GetValueByKey("Proxy.ProxyServer");
-			txtPort.Text = Helper.GetValueByKey("Proxy.Port");
-			txtUserName.Text = Helper.GetValueByKey("Proxy.ProxyUsername");
-			txtPassword.Text = Helper.GetValueByKey("Proxy.ProxyPassword");
+			Config config = new Config();
+			config.cfgFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+			ckbUseProxyServer.Checked = config.GetValue("//appSettings//add[@key='Proxy.UseProxyServer']") == "1";
+			txtProxyServer.Text = config.GetValue("//appSettings//add[@key='Proxy.ProxyServer']");
+			txtPort.Text = config.GetValue("//appSettings//add[@key='Proxy.Port']");
+			txtUserName.Text = config.GetValue("//appSettings//add[@key='Proxy.ProxyUsername']");
+			txtPassword.Text = config.GetValue("//appSettings//add[@key='Proxy.ProxyPassword']");
 			RegistryKey rk = Registry.CurrentUser.OpenSubKey(c_RegistryKey);
 			if (rk != null)
 			{
@@ -124,7 +125,6 @@ namespace TELLERA
 				config.SetValue("//appSettings//add[@key='Proxy.Port']", txtPort.Text.Trim());
 				config.SetValue("//appSettings//add[@key='Proxy.ProxyUsername']", txtUserName.Text.Trim());
 				config.SetValue("//appSettings//add[@key='Proxy.ProxyPassword']", txtPassword.Text);
-				ConfigurationManager.RefreshSection("appSettings");
 				RegistryKey rk = Registry.CurrentUser.CreateSubKey(c_RegistryKey);
 				rk.SetValue("URL", txtURL.Text.Trim());
 				rk.Close();
