@@ -53,10 +53,10 @@ namespace Client.Tests
 		public static string NewUser(string password)
 		{
 			string name = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
-			Execute("INSERT INTO eUser (us_type, us_f_id, us_loginName, us_loginPass, us_staDate, us_passLength, us_passLife, us_earlyRenew, us_forceChange, "
+			Execute("INSERT INTO eUser (us_type, us_f_id, us_loginName, us_loginPass, us_staDate, us_endDate, us_passLength, us_passLife, us_earlyRenew, us_forceChange, "
 				+ "us_accessTeaching, us_accessHR, us_accessStudent, us_accessAccounting, us_accessAdmin, us_accessOffice, us_status, us_CreatedBy, us_modifiedBy, "
-				+ "us_createDate, us_modifyDate, us_lastPassChange, us_online, us_count) VALUES (1, 0, @p0, @p1, @p2, 6, 90, 14, 0, 1, 1, 1, 1, 1, 1, 1, 0, 0, @p2, @p2, @p2, 0, 0)",
-				name, password, DateTime.Now);
+				+ "us_createDate, us_modifyDate, us_online, us_count) VALUES (1, 0, @p0, @p1, @p2, @p3, 6, 90, 14, 0, 1, 1, 1, 1, 1, 1, 1, 0, 0, @p2, @p2, 0, 0)",
+				name, password, DateTime.Now, DateTime.Now.AddMonths(12));
 			return name;
 		}
 
