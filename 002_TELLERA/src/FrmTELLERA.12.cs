@@ -348,7 +348,7 @@ namespace TELLERA
 				DisplayFeeDetailListView(FeeID);
 				DisplayAcGrade(SelectedParentIndex, cid);
 				theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
-				treeView1.SelectedNode = treeView1.SelectedNode.Nodes[SelectedIndex];
+				treeView1.SelectedNode = treeView1.Nodes[0].Nodes[3].Nodes[SelectedParentIndex].Nodes[SelectedIndex];
 			}
 		}
 		else 
