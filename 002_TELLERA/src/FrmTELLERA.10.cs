@@ -726,11 +726,11 @@ namespace TELLERA
 						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful");
 					} else {
 						
-						// The selected node is expected to be an offer node, two levels below a
-						// grade node.
+						// The selected node is the class's Subject node: its parent is the class,
+						// then the grade, then the semester.
 						int vGradeIndex = treeView1.SelectedNode.Parent.Parent.Index;
 						int vClassIndex = treeView1.SelectedNode.Parent.Index;
-						int vOfferIndex = treeView1.SelectedNode.Index;
+						int vSemesterIndex = treeView1.SelectedNode.Parent.Parent.Parent.Index;
 						
 						if (ClassID > 0) {
 							DisplayOfferListView(ClassID);
@@ -738,8 +738,8 @@ namespace TELLERA
 						
 						// The tree is redrawn only when the class context and all three indices
 						// are valid.
-						if ((ClassID > 0)&&(vGradeIndex > -1)&&(vClassIndex > -1)&&(vOfferIndex > -1)) {
-							DisplayOffer(vGradeIndex,ClassID,vClassIndex,vOfferIndex);
+						if ((ClassID > 0)&&(vGradeIndex > -1)&&(vClassIndex > -1)&&(vSemesterIndex > -1)) {
+							DisplayOffer(vSemesterIndex,ClassID,vGradeIndex,vClassIndex);
 						}
 						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
 						lblTitle.Text = Helper.GetTitleMessage(listView1.Items.Count);
