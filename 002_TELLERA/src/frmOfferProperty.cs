@@ -127,10 +127,6 @@ namespace TELLERA
 			cmbAlertLevel.Enabled = false;
 
 			theEmployeeList = m_DataLayer.GetEmployeeListBySubject(theOffer.OfferSubjectID);
-			if( theEmployeeList == null )
-			{
-				return;
-			}
 			InitialiseComboBoxTeacher(theEmployeeList);
 			
 			this.Text = theOffer.OfferSubjectName;

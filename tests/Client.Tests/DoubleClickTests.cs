@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TELLERA;
+using Xunit;
+using static Client.Tests.ClientSession;
+
+namespace Client.Tests
+{
+	/// <summary>
+	/// Issue 17: a double-click on a row of the main window's list opens the property form of that row's record,
+	/// as the tree node selected in the main window sets the list.
+	/// </summary>
+	public class DoubleClickTests
+	{
+		/// <summary>The main window, signed in through File > Connect as a user of the student part only.</summary>
+		static frmMain SignedInMainWindow()
+		{
+			string user = NewUser("secret1");
+			Execute("UPDATE eUser SET us_accessTeaching = 0, us_accessHR = 0, us_accessAccounting = 0, us_accessAdmin = 0, us_accessOffice = 0 WHERE us_loginName = @p0", user);
+			frmMain main = new frmMain();
+			main.Show();
+			using (Timer filler = new Timer())
+			{
+				filler.Interval = 100;
+				filler.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open is FrmLogin)
+						{
+							filler.Stop();
+							Type(Type(Type(open, "txtUserName", user), "txtPassword", "secret1"), "txtServer", Server);
+							Field<Button>(open, "btnConnect").PerformClick();
+							return;
+						}
+				};
+				filler.Start();
+				Field<MenuItem>(main, "mItemConnect").PerformClick();
+			}
+			return main;
+		}
+
+		static TreeNode Node(TreeNodeCollection nodes, string tag)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				TreeNode found = tag.Equals(node.Tag) ? node : Node(node.Nodes, tag);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Selects the tree node, then double-clicks the list row of the record; a timer hands the dialog that opens
+		/// to the check and closes it if the check left it open.
+		/// </summary>
+		static void DoubleClick(Form window, string nodeTag, int record, Action<Form> check)
+		{
+			Field<TreeView>(window, "treeView1").SelectedNode = Node(Field<TreeView>(window, "treeView1").Nodes, nodeTag);
+			ListViewItem row = Field<ListView>(window, "listView1").Items.Cast<ListViewItem>().Single(i => record.ToString().Equals(i.Tag));
+			row.Selected = row.Focused = true;
+			Form seen = null;
+			Exception failed = null;
+			using (Timer closer = new Timer())
+			{
+				closer.Interval = 100;
+				closer.Tick += delegate
+				{
+					seen = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+					if (seen == null) return;
+					closer.Stop();
+					// an exception in a timer's handler ends in the dialog's loop, not in the test
+					try { check(seen); } catch (Exception e) { failed = e; }
+					if (!seen.IsDisposed) seen.Close();
+				};
+				closer.Start();
+				typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row.ListView, new object[] { EventArgs.Empty });
+			}
+			Assert.NotNull(seen);
+			if (failed != null) throw new Exception(nodeTag + ": " + failed.Message, failed);
+		}
+
+		[Fact]
+		public void ClassStudentTimetableAndSubjectRowsOpenTheirRecordAndTheSubjectSavesAnEdit()
+		{
+			string name = Unique("");
+			int semester = Id("INSERT INTO eSemester (se_semester, se_year, se_staDate, se_endDate, se_rent, se_status) VALUES (@p0, '2026', '2026-09-01', '2027-01-31', 0, 1)", "S" + name);
+			int grade = Id("INSERT INTO eGrade (gr_se_id, gr_gt_id, gr_em_id) VALUES (@p0, 1, 0)", semester);
+			int cls = Id("INSERT INTO eClass (cl_number, cl_name, cl_se_id, cl_gr_id, cl_gt_id, cl_ro_id, cl_em_id, cl_status) VALUES ('1A', @p0, @p1, @p2, 1, 0, 0, 1)", "C" + name, semester, grade);
+			int student = Id("INSERT INTO eStudent (st_number, st_name, st_sex, st_dob, st_staDate, st_flag, st_print, st_status, st_total, st_createDate, st_createdBy, st_modifyDate, st_modifiedBy) "
+				+ "VALUES (@p0, @p1, 'F', '2010-01-01', '2026-09-01', 0, 0, 1, 0, NOW(), 0, NOW(), 0)", "N" + name, "P" + name);
+			int study = Id("INSERT INTO eStudy (sd_st_id, sd_cl_id, sd_status, sd_flag, sd_print, sd_type, sd_ro_id, sd_discount, sd_reg, sd_totalScore) VALUES (@p0, @p1, 1, 0, 0, 'H', 0, 0, 0, 0)", student, cls);
+			int timetable = Id("INSERT INTO eTimetable (ti_cl_id, ti_type, ti_staWeek, ti_endWeek, ti_note, ti_status) VALUES (@p0, 1, 1, 2, @p1, 0)", cls, "T" + name);
+			// a subject no teacher is qualified for yet, as Add New Subject allows
+			int subject = Id("INSERT INTO eSubject (su_name, su_em_id) VALUES (@p0, 0)", "M" + name);
+			int offer = Id("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_status, of_alert, of_alertLevel, of_type, of_compulsory) VALUES (@p0, @p1, 0, 4, 1, 0, 100, 'P', 1)", cls, subject);
+
+			frmMain main = SignedInMainWindow();
+			Form window = Field<Form>(main, "f");
+			DoubleClick(window, "Gd" + grade, cls, form => Assert.Equal("C" + name, Field<TextBox>(Assert.IsType<FrmClassProperty>(form), "txtClassName").Text));
+			DoubleClick(window, "Cs" + cls, study, form => Assert.Equal("P" + name, Field<Label>(Assert.IsType<FrmStudentSemesterProperty>(form), "lblName").Text));
+			DoubleClick(window, "Ct" + cls, timetable, form => Assert.Equal("T" + name, Field<TextBox>(Assert.IsType<FrmTimetableProperty>(form), "txtNote").Text));
+			DoubleClick(window, "Cb" + cls, offer, form =>
+			{
+				Assert.Equal("M" + name, Field<Label>(Assert.IsType<FrmOfferProperty>(form), "lblSubject").Text);
+				Type(form, "txtHours", "7");
+				Field<Button>(form, "btnApply").PerformClick();
+			});
+			Assert.Equal(7, Scalar("SELECT of_minHour FROM eOffer WHERE of_id = @p0", offer));
+			Assert.Equal("7", Field<ListView>(window, "listView1").Items.Cast<ListViewItem>().Single(i => offer.ToString().Equals(i.Tag)).SubItems[1].Text);
+			main.Dispose();
+		}
+	}
+}
