@@ -353,7 +353,8 @@ namespace TELLERA
         {
             this.listView1.Items.Clear();
             this.listView1.BeginUpdate();
-            Defect[] allDefectList = this.m_aDataLayer.GetAllDefectList();
+            // Kept in theDefectList too, where UpdateDefectAction finds the double-clicked defect.
+            Defect[] allDefectList = this.theDefectList = this.m_aDataLayer.GetAllDefectList();
             if (allDefectList != null)
             {
                 for (int i = 0; i < allDefectList.Length; i++)

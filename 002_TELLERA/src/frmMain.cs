@@ -122,6 +122,9 @@ namespace TELLERA
             // Filled, not maximized: Mono shows a maximized MDI child under a copy of this menu, which
             // would not see the Enabled changes made on connect and disconnect.
             f.Dock = DockStyle.Fill;
+            // Mono maximizes it too when a maximized report beside it closes (or on its maximize box),
+            // and docked it would then fight the maximized bounds without end: it goes back to filled.
+            f.SizeChanged += delegate { if (f.WindowState == FormWindowState.Maximized) f.WindowState = FormWindowState.Normal; };
             f.Show();
             f.Activate();
             // Relies on FrmTELLERA being the first and only MDI child at this point, so this yields
