@@ -290,10 +290,9 @@ namespace TELLERA
 				DisplayFeeDetailListView(FeeID);
 				DisplayAcGrade(SelectedParentIndex, cid);
 				theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
-				// SelectedNode at this point is the node DisplayAcGrade left selected; the saved
-				// child index is used to pick the same fee again among its children. If the
-				// rebuilt node has fewer children than before, Nodes[SelectedIndex] throws.
-				treeView1.SelectedNode = treeView1.SelectedNode.Nodes[SelectedIndex];
+				// The saved child index picks the same fee again among the rebuilt semester's
+				// children. If the rebuilt node has fewer children than before, Nodes[SelectedIndex] throws.
+				treeView1.SelectedNode = treeView1.Nodes[0].Nodes[3].Nodes[SelectedParentIndex].Nodes[SelectedIndex];
 				lblTitle.Text = Helper.GetTitleMessage(listView1.Items.Count);
 			}
 		}
@@ -434,7 +433,7 @@ namespace TELLERA
 						DisplayFeeDetailListView(FeeID);
 						DisplayAcGrade(SelectedParentIndex, cid);
 						theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");		
-						treeView1.SelectedNode = treeView1.SelectedNode.Nodes[SelectedIndex];
+						treeView1.SelectedNode = treeView1.Nodes[0].Nodes[3].Nodes[SelectedParentIndex].Nodes[SelectedIndex];
 						lblTitle.Text = Helper.GetTitleMessage(listView1.Items.Count);
 					}
 				}

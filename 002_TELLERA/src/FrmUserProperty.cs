@@ -856,6 +856,7 @@ namespace TELLERA
 			lblModifiedBy.Text = theUser.ModifiedBy;
 
 			txtLoginName.Text = theUser.UserName;
+			txtPassword.Text = theUser.UserPassword;
 			dtpStartDate.Value = theUser.UserStartDate;
 			dtpEndDate.Value = theUser.UserEndDate;
 			// Stored flags are integers, and any nonzero value shows as checked. The handlers
