@@ -432,7 +432,7 @@ CREATE TABLE `eReservation` (
   `rs_customer` VARCHAR(255) NULL,
   `rs_rent` DECIMAL(12,2) NULL,
   `rs_note` VARCHAR(255) NULL,
-  `rs_status` INT NULL,
+  `rs_status` INT NULL DEFAULT 1,
   PRIMARY KEY (`rs_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 

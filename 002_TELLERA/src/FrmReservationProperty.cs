@@ -135,6 +135,7 @@ namespace TELLERA
 				}
 			}
 
+			this.duration = this.theReservation.ReservationDuration;
 			this.lblDuration.Text = this.theReservation.ReservationDuration.ToString("0.00") + " H";
 			if(this.theReservation.ReservationType == Helper.GetValueByKey("FrmReservation.Internal"))
 			{
@@ -465,10 +466,10 @@ namespace TELLERA
 				// Both start and end are built on the start date's day, so the saved reservation
 				// never spans two days.
 				rv.ReservationStartDateTime = 
-					DateTime.Parse(this.theReservation.ReservationStartDateTime.ToString("dd-MM-yyyy") + " "
+					DateTime.Parse(this.theReservation.ReservationStartDateTime.ToString("yyyy-MM-dd") + " "
 					+ this.cmbStartTime.SelectedItem.ToString());
 				rv.ReservationEndDateTime = 
-					DateTime.Parse(this.theReservation.ReservationStartDateTime.ToString("dd-MM-yyyy") + " "
+					DateTime.Parse(this.theReservation.ReservationStartDateTime.ToString("yyyy-MM-dd") + " "
 					+ this.cmbEndTime.SelectedItem.ToString());
 				rv.ReservationDuration = this.duration;
 				rv.ReservationCustomer = this.txtCustomer.Text.Trim();
