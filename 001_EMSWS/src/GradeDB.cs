@@ -252,13 +252,13 @@ namespace EMSWS
                 if (dbtype.Equals("MySQL"))
                 {
                     msql.Open();
-                    exeResult = msql.Execute(Command, tempID, SemesterID);
+                    exeResult = msql.Execute(Command, SemesterID);
                     exeResult = tempFeeDB.DeleteFee(SemesterID);
                 }
                 else
                 {
                     sql.Open();
-                    exeResult = sql.Execute(Command, tempID, SemesterID);
+                    exeResult = sql.Execute(Command, SemesterID);
                     exeResult = tempFeeDB.DeleteFee(SemesterID);
                 }
                 return -1;

@@ -24,15 +24,15 @@ namespace EMSWS
 			try
 			{				
                 DocumentID = (int)dr["do_id"];
-                // Direct string casts throw on DBNull, unlike ToString. A null title, type or
-                // creator/modifier name stops construction here.
+                // Direct string casts throw on DBNull, unlike ToString. A null title or type
+                // stops construction here; a creator who is no employee has no name.
                 DocumentTitle = (string)dr["do_title"];
                 DocumentType = (string)dr["do_type"];
                 // createdBy and modifiedBy are name columns, distinct from do_createdBy, which is
                 // read below as the owner's integer id.
-                DocumentCreatedBy = (string)dr["createdBy"];
+                DocumentCreatedBy = dr["createdBy"].ToString();
                 DocumentCreateDate = (DateTime)dr["do_createDate"];
-                DocumentModifiedBy = (string)dr["modifiedBy"];
+                DocumentModifiedBy = dr["modifiedBy"].ToString();
                 // A document never modified must still carry a non-null do_modifyDate, or this
                 // cast throws and leaves status and owner at 0.
                 DocumentModifyDate = (DateTime)dr["do_modifyDate"];
