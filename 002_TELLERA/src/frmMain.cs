@@ -449,7 +449,7 @@ namespace TELLERA
         /// FormClosed, which it skips for a dialog that disposes itself with no DialogResult (most
         /// Close and Cancel buttons here). Such a dialog gets Cancel, as ShowDialog returns anyway.
         /// </summary>
-        internal static void WatchDialogs(object sender, EventArgs e)
+        private static void WatchDialogs(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms)
                 if (form.Modal)

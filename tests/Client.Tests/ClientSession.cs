@@ -70,6 +70,50 @@ namespace Client.Tests
 			return dataLayer;
 		}
 	
+		/// <summary>A user of the student part only, to load less of the tree.</summary>
+		public static string StudentPartUser()
+		{
+			string user = NewUser("secret1");
+			Execute("UPDATE eUser SET us_accessTeaching = 0, us_accessHR = 0, us_accessAccounting = 0, us_accessAdmin = 0, us_accessOffice = 0 WHERE us_loginName = @p0", user);
+			return user;
+		}
+
+		/// <summary>The main window, signed in through File > Connect as FrmLogin does, as the user.</summary>
+		public static frmMain SignedInMainWindow(string user)
+		{
+			frmMain main = new frmMain();
+			main.Show();
+			using (Timer filler = new Timer())
+			{
+				filler.Interval = 100;
+				filler.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open is FrmLogin)
+						{
+							filler.Stop();
+							Type(Type(Type(open, "txtUserName", user), "txtPassword", "secret1"), "txtServer", Server);
+							Field<Button>(open, "btnConnect").PerformClick();
+							return;
+						}
+				};
+				filler.Start();
+				Field<MenuItem>(main, "mItemConnect").PerformClick();
+			}
+			return main;
+		}
+
+		/// <summary>The tree node with the tag, at any depth.</summary>
+		public static TreeNode Node(TreeNodeCollection nodes, string tag)
+		{
+			foreach (TreeNode node in nodes)
+			{
+				TreeNode found = tag.Equals(node.Tag) ? node : Node(node.Nodes, tag);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
 		/// <summary>A control (or any field) of a form, by its field name.</summary>
 		public static T Field<T>(object form, string name)
 		{

@@ -14,43 +14,6 @@ namespace Client.Tests
 	/// </summary>
 	public class DoubleClickTests
 	{
-		/// <summary>The main window, signed in through File > Connect as a user of the student part only.</summary>
-		static frmMain SignedInMainWindow()
-		{
-			string user = NewUser("secret1");
-			Execute("UPDATE eUser SET us_accessTeaching = 0, us_accessHR = 0, us_accessAccounting = 0, us_accessAdmin = 0, us_accessOffice = 0 WHERE us_loginName = @p0", user);
-			frmMain main = new frmMain();
-			main.Show();
-			using (Timer filler = new Timer())
-			{
-				filler.Interval = 100;
-				filler.Tick += delegate
-				{
-					foreach (Form open in Application.OpenForms)
-						if (open is FrmLogin)
-						{
-							filler.Stop();
-							Type(Type(Type(open, "txtUserName", user), "txtPassword", "secret1"), "txtServer", Server);
-							Field<Button>(open, "btnConnect").PerformClick();
-							return;
-						}
-				};
-				filler.Start();
-				Field<MenuItem>(main, "mItemConnect").PerformClick();
-			}
-			return main;
-		}
-
-		static TreeNode Node(TreeNodeCollection nodes, string tag)
-		{
-			foreach (TreeNode node in nodes)
-			{
-				TreeNode found = tag.Equals(node.Tag) ? node : Node(node.Nodes, tag);
-				if (found != null) return found;
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Selects the tree node, then double-clicks the list row of the record; a timer hands the dialog that opens
 		/// to the check and closes it if the check left it open.
@@ -96,7 +59,7 @@ namespace Client.Tests
 			int subject = Id("INSERT INTO eSubject (su_name, su_em_id) VALUES (@p0, 0)", "M" + name);
 			int offer = Id("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_status, of_alert, of_alertLevel, of_type, of_compulsory) VALUES (@p0, @p1, 0, 4, 1, 0, 100, 'P', 1)", cls, subject);
 
-			frmMain main = SignedInMainWindow();
+			frmMain main = SignedInMainWindow(StudentPartUser());
 			Form window = Field<Form>(main, "f");
 			DoubleClick(window, "Gd" + grade, cls, form => Assert.Equal("C" + name, Field<TextBox>(Assert.IsType<FrmClassProperty>(form), "txtClassName").Text));
 			DoubleClick(window, "Cs" + cls, study, form => Assert.Equal("P" + name, Field<Label>(Assert.IsType<FrmStudentSemesterProperty>(form), "lblName").Text));
@@ -109,6 +72,85 @@ namespace Client.Tests
 			});
 			Assert.Equal(7, Scalar("SELECT of_minHour FROM eOffer WHERE of_id = @p0", offer));
 			Assert.Equal("7", Field<ListView>(window, "listView1").Items.Cast<ListViewItem>().Single(i => offer.ToString().Equals(i.Tag)).SubItems[1].Text);
+			main.Dispose();
+		}
+
+		/// <summary>Part 3: Copy Subjects From Other Class refreshes the class's Subject node in the main window's tree.</summary>
+		[Fact]
+		public void CopySubjectsFromOtherClassShowsTheCopiedOfferUnderTheClassSubjectNode()
+		{
+			string name = Unique("");
+			int semester = Id("INSERT INTO eSemester (se_semester, se_year, se_rent, se_status) VALUES (@p0, '2026', 0, 1)", "S" + name);
+			int grade = Id("INSERT INTO eGrade (gr_se_id, gr_gt_id, gr_em_id) VALUES (@p0, 1, 0)", semester);
+			string insertClass = "INSERT INTO eClass (cl_number, cl_name, cl_se_id, cl_gr_id, cl_gt_id, cl_ro_id, cl_em_id, cl_status) VALUES ('1A', @p0, @p1, @p2, 1, 0, 0, 1)";
+			// the copy takes the offers of the grade's first class
+			int source = Id(insertClass, "A" + name, semester, grade), target = Id(insertClass, "B" + name, semester, grade);
+			int subject = Id("INSERT INTO eSubject (su_name, su_em_id) VALUES (@p0, 0)", "M" + name);
+			Execute("INSERT INTO eOffer (of_cl_id, of_su_id, of_em_id, of_minHour, of_status, of_alert, of_alertLevel, of_type, of_compulsory) VALUES (@p0, @p1, 0, 4, 1, 0, 100, 'P', 1)", source, subject);
+
+			frmMain main = SignedInMainWindow(StudentPartUser());
+			FrmTELLERA window = Field<FrmTELLERA>(main, "f");
+			TreeView tree = Field<TreeView>(window, "treeView1");
+			TreeNode subjects = Node(tree.Nodes, "Cb" + target);
+			tree.SelectedNode = subjects;
+
+			using (Timer yes = new Timer())
+			{
+				yes.Interval = 100;
+				yes.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open.Modal) { yes.Stop(); open.DialogResult = DialogResult.Yes; return; }
+				};
+				yes.Start();
+				Field<MenuItem>(window, "mItemCopySubjectFromOtherClass").PerformClick();
+			}
+			int copy = Scalar("SELECT of_id FROM eOffer WHERE of_cl_id = @p0", target);
+			TreeNode shown = Assert.Single(subjects.Nodes.Cast<TreeNode>());
+			Assert.Equal("Oe" + copy, shown.Tag);
+			Assert.Equal("M" + name, shown.Text);
+			main.Dispose();
+		}
+
+		/// <summary>Part 2: a dialog that disposes itself with no DialogResult (Search Student's Close) gives the window behind it its input back.</summary>
+		[Fact]
+		public void ADialogThatDisposesItselfLeavesTheWindowBehindEnabled()
+		{
+			EventHandler watch = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), typeof(frmMain).GetMethod("WatchDialogs", BindingFlags.NonPublic | BindingFlags.Static));
+			frmMain owner = new frmMain();
+			owner.Show();
+			FrmSearchStudent search = new FrmSearchStudent(SignedIn(), owner);
+			// as frmMain.Main joins it
+			Application.Idle += watch;
+			try
+			{
+				using (Timer closer = new Timer())
+				{
+					closer.Interval = 100;
+					closer.Tick += delegate { if (search.Modal) { closer.Stop(); Field<Button>(search, "btnClose").PerformClick(); } };
+					closer.Start();
+					search.ShowDialog(owner);
+				}
+			}
+			finally { Application.Idle -= watch; }
+			Assert.True(owner.Enabled);
+			owner.Dispose();
+		}
+
+		/// <summary>Part 2: closing a timetable printout that opened maximised in the main window leaves the main window filled.</summary>
+		[Fact]
+		public void ClosingAMaximisedTimetablePrintoutLeavesTheMainWindowFilled()
+		{
+			frmMain main = SignedInMainWindow(StudentPartUser());
+			FrmTELLERA window = Field<FrmTELLERA>(main, "f");
+			System.Drawing.Rectangle filled = window.Bounds;
+			Field<MenuItem>(window, "mItemPrintingTimetable").PerformClick();
+			Form printout = Assert.IsType<FrmPrintingTimetable>(main.ActiveMdiChild);
+			Assert.Equal(FormWindowState.Maximized, printout.WindowState);
+			printout.Close();
+			Application.DoEvents();
+			Assert.Equal(FormWindowState.Normal, window.WindowState);
+			Assert.Equal(filled, window.Bounds);
 			main.Dispose();
 		}
 	}

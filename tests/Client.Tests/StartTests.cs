@@ -36,16 +36,6 @@ namespace Client.Tests
 			return form;
 		}
 
-		static TreeNode Find(TreeNodeCollection nodes, string tag)
-		{
-			foreach (TreeNode node in nodes)
-			{
-				TreeNode found = tag.Equals(node.Tag) ? node : Find(node.Nodes, tag);
-				if (found != null) return found;
-			}
-			return null;
-		}
-
 		static byte[] Png(Color color)
 		{
 			using (Bitmap bitmap = new Bitmap(2, 2))
@@ -81,35 +71,15 @@ namespace Client.Tests
 		[Fact]
 		public void MainWindowTreeShowsTheServersClassesUntilLogOut()
 		{
-			string user = ClientSession.NewUser("secret1"), name = Unique("");
-			// the student part of the tree only, to load less
-			ClientSession.Execute("UPDATE eUser SET us_accessTeaching = 0, us_accessHR = 0, us_accessAccounting = 0, us_accessAdmin = 0, us_accessOffice = 0 WHERE us_loginName = @p0", user);
+			string user = StudentPartUser(), name = Unique("");
 			int semester = Id("INSERT INTO eSemester (se_semester, se_year, se_status, se_rent) VALUES (@p0, '2026', 1, 0)", "S" + name);
 			int grade = Id("INSERT INTO eGrade (gr_se_id, gr_gt_id, gr_em_id) VALUES (@p0, 1, 0)", semester);
 			int cls = Id("INSERT INTO eClass (cl_number, cl_name, cl_se_id, cl_gr_id, cl_gt_id, cl_status) VALUES ('1A', @p0, @p1, @p2, 1, 1)", "C" + name, semester, grade);
-			frmMain main = new frmMain();
-			main.Show();
-			using (Timer filler = new Timer())
-			{
-				filler.Interval = 100;
-				filler.Tick += delegate
-				{
-					foreach (Form open in Application.OpenForms)
-						if (open is FrmLogin)
-						{
-							filler.Stop();
-							Fill(open, user, "secret1");
-							ClientSession.Field<Button>(open, "btnConnect").PerformClick();
-							return;
-						}
-				};
-				filler.Start();
-				ClientSession.Field<MenuItem>(main, "mItemConnect").PerformClick();
-			}
+			frmMain main = SignedInMainWindow(user);
 			TreeView tree = ClientSession.Field<TreeView>(ClientSession.Field<Form>(main, "f"), "treeView1");
-			TreeNode semesterNode = Find(tree.Nodes, "Se" + semester);
+			TreeNode semesterNode = Node(tree.Nodes, "Se" + semester);
 			Assert.Equal("S" + name, semesterNode.Text);
-			Assert.Equal("C" + name, Find(Find(semesterNode.Nodes, "Gd" + grade).Nodes, "Cl" + cls).Text);
+			Assert.Equal("C" + name, Node(Node(semesterNode.Nodes, "Gd" + grade).Nodes, "Cl" + cls).Text);
 			Assert.True(ClientSession.Field<MenuItem>(main, "mItemChangePassword").Enabled);
 
 			ClientSession.Field<MenuItem>(main, "mItemDisconnect").PerformClick();
