@@ -89,7 +89,8 @@ namespace Client.Tests
 				filler.Tick += delegate
 				{
 					foreach (Form open in Application.OpenForms)
-						if (open is FrmLogin)
+						// the dialog Connect shows, not a login form an earlier test left open
+						if (open is FrmLogin && open.Modal)
 						{
 							filler.Stop();
 							Type(Type(Type(open, "txtUserName", user), "txtPassword", "secret1"), "txtServer", Server);
