@@ -65,7 +65,7 @@ CREATE TABLE `eBehavior` (
   `be_createDate` DATETIME NULL,
   `be_modifiedBy` INT NULL,
   `be_modifyDate` DATETIME NULL,
-  `be_status` INT NULL,
+  `be_status` INT NULL DEFAULT 1,
   PRIMARY KEY (`be_id`)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
@@ -423,7 +423,7 @@ CREATE TABLE `eReservation` (
   `rs_code` VARCHAR(255) NULL,
   `rs_ro_id` INT NULL,
   `rs_em_id` INT NULL,
-  `rs_of_id` INT NULL,
+  `rs_of_id` INT NULL DEFAULT 0,
   `rs_bookDate` DATE NULL,
   `rs_startDate` DATETIME NULL,
   `rs_endDate` DATETIME NULL,
