@@ -417,6 +417,7 @@ namespace TELLERA
 				// GetExtension keeps the leading dot, e.g. ".docx", matching how the title is
 				// shown above.
 				updateDoc.DocumentType = strExt;
+				updateDoc.DocumentStatus = ckbStatus.Checked ? 1 : 0;
 								
 				nRet = m_DataLayer.UpdateDocument(updateDoc, 1);
 			}
