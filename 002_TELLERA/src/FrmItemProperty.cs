@@ -123,10 +123,6 @@ namespace TELLERA {
 			this.btnApply.Enabled = false;
 			
 			theItemStatusList = m_DataLayer.GetItemStatusList();
-			
-			if (theItemStatusList == null) {
-				return;
-			}
 
 			InitialiseComboBoxItemStatus(theItemStatusList);
 
@@ -151,7 +147,7 @@ namespace TELLERA {
 
 			// These selections run while tracking is off, so their handlers only set Status and
 			// CategoryID.
-			for (int i=0;i<theItemStatusList.Length;i++) {
+			for (int i=0;theItemStatusList != null && i<theItemStatusList.Length;i++) {
 				if (theItemStatusList[i].ItemStatusID == theItem.ItemStatusID) {
 					this.cmbStatus.SelectedItem = theItemStatusList[i].ItemStatusName;
 				}
