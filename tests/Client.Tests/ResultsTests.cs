@@ -60,10 +60,14 @@ namespace Client.Tests
 			ComboBox start = Field<ComboBox>(form, "cmbStartTime"), end = Field<ComboBox>(form, "cmbEndTime");
 			start.SelectedIndex = 2;
 			end.SelectedIndex = 4;
-			Type(form, "txtCustomer", "Choir");
+			Type(Type(Type(form, "txtCustomer", "Choir"), "txtRent", "45.50"), "txtNote", "one");
 			Assert.Equal(DialogResult.OK, Apply(form));
 			Assert.Equal(1, Scalar("SELECT COUNT(*) FROM eReservation WHERE rs_ro_id = @p0 AND rs_bookDate = @p1 AND rs_startDate = @p2 AND rs_endDate = @p3",
 				room, day, day + TimeSpan.Parse((string)start.Items[2]), day + TimeSpan.Parse((string)end.Items[4])));
+
+			// opened from the room's list of the day, as a double-click does, it shows the rent and note saved
+			Form saved = new FrmReservationProperty(dl, dl.GetReservationByRoomDate(room, day).Single());
+			Assert.Equal(new[] { "45.50", "one" }, new[] { Field<Control>(saved, "txtRent").Text, Field<Control>(saved, "txtNote").Text });
 		}
 
 		[Fact]
