@@ -550,6 +550,7 @@ namespace TELLERA
 				NoticeWR.Item item = new NoticeWR.Item();
 				item.ItemNumber = txtItemNumber.Text.Trim();
 				item.ItemName = txtItemName.Text.Trim();
+				item.ItemBarcode = txtBarcode.Text.Trim();
 				item.ItemDesc = txtDesc.Text.Trim();
 				item.ItemNote = txtNote.Text.Trim();
 

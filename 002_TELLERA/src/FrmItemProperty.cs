@@ -63,13 +63,13 @@ namespace TELLERA {
 		private int RoomID = -1;
 		private Room theRoom = null;
 		/// <summary>
-		/// Status saved when no status entry is selected.
+		/// Status saved on Apply: the item's own until a status entry is picked.
 		/// </summary>
 		private int Status = 1;
 		
 		/// <summary>
 		/// While true, every change handler skips tracking, so filling the controls from the item
-		/// marks nothing as changed. It stays true if the status list or the item is null, which
+		/// marks nothing as changed. It stays true if the item is null, which
 		/// keeps Apply disabled for good.
 		/// </summary>
 		private bool bFirstTime = true;
@@ -144,6 +144,7 @@ namespace TELLERA {
 			this.txtCurrentValue.Text = theItem.ItemCurrentValue.ToString("0.00");
 			this.dateTimePicker1.Value = theItem.ItemPurchaseDate;
 			this.txtNote.Text = theItem.ItemNote;
+			this.Status = theItem.ItemStatusID;
 
 			// These selections run while tracking is off, so their handlers only set Status and
 			// CategoryID.

@@ -72,6 +72,24 @@ namespace Client.Tests
 		}
 
 		[Fact]
+		public void AddedItemKeepsItsTypedBarcodeAndStatusWhenRenamed()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			string barcode = "88" + NewID();
+			Assert.Equal(1, dl.InsertCategory(new Category { CategoryCode = "K" + barcode, CategoryName = "Lamps" + barcode }));
+			int category = dl.GetCategoryList().Single(c => c.CategoryCode == "K" + barcode).CategoryID;
+			Form form = Type(Type(new FrmAddItem(dl, category), "txtItemNumber", "N1"), "txtItemName", "Lamp");
+			ClientSession.Field<CheckBox>(form, "ckbAutoBarcode").Checked = false;
+			Type(Type(Type(form, "txtBarcode", barcode), "txtPurchasePrice", "10"), "txtCurrentValue", "8");
+			Assert.Equal(DialogResult.OK, Apply(form));
+			form = new FrmItemProperty(dl, dl.GetItemListByCategory(category).Single());
+			Assert.Equal(barcode, ClientSession.Field<TextBox>(form, "txtBarcode").Text);
+			Assert.Equal(DialogResult.OK, Apply(Type(form, "txtName", "Desk lamp")));
+			Item item = dl.GetItemListByCategory(category).Single();
+			Assert.Equal(new object[] { "Desk lamp", barcode, 0 }, new object[] { item.ItemName, item.ItemBarcode, item.ItemStatusID });
+		}
+
+		[Fact]
 		public void CheckItemTakesTheScannedItemOffTheListAndRefusesAnUnknownBarcode()
 		{
 			DataLayer dl = ClientSession.SignedIn();
