@@ -179,7 +179,7 @@ namespace TELLERA
 			InitialiseComboxPosition();
 			InitialiseComboxSex();
 
-			if (thePositionList == null || theEmployee == null)
+			if (theEmployee == null)
 			{
 				return;
 			}
@@ -192,7 +192,8 @@ namespace TELLERA
 			txtBarcode.Text			= theEmployee.EmployeeBarcode;
 			txtName.Text			= theEmployee.EmployeeName;
 			// Any non-zero stored status shows as checked, and the checkbox handler maps checked
-			// back to 1.
+			// back to 1; an inactive employee's box raises no event, so Status keeps the 0.
+			Status					= theEmployee.EmployeeStatus;
 			ckbStatus.Checked		= Convert.ToBoolean(theEmployee.EmployeeStatus);
 			dtpDOB.Value			= theEmployee.EmployeeDOB;
 			// The designer items are replaced by the localized strings, so a stored value is
@@ -243,8 +244,7 @@ namespace TELLERA
 
 		private void InitialiseComboxPosition()
 		{
-			// If this returns null the combo box keeps its designer items and InitialiseForm stops
-			// before loading the employee.
+			// If this returns null (no position yet) the combo box keeps its designer items.
 			thePositionList = m_DataLayer.GetPositionList();
 			if (thePositionList != null)
 			{

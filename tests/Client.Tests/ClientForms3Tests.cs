@@ -149,6 +149,24 @@ namespace Client.Tests
 			Assert.Equal(employee.EmployeeID.ToString("D8"), employee.EmployeeBarcode);
 		}
 
+		[Fact]
+		public void InactiveEmployeeStaysInactiveWhenRenamed()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			string number = "E" + NewID();
+			Form form = Type(Type(new FrmAddEmployee(dl), "txtEmployeeNumber", number), "txtName", "Lee Chan");
+			ClientSession.Field<ComboBox>(form, "cmbSex").SelectedIndex = 0;
+			Assert.Equal(DialogResult.OK, Apply(form));
+			// as the employee list opens the employee it holds
+			form = new FrmEmployeeProperty(dl, dl.GetEmployeeList().Single(e => e.EmployeeNumber == number), null);
+			ClientSession.Field<CheckBox>(form, "ckbStatus").Checked = false;
+			Assert.Equal(DialogResult.OK, Apply(form));
+			form = new FrmEmployeeProperty(dl, dl.GetEmployeeList().Single(e => e.EmployeeNumber == number), null);
+			Assert.Equal(DialogResult.OK, Apply(Type(form, "txtName", "Lee Chang")));
+			Employee employee = dl.GetEmployeeList().Single(e => e.EmployeeNumber == number);
+			Assert.Equal(new object[] { "Lee Chang", 0 }, new object[] { employee.EmployeeName, employee.EmployeeStatus });
+		}
+
 		static FrmRoomProperty RoomForm(DataLayer dl, int room)
 		{
 			// as FrmTELLERA.DisplayRoomPropertyForm joins its two menus
