@@ -218,16 +218,15 @@ namespace EMSWS
                     theSchool = new School(rowSchool);
                     if (theSchool != null)
                     {
-                        if (theSchool.SchoolEmailEnable == 1)
-                        {
-                            // Email runs before SMS; a successful email sets ar_status to 2 first,
-                            // so the SMS text then shows the name of status 2 instead of the
-                            // recorded status.
-                            EmailParentsAbsent(st_id, at_id);
-                        }
+                        // SMS runs before email, because a successful email sets ar_status to 2
+                        // and the SMS text must show the recorded status.
                         if (theSchool.SchoolSMSEnable == 1)
                         {
                             SMSParentsAbsent(st_id, at_id);
+                        }
+                        if (theSchool.SchoolEmailEnable == 1)
+                        {
+                            EmailParentsAbsent(st_id, at_id);
                         }
                     }
                 }
@@ -346,13 +345,13 @@ namespace EMSWS
                 theSchool = new School(rowSchool);
                 if (theSchool != null)
                 {
-                    if (theSchool.SchoolEmailEnable == 1)
-                    {
-                        EmailParentsAbsent(StudentID, AttendanceID);
-                    }
                     if (theSchool.SchoolSMSEnable == 1)
                     {
                         SMSParentsAbsent(StudentID, AttendanceID);
+                    }
+                    if (theSchool.SchoolEmailEnable == 1)
+                    {
+                        EmailParentsAbsent(StudentID, AttendanceID);
                     }
                 }
             }
