@@ -24,7 +24,8 @@ namespace EMSWS
 		{
 			try
 			{
-				CashierID = (int)dr["em_id"];
+				if (dr["em_id"] != DBNull.Value)
+					CashierID = (int)dr["em_id"];
 				CashierNumber = dr["em_number"].ToString();
 				CasherName = dr["em_name"].ToString();
 				TotalTrans = (int)dr["TotalTrans"];
