@@ -247,6 +247,17 @@ namespace EMSWS
 				LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
 				return -1;
 			}
+			finally
+			{
+				if (dbtype.Equals("MySQL"))
+				{
+					msql.Close();
+				}
+				else
+				{
+					sql.Close();
+				}
+			}
 		}
 
 		private int GetDayID(int DayTempID, string DayName, int TimetableID)
