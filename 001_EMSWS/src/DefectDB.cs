@@ -263,7 +263,7 @@ namespace EMSWS
                 // The placeholders are numbered by the argument order of Execute: {0} is the id,
                 // even though it appears last in the statement text.
                 theUpdate += "de_fixReport = {1}, de_modifyDate = {2}, de_modifiedBy = {3}, ";
-                theUpdate += "de_status = {4} ";
+                theUpdate += "de_status = {4}, de_desc = @p5 ";
                 theUpdate += "WHERE de_id = {0} ";
 
                 int DefectID = aDefect.DefectID;
@@ -274,12 +274,12 @@ namespace EMSWS
                 // On MySQL the modify date is passed as the text now(), placed into the {2} slot
                 // of the formatted statement, so the server sets the timestamp rather than the web
                 // server's clock.
-                if (dbtype.Equals("MySQL")) { string DefectFixReport = sql.Encode(aDefect.DefectFixReport); theModifyDate = "now()"; msql.Open(); ActionStatus = msql.Execute(theUpdate, DefectID, DefectFixReport, theModifyDate, DefectModifiedBy, DefectStatus); }
+                if (dbtype.Equals("MySQL")) { string DefectFixReport = sql.Encode(aDefect.DefectFixReport); theModifyDate = "now()"; msql.Open(); ActionStatus = msql.Execute(theUpdate, DefectID, DefectFixReport, theModifyDate, DefectModifiedBy, DefectStatus, aDefect.DefectDescription); }
                 else
                 {
                     // On SQL Server getDate() sets the modify date on the database server,
                     // matching the now() used in the MySQL branch.
-                    string theCommand = "UPDATE eDefect SET de_fixReport = @FixReport, de_modifyDate = getDate(), de_modifiedBy = @ModifiedBy, de_status = @Status WHERE de_id = @ID";
+                    string theCommand = "UPDATE eDefect SET de_fixReport = @FixReport, de_modifyDate = getDate(), de_modifiedBy = @ModifiedBy, de_status = @Status, de_desc = @Desc WHERE de_id = @ID";
                     using (SqlConnection con = new SqlConnection(AssemblyConfiguration.ConnectionString(dbtype)))
                     using (SqlCommand comm = new SqlCommand(theCommand, con))
                     {
@@ -288,6 +288,7 @@ namespace EMSWS
                         comm.Parameters.AddWithValue("@FixReport", (object)aDefect.DefectFixReport ?? DBNull.Value);
                         comm.Parameters.AddWithValue("@ModifiedBy", DefectModifiedBy);
                         comm.Parameters.AddWithValue("@Status", DefectStatus);
+                        comm.Parameters.AddWithValue("@Desc", (object)aDefect.DefectDescription ?? DBNull.Value);
                         comm.Parameters.AddWithValue("@ID", DefectID);
                         con.Open();
                         // Returns the rows matched by de_id: 0 when no defect has that id, 1 when
