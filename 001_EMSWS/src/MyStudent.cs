@@ -24,18 +24,17 @@ namespace EMSWS
 		/// <param name="dr">The data row.</param>
 		public MyStudent(System.Data.DataRow dr)
 		{
-			// Direct string casts throw on DBNull, so any null text column stops the fill, leaving
-			// later fields at their defaults.
 			try
 			{				
                 MyStudentID = (int)dr["st_id"];
-                MyStudentNumber = (string)dr["st_number"];
-                MyStudentName = (string)dr["st_name"];
-                MyStudentSex = (string)dr["st_sex"];
-                MyStudentType = (string)dr["sd_type"];
-                // reg and ys_status come from joined or computed columns and must be non-null.
-                MyStudentReg = (string)dr["reg"];
-                MyStudyStatus = (string)dr["ys_status"];
+                MyStudentNumber = dr["st_number"].ToString();
+                MyStudentName = dr["st_name"].ToString();
+                MyStudentSex = dr["st_sex"].ToString();
+                MyStudentType = dr["sd_type"].ToString();
+                // reg is computed and never null; ys_status is null when the study status has no
+                // matching row, and reads as "".
+                MyStudentReg = dr["reg"].ToString();
+                MyStudyStatus = dr["ys_status"].ToString();
                 MyStudyID = (int)dr["sd_id"];
                 // sd_discount must be stored as double (SQL float). A decimal or real column fails
                 // this cast.
