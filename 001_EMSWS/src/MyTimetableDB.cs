@@ -293,10 +293,9 @@ namespace EMSWS
                 strSQL += "group by sn_ts_id, ";
                 strSQL += "case when dy_dp_id = 2 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                 strSQL += ") D2 ";
-                // Each day joins to the previous day's subquery, not to SD. Where Monday has no
-                // row for a slot, D1.sn_ts_id is NULL, so Tuesday and every later day also stay
-                // NULL for that slot.
-                strSQL += "ON D1.sn_ts_id = D2.sn_ts_id ";
+                // Each day joins to SD, so a slot absent from an earlier day still picks up
+                // later days.
+                strSQL += "ON SD.sn_ts_id = D2.sn_ts_id ";
 
                 strSQL += "left outer join ";
                 strSQL += "(select sn_ts_id, ";
@@ -314,7 +313,7 @@ namespace EMSWS
                 strSQL += "group by sn_ts_id, ";
                 strSQL += "case when dy_dp_id = 3 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                 strSQL += ") D3 ";
-                strSQL += "ON D2.sn_ts_id = D3.sn_ts_id ";
+                strSQL += "ON SD.sn_ts_id = D3.sn_ts_id ";
 
                 strSQL += "left outer join ";
                 strSQL += "(select sn_ts_id, ";
@@ -332,7 +331,7 @@ namespace EMSWS
                 strSQL += "group by sn_ts_id, ";
                 strSQL += "case when dy_dp_id = 4 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                 strSQL += ") D4 ";
-                strSQL += "ON D3.sn_ts_id = D4.sn_ts_id ";
+                strSQL += "ON SD.sn_ts_id = D4.sn_ts_id ";
 
                 strSQL += "left outer join ";
                 strSQL += "(select sn_ts_id, ";
@@ -352,7 +351,7 @@ namespace EMSWS
                 strSQL += "group by sn_ts_id, ";
                 strSQL += "case when dy_dp_id = 5 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                 strSQL += ") D5 ";
-                strSQL += "ON D4.sn_ts_id = D5.sn_ts_id ";
+                strSQL += "ON SD.sn_ts_id = D5.sn_ts_id ";
 
                 DataSet ds = new DataSet();
 
