@@ -388,7 +388,8 @@ namespace EMSWS
                 myStudent.StudentCreatedBy = TeacherID;
                 myStudent.StudentDOB = (DateTime)dr["st_dob"];
                 myStudent.StudentEmail = dr["st_email"].ToString();
-                myStudent.StudentJGraduationDate = (DateTime)dr["st_pgDate"];
+                if (dr["st_jgDate"] != DBNull.Value)
+                    myStudent.StudentJGraduationDate = (DateTime)dr["st_jgDate"];
                 myStudent.StudentMobile = dr["st_mphone"].ToString();
                 myStudent.StudentModifiedBy = TeacherID;
                 string stname = dr["st_name"].ToString();
@@ -409,7 +410,8 @@ namespace EMSWS
                         break;
                 }
                 myStudent.StudentNumber = ststNumber;
-                myStudent.StudentPGraduationDate = (DateTime)dr["st_pgDate"];
+                if (dr["st_pgDate"] != DBNull.Value)
+                    myStudent.StudentPGraduationDate = (DateTime)dr["st_pgDate"];
                 myStudent.StudentPhone = dr["st_phone"].ToString();
                 myStudent.StudentPostCode = dr["st_pcode"].ToString();
                 myStudent.StudentSex = dr["st_sex"].ToString();
@@ -511,6 +513,13 @@ namespace EMSWS
             {
                 LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
                 return -1;
+            }
+            finally
+            {
+                if (dbtype.Equals("MySQL"))
+                    msql.Close();
+                else
+                    sql.Close();
             }
         }
     }
