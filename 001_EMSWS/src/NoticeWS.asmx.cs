@@ -496,6 +496,8 @@ namespace EMSWS
 
 			DocumentDB aDocumentDB  = new DocumentDB();
 			DataSet aSet = aDocumentDB.GetDocumentDetails(DocumentID);
+			if (aSet == null)
+				return null;
 			Document aDocument = new Document(aSet.Tables[0].Rows[0]);
 			return aDocument;
 		}
