@@ -219,8 +219,8 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 1 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                     SQL += ") D1 ";
-                    // Each day is joined to the previous day's sn_ts_id, not to SD. A slot absent
-                    // from an earlier day therefore cannot pick up later days.
+                    // Each day is joined to SD's sn_ts_id, so a slot absent from an earlier day
+                    // still picks up later days.
                     SQL += "ON SD.sn_ts_id = D1.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
@@ -241,7 +241,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 2 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                     SQL += ") D2 ";
-                    SQL += "ON D1.sn_ts_id = D2.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D2.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 3 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end as Wensday ";
@@ -261,7 +261,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 3 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                     SQL += ") D3 ";
-                    SQL += "ON D2.sn_ts_id = D3.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D3.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 4 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end as Thousday ";
@@ -281,7 +281,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 4 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                     SQL += ") D4 ";
-                    SQL += "ON D3.sn_ts_id = D4.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D4.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 5 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end as Friday ";
@@ -301,7 +301,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 5 then (case when su_name IS NULL then '-' else su_name + ' - ' + em_name end) end ";
                     SQL += ") D5 ";
-                    SQL += "ON D4.sn_ts_id = D5.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D5.sn_ts_id ";
                     SQL += ") BD ";
                     // Matches the header row with the body. A timetable with no sessions returns
                     // one header row whose body columns are null.
@@ -374,7 +374,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 2 then (case when su_name IS NULL then '-' else su_name end) end ";
                     SQL += ") D2 ";
-                    SQL += "ON D1.sn_ts_id = D2.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D2.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 3 then (case when su_name IS NULL then '-' else su_name end) end as Wensday ";
@@ -393,7 +393,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 3 then (case when su_name IS NULL then '-' else su_name end) end ";
                     SQL += ") D3 ";
-                    SQL += "ON D2.sn_ts_id = D3.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D3.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 4 then (case when su_name IS NULL then '-' else su_name end)end as Thousday ";
@@ -412,7 +412,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 4 then (case when su_name IS NULL then '-' else su_name end) end ";
                     SQL += ") D4 ";
-                    SQL += "ON D3.sn_ts_id = D4.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D4.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 5 then (case when su_name IS NULL then '-' else su_name end) end as Friday ";
@@ -431,7 +431,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 5 then (case when su_name IS NULL then '-' else su_name end) end ";
                     SQL += ") D5 ";
-                    SQL += "ON D4.sn_ts_id = D5.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D5.sn_ts_id ";
                     SQL += ") BD ";
                     SQL += "ON HD.ti_id = BD.dy_ti_id ";
                 }
@@ -502,7 +502,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 2 then (case when em_name IS NULL then '-' else em_name end) end ";
                     SQL += ") D2 ";
-                    SQL += "ON D1.sn_ts_id = D2.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D2.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 3 then (case when em_name IS NULL then '-' else em_name end) end as Wensday ";
@@ -521,7 +521,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 3 then (case when em_name IS NULL then '-' else em_name end) end ";
                     SQL += ") D3 ";
-                    SQL += "ON D2.sn_ts_id = D3.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D3.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 4 then (case when em_name IS NULL then '-' else em_name end)end as Thousday ";
@@ -540,7 +540,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 4 then (case when em_name IS NULL then '-' else em_name end) end ";
                     SQL += ") D4 ";
-                    SQL += "ON D3.sn_ts_id = D4.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D4.sn_ts_id ";
                     SQL += "left outer join ";
                     SQL += "(select sn_ts_id, ";
                     SQL += "case when dy_dp_id = 5 then (case when em_name IS NULL then '-' else em_name end) end as Friday ";
@@ -559,7 +559,7 @@ namespace EMSWS
                     SQL += "group by sn_ts_id, ";
                     SQL += "case when dy_dp_id = 5 then (case when em_name IS NULL then '-' else em_name end) end ";
                     SQL += ") D5 ";
-                    SQL += "ON D4.sn_ts_id = D5.sn_ts_id ";
+                    SQL += "ON SD.sn_ts_id = D5.sn_ts_id ";
                     SQL += ") BD ";
                     SQL += "ON HD.ti_id = BD.dy_ti_id ";
                 }
@@ -1957,9 +1957,7 @@ namespace EMSWS
                 SQL += "left outer join eClass ON of_cl_id = cl_id ";
                 SQL += "Where cl_gr_id = {0} ";
                 SQL += "AND of_su_id = {1} ";
-                // This band is bounded 50 to 60 inclusive. A score of exactly 60 matches this band
-                // as well as the next one.
-                SQL += "and sc_total between 50 AND 60 ";
+                SQL += "and sc_total >= 50 AND sc_total < 60 ";
                 SQL += "UNION ";
                 SQL += "select 3 as ord, '60-69' as range, count(*) as total ";
                 SQL += "from eScore ";
@@ -1967,7 +1965,7 @@ namespace EMSWS
                 SQL += "left outer join eClass ON of_cl_id = cl_id ";
                 SQL += "Where cl_gr_id = {0} ";
                 SQL += "AND of_su_id = {1} ";
-                SQL += "and sc_total between 60 AND 70 ";
+                SQL += "and sc_total >= 60 AND sc_total < 70 ";
                 SQL += "UNION ";
                 SQL += "select 4 as ord, '70-79' as range, count(*) total ";
                 SQL += "from eScore ";
@@ -2077,12 +2075,12 @@ namespace EMSWS
                 SQL += "select 2 as ord, '50-59' as range, count(*) as total ";
                 SQL += "from eScore ";
                 SQL += "Where sc_of_id = {0} ";
-                SQL += "and sc_total between 50 AND 60 ";
+                SQL += "and sc_total >= 50 AND sc_total < 60 ";
                 SQL += "UNION ";
                 SQL += "select 3 as ord, '60-69' as range, count(*) as total ";
                 SQL += "from eScore ";
                 SQL += "Where sc_of_id = {0} ";
-                SQL += "and sc_total between 60 AND 70 ";
+                SQL += "and sc_total >= 60 AND sc_total < 70 ";
                 SQL += "UNION ";
                 SQL += "select 4 as ord, '70-79' as range, count(*) total ";
                 SQL += "from eScore ";
@@ -2537,6 +2535,10 @@ namespace EMSWS
                 else if (CategoryID < 1 && RoomID > 0)
                 {
                     SQL += "WHERE ro_id = {1} ";
+                }
+                else if (CategoryID > 0 && RoomID > 0)
+                {
+                    SQL += "WHERE ca_id = {0} AND ro_id = {1} ";
                 }
                 else
                 {
