@@ -687,7 +687,7 @@ namespace EMSWS
 					if (dbtype.Equals("MySQL"))
 					{
 						msql.Open();
-						intResult = sql.Execute(theSQL, StudentID, offerID, sql.Encode(score));
+						intResult = msql.Execute(theSQL, StudentID, offerID, msql.Encode(score));
 					}
 					else
 					{
@@ -738,7 +738,7 @@ namespace EMSWS
 					if (dbtype.Equals("MySQL"))
 					{
 						msql.Open();
-						intResult = sql.Execute(theSQL, StudentID, offerID, sql.Encode(score));
+						intResult = msql.Execute(theSQL, StudentID, offerID, msql.Encode(score));
 					}
 					else
 					{
