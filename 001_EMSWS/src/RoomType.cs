@@ -31,8 +31,10 @@ namespace EMSWS
             {
             this.RoomTypeID = int.Parse(dr["rt_id"].ToString());
                 this.RoomTypeName =dr["rt_type"].ToString();
-                // Convert.ToDecimal accepts any numeric column type but throws on DBNull.
-                this.RoomTypeRent = Convert.ToDecimal(dr["rt_rent"]);
+                // Convert.ToDecimal accepts any numeric column type. A room type added without a
+                // rent has a null rt_rent, which leaves the rent at 0.
+                if (dr["rt_rent"] != DBNull.Value)
+                    this.RoomTypeRent = Convert.ToDecimal(dr["rt_rent"]);
             }
             catch (Exception c)
             { 
