@@ -58,8 +58,8 @@ namespace EMSWS
 		private void DisplayDiary(DataSet ds)
 		{
 			lblDate.Text=ds.Tables[0].Rows[0]["td_date"].ToString();
-			lblDesc.Text=ds.Tables[0].Rows[0]["td_desc"].ToString();
-			lblBody.Text=ds.Tables[0].Rows[0]["td_body"].ToString();
+			lblDesc.Text=Server.HtmlEncode(ds.Tables[0].Rows[0]["td_desc"].ToString());
+			lblBody.Text=Server.HtmlEncode(ds.Tables[0].Rows[0]["td_body"].ToString());
 		}
 		#endregion
 
