@@ -123,6 +123,7 @@ namespace EMSWS
 		public int UpdateUserPassword( string ticket, int UID, string password)
 		{
 			if (IsTicketValid(ticket) == false) {return -1;}
+			if (int.Parse(FormsAuthentication.Decrypt(ticket).Name) != UID) {return -1;}
 	
 			UserDB aMan = new UserDB();
 			int Result =  aMan.UpdateUserPassword(UID, password);
