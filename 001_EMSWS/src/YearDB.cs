@@ -121,6 +121,13 @@ namespace EMSWS
                 LogError.Write(e.Message + "\r\n" + e.StackTrace);
                 return -1;
             }
+            finally
+            {
+                if (dbtype.Equals("MySQL"))
+                    msql.Close();
+                else
+                    sql.Close();
+            }
         }
 
         /// <summary>
