@@ -93,7 +93,15 @@ namespace TELLERA
 
             TELLERA.UserWR.User userInfo = null;
 
-            theSystemDate = m_WsUserData.GetSystemToday();
+            try
+            {
+                theSystemDate = m_WsUserData.GetSystemToday();
+            }
+            catch (Exception ex)
+            {
+                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+                return DataLayerResult.AuthenticationFailure;
+            }
             // A DateTime.MinValue reply falls back to the local clock, so password age is never
             // measured from year one.
             if (theSystemDate == DateTime.MinValue)
@@ -152,7 +160,16 @@ namespace TELLERA
 
             // A missing school record also fails the sign-in, even though the user record has
             // already been copied into CurrentUser.
-            TELLERA.NoticeWR.School school = m_WsNoticeData.GetSchoolInfo(m_Ticket);
+            TELLERA.NoticeWR.School school = null;
+            try
+            {
+                school = m_WsNoticeData.GetSchoolInfo(m_Ticket);
+            }
+            catch (Exception ex)
+            {
+                LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+                return DataLayerResult.AuthenticationFailure;
+            }
             if (school == null)
             {
                 return DataLayerResult.AuthenticationFailure;
