@@ -240,7 +240,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAbsentRecordProperty
             // 
@@ -335,9 +335,9 @@ namespace TELLERA
 
 		private void FrmAbsentRecordProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview lets the form see Enter even when it is typed in the note box, so Enter
-			// saves whenever Apply is enabled.
-			if(e.KeyCode==Keys.Enter && this.btnApply.Enabled)
+			// KeyPreview lets the form see Enter before the note box; there Enter starts a new
+			// line, elsewhere it saves whenever Apply is enabled.
+			if(e.KeyCode==Keys.Enter && this.btnApply.Enabled && !this.txtNote.Focused)
 				this.SaveAttendanceRecord();		
 		}
 
