@@ -98,6 +98,7 @@ namespace TELLERA
 		{
 			// On a missing accident, an unknown person type or a failed person lookup, the
 			// remaining fields stay empty.
+			btnApply.Enabled = false;
 			if (theAccident == null)
 				return;
 
@@ -507,7 +508,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAccidentProperty
 			// 
@@ -676,9 +677,9 @@ namespace TELLERA
 
 		private void FrmAccidentProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is on, so Enter typed inside the description or note box also saves when
+			// KeyPreview is on, so Enter typed outside the description and note boxes saves when
 			// Apply is enabled.
-			if(e.KeyCode == Keys.Enter && btnApply.Enabled) //ENTER key
+			if(e.KeyCode == Keys.Enter && btnApply.Enabled && !txtDesc.Focused && !txtNote.Focused) //ENTER key
 				SaveAccident();
 		}
 
