@@ -386,7 +386,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAddAttendanceRecord
             // 
@@ -597,8 +597,9 @@ namespace TELLERA
         private void FrmAddAttendanceRecord_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // KeyPreview lets the form see Enter before child controls do. Enter saves only when
-            // Apply is enabled, so it follows the same rule as the button.
-            if (e.KeyCode == Keys.Enter && this.btnApply.Enabled)
+            // Apply is enabled and the explanation box does not have focus, so it can still
+            // insert line breaks there.
+            if (e.KeyCode == Keys.Enter && this.btnApply.Enabled && !this.txtExplanation.Focused)
             {
                 SaveAttendanceRecord();
             }
