@@ -352,7 +352,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAddClass
 			// 
@@ -410,6 +410,8 @@ namespace TELLERA
 					cmbFloor.Items.Add(theFloorList[i].FloorName);
 				}
 			}
+			cmbRoom.Items.Clear();
+			RoomID	=	-1;
 			cmbRoom.Text	=	string.Empty;
 		}
 		private void InitialiseComboBoxRoom(int FloorID)
@@ -567,8 +569,8 @@ namespace TELLERA
 		private void FrmAddClass_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// KeyPreview lets the form see Enter before the focused control, so Enter in any
-			// field, the note included, saves once Apply is enabled.
-			if(e.KeyCode == Keys.Enter && btnApply.Enabled)
+			// field but the note saves once Apply is enabled.
+			if(e.KeyCode == Keys.Enter && btnApply.Enabled && !txtNote.Focused)
 			{
 				SaveClass();
 			}
