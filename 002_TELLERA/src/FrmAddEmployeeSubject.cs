@@ -211,7 +211,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = @"D:\TELLERA\TELLERA\bin\Debug\Support\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAddEmployeeSubject
             // 
@@ -256,18 +256,19 @@ namespace TELLERA
         /// </summary>
         private void InitialiseComboBox(bool ShowAll)
         {
-            theEmployeeList = null;
+            EmployeeWR.Employee[] theNewList = null;
             if (ShowAll)
             {
-                theEmployeeList = m_DataLayer.GetEmployeeList();
+                theNewList = m_DataLayer.GetEmployeeList();
             }
             else
             {
-                theEmployeeList = m_DataLayer.GetEmployeeNotInSubjectGroupList();
+                theNewList = m_DataLayer.GetEmployeeNotInSubjectGroupList();
             }
 
-            if (theEmployeeList != null)
+            if (theNewList != null)
             {
+                theEmployeeList = theNewList;
                 cmbEmployee.Items.Clear();
                 cmbEmployee.SelectedItem = String.Empty;
                 for (int i = 0; i < theEmployeeList.Length; i++)
