@@ -228,7 +228,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAddGrading
 			// 
@@ -272,7 +272,7 @@ namespace TELLERA
 				btnApply.Enabled = false;
 				ScoreExchange s = new ScoreExchange();
 
-				s.ExchangeMin  = int.Parse(txtMinimum.Text);
+				s.ExchangeMin  = mini;
 				s.ExchangeMax  = int.Parse(txtMaxmun.Text);
 				s.ExchangeText = txtGrade.Text.Trim();
 
