@@ -143,12 +143,16 @@ namespace TELLERA
 					cmbFloor.Items.Add(theFloorList[i].FloorName);
 				}
 			}
+			cmbRoom.Items.Clear();
 			cmbRoom.Text = string.Empty;
+			RoomID = -1;
 		}
 
 		private void InitialiseComboBoxRoom(int FloorID)
 		{
 			cmbRoom.Items.Clear();
+			cmbRoom.Text = string.Empty;
+			RoomID = -1;
 
 			// The second argument is passed through as given.
 			theRoomList = m_DataLayer.GetRoomListByFloor(FloorID, 4);
@@ -495,7 +499,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAddItem
             // 
@@ -703,11 +707,11 @@ namespace TELLERA
 
 		private void FrmAddItem_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is set, so Enter pressed in any control, including the note box, saves
-			// once Apply is enabled.
+			// KeyPreview is set, so Enter pressed in any control but the note box saves once
+			// Apply is enabled.
 			if (e.KeyCode == Keys.Enter)
 			{
-				if(btnApply.Enabled)
+				if(btnApply.Enabled && !txtNote.Focused)
 				{
 					SaveItem();
 				}
