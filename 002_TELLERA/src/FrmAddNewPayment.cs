@@ -547,7 +547,7 @@ namespace TELLERA
             this.txtBarcode.Size = new System.Drawing.Size(152, 20);
             this.txtBarcode.TabIndex = 1;
             this.txtBarcode.Text = "";
-            this.txtBarcode.TextChanged += new System.EventHandler(this.txtBarcode_TextChanged);
+            this.txtBarcode.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtBarcode_KeyDown);
             // 
             // lblBarcode
             // 
@@ -610,7 +610,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAddNewPayment
             // 
@@ -761,6 +761,7 @@ namespace TELLERA
 
             // Reads the ClassID field, so the class handler or GetStudentStudyInfo must set it
             // before this is called.
+            ReadyToMakePayment = false;
             theStudent = m_DataLayer.GetStudentDetailsByStudy(StudentID, this.ClassID);
             if (theStudent != null)
             {
@@ -919,10 +920,14 @@ namespace TELLERA
 
         private void txtSearch_Click(object sender, System.EventArgs e)
         {
+            // A barcode typed without Enter is kept through CleaningUp and searched too.
+            string Barcode = txtBarcode.Text;
             // CleaningUp resets Searched to false, so it must run before the flag is set.
             this.CleaningUp();
+            txtBarcode.Text = Barcode;
             Searched = true;
             DoSearch();
+            txtBarcode.Text = string.Empty;
         }
 
         /// <summary>
@@ -932,6 +937,7 @@ namespace TELLERA
         private void CleaningUp()
         {
             Searched = false;
+            ReadyToMakePayment = false;
             // Paying stays off until DisplayStudentInfo has shown a student.
             btnPay.Enabled = false;
 
@@ -987,8 +993,13 @@ namespace TELLERA
             {
                 txtCash.Text = "0.00";
             }
-            double Cash = Convert.ToDouble(txtCash.Text.Trim());
-            double Payment = Convert.ToDouble(txtPayment.Text.Trim());
+            double Cash;
+            double Payment;
+            if (!double.TryParse(txtCash.Text.Trim(), out Cash) || !double.TryParse(txtPayment.Text.Trim(), out Payment))
+            {
+                MessageBox.Show(Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful"), Helper.GetValueByKey("Global.AppName"));
+                return;
+            }
             // Change is worked out before a negative cash amount is reset to zero, so the label
             // shows the unreset figure.
             double Change = Cash - Payment;
@@ -1157,14 +1168,14 @@ namespace TELLERA
             this.lblCash.Text = Helper.GetTextByControl(lblCash);
         }
 
-        private void txtBarcode_TextChanged(object sender, System.EventArgs e)
+        private void txtBarcode_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (txtBarcode.Text != string.Empty)
+            // A typed or scanned barcode ends with Enter.
+            if (e.KeyCode == Keys.Enter && txtBarcode.Text != string.Empty)
             {
                 this.Searched = true;
                 this.DoSearch();
-                // Clearing the box raises TextChanged again with empty text, which the check above
-                // ignores.
+                // The box is cleared so the next barcode starts empty.
                 txtBarcode.Text = string.Empty;
             }
         }
