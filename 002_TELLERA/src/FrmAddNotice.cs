@@ -244,7 +244,7 @@ namespace TELLERA
 			this.btnHelp.Tag = "Global.Button.btnHelp";
 			this.btnHelp.Text = "&Help";
 			this.btnHelp.Click += new EventHandler(this.btnHelp_Click);
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			base.AutoScaleBaseSize = new Size(5, 13);
 			base.ClientSize = new Size(400, 406);
 			base.Controls.Add(this.btnHelp);
@@ -410,8 +410,9 @@ namespace TELLERA
 
 		private void FrmAddNotice_KeyDown(object sender, KeyEventArgs e)
 		{
-			// KeyPreview routes keys here first. Enter saves only when Apply is enabled.
-			if (e.KeyCode == Keys.Return && this.btnApply.Enabled)
+			// KeyPreview routes keys here first. Enter saves only when Apply is enabled and focus
+			// is not in a multi-line box.
+			if (e.KeyCode == Keys.Return && this.btnApply.Enabled && !(base.ActiveControl is RichTextBox))
 			{
 				this.SaveNotice();
 			}
