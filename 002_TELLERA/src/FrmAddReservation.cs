@@ -236,7 +236,7 @@ namespace TELLERA
 			if(bFirstTime)
 				return;
 			//validate time
-			if(this.cmbStartTime.SelectedIndex <this.cmbEndTime .SelectedIndex )
+			if(this.cmbStartTime.SelectedIndex >=0 &&this.cmbStartTime.SelectedIndex <this.cmbEndTime .SelectedIndex )
 			{
 				bValidate1=true;
 			}
@@ -263,7 +263,7 @@ namespace TELLERA
 			if(bFirstTime)
 				return;
 			//validate time
-			if(this.cmbStartTime.SelectedIndex <this.cmbEndTime .SelectedIndex )
+			if(this.cmbStartTime.SelectedIndex >=0 &&this.cmbStartTime.SelectedIndex <this.cmbEndTime .SelectedIndex )
 			{
 				bValidate1=true;
 			}
@@ -322,8 +322,8 @@ namespace TELLERA
 
 		private void FrmAddReservation_KeyDown(object sender, KeyEventArgs e)
 		{
-			// With KeyPreview on, Enter saves from any control, but only while Apply is enabled.
-			if(e.KeyCode ==Keys.Enter &&this.btnApply .Enabled)
+			// With KeyPreview on, Enter saves from any control but the note box, only while Apply is enabled.
+			if(e.KeyCode ==Keys.Enter &&this.btnApply .Enabled && !this.txtNote.Focused)
 			{
 				this.SaveReservation();
 			}
@@ -593,7 +593,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAddReservation
 			// 
