@@ -308,7 +308,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = @"D:\TELLERA\TELLERA\bin\Debug\Support\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAddRoom
 			// 
@@ -500,7 +500,7 @@ namespace TELLERA
 		{
 			if(e.KeyCode == Keys.Enter)
 			{
-				if(btnApply.Enabled)
+				if(btnApply.Enabled && !txtNote.Focused)
 				{
 					SaveRoom();
 				}
