@@ -132,6 +132,7 @@ namespace TELLERA
 	
 		private void InitialiseComboBoxClass(TELLERA.ClassWR.Class[] theClassList)
 		{
+			cmbClass.Items.Clear();
 			if(theClassList!=null)
 			{
 				for(int i=0; i<theClassList.Length;i++)
@@ -202,15 +203,20 @@ namespace TELLERA
 				
 				for(int i=0;i<theStudentList.Length;i++)
 				{
+					// Students already moved to the class list are not offered again.
+					bool moved=false;
+					foreach(ListViewItem item in listView2.Items)
+						if(theStudentList[i].StudentID.ToString().Equals(item.Tag))moved=true;
+					if(moved)continue;
+
 					ListViewItem li=new ListViewItem(theStudentList[i].StudentNumber);
 					li.SubItems.Add(theStudentList[i].StudentName);
 					li.SubItems.Add(theStudentList[i].StudentSex);
 				
 					listView1.Items.Add(li);
 					// The Tag carries the StudentID as a string, and SaveStudents turns it back
-					// into an int, so it must stay a parseable integer. Indexing by i works only
-					// because the list was emptied above.
-					listView1.Items[i].Tag=theStudentList[i].StudentID.ToString();
+					// into an int, so it must stay a parseable integer.
+					li.Tag=theStudentList[i].StudentID.ToString();
 				}
 			
 				listView1.EndUpdate();
@@ -486,7 +492,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAddStudent
             // 
@@ -641,8 +647,8 @@ namespace TELLERA
 		{
 			if(listView1.Items.Count>0)
 			{
-				// This always takes the first item in the list, whatever is selected or checked.
-				ListViewItem li=listView1.Items[0];
+				// This takes the selected item, or the first item in the list when none is selected.
+				ListViewItem li=listView1.SelectedItems.Count>0?listView1.SelectedItems[0]:listView1.Items[0];
 				listView1.Items.Remove(li);
 				listView2.Items.Add(li);
 			}
@@ -676,7 +682,7 @@ namespace TELLERA
 		{
 			if(listView2.Items.Count>0)
 			{
-				ListViewItem li=listView2.Items[0];
+				ListViewItem li=listView2.SelectedItems.Count>0?listView2.SelectedItems[0]:listView2.Items[0];
 				listView2.Items.Remove(li);
 				listView1.Items.Add(li);
 			}
@@ -763,6 +769,8 @@ namespace TELLERA
 				if(nR>0)
 				{
 					theParent.MessagePanel.Text=Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
+					theClass=m_DataLayer.GetMyClassDetails(ClassID);
+					if(theClass!=null)lblExists.Text=theClass.ClassNoStudent.ToString();
 				}
 				else
 				{
@@ -835,7 +843,7 @@ namespace TELLERA
 		{
 			if(e.KeyCode.Equals(Keys.Return))
 			{
-				if(btnApply.Enabled)SaveStudents();
+				if(btnApply.Enabled && MoreSeatsForNewStudents())SaveStudents();
 			}
 		}
 		#endregion
