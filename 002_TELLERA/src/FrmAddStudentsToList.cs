@@ -271,7 +271,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAddStudentsToList
             // 
@@ -490,8 +490,8 @@ namespace TELLERA
             {
                 return;
             }
-            // This moves the first row in the list, not the selected or checked one.
-            ListViewItem item = this.listViewFrom.Items[0];
+            // This moves the selected row, or the first row when none is selected.
+            ListViewItem item = this.listViewFrom.SelectedItems.Count > 0 ? this.listViewFrom.SelectedItems[0] : this.listViewFrom.Items[0];
             this.listViewFrom.Items.Remove(item);
             this.listViewTo.Items.Add(item);
         }
@@ -501,7 +501,7 @@ namespace TELLERA
             {
                 return;
             }
-            ListViewItem item = this.listViewTo.Items[0];
+            ListViewItem item = this.listViewTo.SelectedItems.Count > 0 ? this.listViewTo.SelectedItems[0] : this.listViewTo.Items[0];
             this.listViewTo.Items.Remove(item);
             this.listViewFrom.Items.Add(item);
         }
@@ -551,11 +551,9 @@ namespace TELLERA
                 int[] m_intStudentsID=null;
                 if (theStudentListByOffer != null && listViewTo.Items.Count > 0)
                 {
-                    // The branch is chosen only by comparing counts: more rows on the right than
-                    // current enrolments means insert, otherwise delete. With 5 rows and 3
-                    // enrolments, iResult is 2 and the array holds the two IDs that are not yet
-                    // enrolled.
-                    int iResult = listViewTo.Items.Count - theStudentListByOffer.Length;
+                    // iResult is the number of rows on the right that are not yet enrolled. Those
+                    // are inserted, and enrolments missing from the right are then deleted.
+                    int iResult = CountNotEnrolled();
                     if (iResult > 0)
                     {
                         m_intStudentsID = new int[iResult];
@@ -593,11 +591,11 @@ namespace TELLERA
                             MessageBox.Show(Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful"));
                         }
                     }
-                    else
+                    int iRemoved = theStudentListByOffer.Length - (listViewTo.Items.Count - iResult);
+                    if (iRemoved > 0)
                     {
-                        // With equal counts this array has length 0, and DeleteStudentOffer is
-                        // still called with it.
-                        m_intStudentsID = new int[theStudentListByOffer.Length - listViewTo.Items.Count];
+                        // Only enrolments missing from the right-hand list are deleted.
+                        m_intStudentsID = new int[iRemoved];
                         int count = 0;
                         for (int i = 0; i < theStudentListByOffer.Length; i++)
                         {
@@ -680,6 +678,29 @@ namespace TELLERA
 				// Restore Cursor
 				this.Cursor = Cursors.Default;
 			}
+        }
+
+        // Count the rows on the right that are not yet enrolled in the offer.
+        private int CountNotEnrolled()
+        {
+            int n = 0;
+            for (int i = 0; i < listViewTo.Items.Count; i++)
+            {
+                bool isHave = false;
+                for (int j = 0; j < theStudentListByOffer.Length; j++)
+                {
+                    if (int.Parse(this.listViewTo.Items[i].Tag.ToString()) == theStudentListByOffer[j].StudentID)
+                    {
+                        isHave = true;
+                        break;
+                    }
+                }
+                if (!isHave)
+                {
+                    n++;
+                }
+            }
+            return n;
         }
 
         private void FrmAddStudentsToList_Load(object sender, System.EventArgs e)
