@@ -318,7 +318,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAddStudentsToSchool
 			// 
@@ -426,15 +426,20 @@ namespace TELLERA
 
 				for(int i=0; i < theStudentList.Length; i++)
 				{
+					// Students already moved to the right list are not offered again.
+					bool moved = false;
+					foreach(ListViewItem toItem in listViewTo.Items)
+						if(theStudentList[i].StudentID.ToString().Equals(toItem.Tag)) moved = true;
+					if(moved)
+						continue;
+
 					ListViewItem item = new ListViewItem(theStudentList[i].StudentNumber.ToString());
 					item.SubItems.Add(theStudentList[i].StudentName);
 					item.SubItems.Add(theStudentList[i].StudentSex);
                     // The date pattern comes from a resource key, so it follows the UI language.
                     item.SubItems.Add(theStudentList[i].StudentDOB.ToString(Helper.GetValueByKey("Global.DateFormatString")));
 					listViewFrom.Items.Add(item);
-					// Item i is the one just added, because the list was cleared first and items
-					// are only appended.
-					listViewFrom.Items[i].Tag = theStudentList[i].StudentID.ToString();
+					item.Tag = theStudentList[i].StudentID.ToString();
 				}
 
 
@@ -503,7 +508,7 @@ namespace TELLERA
 			{
 				theStudentList = null;
 				// This replaces the left list and its check marks. Items already moved to the
-				// right list stay where they are.
+				// right list stay where they are and are left out of the new list.
 				theStudentList = m_DataLayer.GetStudentNoInFutureStudyListByClass(ClassID, GradeSchoolID);
 				DisplayListViewFrom(theStudentList);
 			}
@@ -538,8 +543,8 @@ namespace TELLERA
 		{
 			if(listViewFrom.Items.Count > 0)
 			{
-				// This always moves the first item, whatever is selected or checked.
-				ListViewItem tempItem = listViewFrom.Items[0];
+				// This moves the selected item, or the first item when none is selected.
+				ListViewItem tempItem = listViewFrom.SelectedItems.Count > 0 ? listViewFrom.SelectedItems[0] : listViewFrom.Items[0];
 				listViewFrom.Items.Remove(tempItem);
 				listViewTo.Items.Add(tempItem);
 
@@ -584,7 +589,7 @@ namespace TELLERA
 		{
 			if(listViewTo.Items.Count > 0)
 			{
-				ListViewItem tempItem = listViewTo.Items[0];
+				ListViewItem tempItem = listViewTo.SelectedItems.Count > 0 ? listViewTo.SelectedItems[0] : listViewTo.Items[0];
 				listViewTo.Items.Remove(tempItem);
 				listViewFrom.Items.Add(tempItem);
 
@@ -651,10 +656,9 @@ namespace TELLERA
 			int[] StudentIDs = null;
 			if(theStudentList != null && listViewTo.Items.Count > 0)
 			{
-				// The direction of the save is picked by the count difference alone. With 5
-				// students saved and 7 listed, num is 2 and the two listed IDs not among the saved
-				// ones are inserted.
-				int num = listViewTo.Items.Count-theStudentList.Length; 
+				// num is the number of listed IDs not among the saved ones. Those are inserted, and
+				// saved IDs missing from the list are then deleted.
+				int num = CountNotSaved();
 				if(num > 0)
 				{
 					StudentIDs = new int[num];
@@ -689,12 +693,11 @@ namespace TELLERA
 						MessageBox.Show("Error occured!");
 					}
 				}
-				else
+				int removed = theStudentList.Length-(listViewTo.Items.Count-num);
+				if(removed > 0)
 				{
-					// Reached when the right list has no more items than the saved list. With 7
-					// saved and 5 listed, the two saved IDs missing from the list are deleted.
-					// When the counts are equal the array is empty.
-					StudentIDs = new int[theStudentList.Length-listViewTo.Items.Count];
+					// The saved IDs missing from the list are deleted.
+					StudentIDs = new int[removed];
 					int n = 0;
 					for(int i=0; i < theStudentList.Length; i++)
 					{
@@ -760,6 +763,30 @@ namespace TELLERA
 
 			}
 			this.Cursor = System.Windows.Forms.Cursors.Default;
+		}
+		/// <summary>
+		/// Counts the listed IDs that are not among the saved ones.
+		/// </summary>
+		private int CountNotSaved()
+		{
+			int num = 0;
+			for(int i=0; i < listViewTo.Items.Count; i++)
+			{
+				bool flag = false;
+				for(int j=0; j < theStudentList.Length; j++)
+				{
+					if(int.Parse(listViewTo.Items[i].Tag.ToString()) == theStudentList[j].StudentID)
+					{
+						flag = true;
+						break;
+					}
+				}
+				if(flag == false)
+				{
+					num++;
+				}
+			}
+			return num;
 		}
 		/// 
 		/// <summary>
