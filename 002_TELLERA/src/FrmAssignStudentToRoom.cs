@@ -116,7 +116,7 @@ namespace TELLERA
         {
             try
             {
-                ListViewItem item = this.listViewTo.Items[0];
+                ListViewItem item = (this.listViewTo.SelectedItems.Count > 0) ? this.listViewTo.SelectedItems[0] : this.listViewTo.Items[0];
                 this.listViewTo.Items.Remove(item);
                 this.listViewFrom.Items.Add(item);
                 this.TaggleButtons();
@@ -163,10 +163,10 @@ namespace TELLERA
         {
             try
             {
-                // Moves the first student in the list, not the selected one. With an empty list
-                // the indexer throws and the exception is only logged. The button is disabled then
-                // anyway.
-                ListViewItem item = this.listViewFrom.Items[0];
+                // Moves the selected student, or the first one when none is selected. With an empty
+                // list the indexer throws and the exception is only logged. The button is disabled
+                // then anyway.
+                ListViewItem item = (this.listViewFrom.SelectedItems.Count > 0) ? this.listViewFrom.SelectedItems[0] : this.listViewFrom.Items[0];
                 this.listViewFrom.Items.Remove(item);
                 this.listViewTo.Items.Add(item);
                 this.TaggleButtons();
@@ -290,6 +290,11 @@ namespace TELLERA
                     this.listViewFrom.BeginUpdate();
                     for (int i = 0; i < theStudentList.Length; i++)
                     {
+                        // Students already waiting in the room list are not offered again.
+                        if (this.IsInListViewTo(theStudentList[i].StudentID.ToString()))
+                        {
+                            continue;
+                        }
                         ListViewItem item = new ListViewItem(theStudentList[i].StudentNumber);
                         item.SubItems.Add(theStudentList[i].StudentName);
                         item.SubItems.Add(theStudentList[i].StudentSex);
@@ -297,11 +302,10 @@ namespace TELLERA
                         // language.
                         item.SubItems.Add(theStudentList[i].StudentDOB.ToString(Helper.GetValueByKey("Global.DateFormatString")));
                         this.listViewFrom.Items.Add(item);
-                        // Setting the Tag by index only lines up because the list was cleared
-                        // above, so item i is the one just added. The Tag carries the StudentID as
+                        // The Tag is set on the item just added. The Tag carries the StudentID as
                         // text, travels with the item between lists, and SaveStudentRoom parses it
                         // back.
-                        this.listViewFrom.Items[i].Tag = theStudentList[i].StudentID.ToString();
+                        item.Tag = theStudentList[i].StudentID.ToString();
                     }
                     this.listViewFrom.EndUpdate();
                 }
@@ -342,6 +346,18 @@ namespace TELLERA
             {
                 ALDA_Lib.LogError.Write(exception.Message + "\r\n" + exception.StackTrace);
             }
+        }
+
+        private bool IsInListViewTo(string studentID)
+        {
+            foreach (ListViewItem item in this.listViewTo.Items)
+            {
+                if (studentID.Equals(item.Tag))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private void FrmAssignStudentToRoom_KeyDown(object sender, KeyEventArgs e)
@@ -725,7 +741,7 @@ namespace TELLERA
             this.btnHelp.Tag = "Global.Button.btnHelp";
             this.btnHelp.Text = "&Help";
             this.btnHelp.Click += new EventHandler(this.btnHelp_Click);
-            this.helpProvider1.HelpNamespace = @"D:\TELLERA\TELLERA\bin\Debug\Support\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             base.AutoScaleBaseSize = new Size(5, 13);
             base.ClientSize = new Size(0x298, 0x176);
             base.Controls.Add(this.btnHelp);
