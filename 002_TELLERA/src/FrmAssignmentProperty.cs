@@ -579,7 +579,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmAssignmentProperty
             // 
@@ -612,7 +612,7 @@ namespace TELLERA
 
         private void btnApply_Click(object sender, System.EventArgs e)
         {
-            // Clamping runs first so the saved weight never exceeds the available weight.
+            // Clamping runs first so an editable weight never exceeds the available weight.
             this.Validattion();
             this.SaveAssignment();
         }
@@ -667,7 +667,7 @@ namespace TELLERA
         private void Validattion()
         {
             // Throws on non-numeric text, because int.Parse is used without a guard.
-            if (int.Parse(txtWeight.Text) > avaliableWeight)
+            if (txtWeight.Enabled && int.Parse(txtWeight.Text) > avaliableWeight)
             {
                 txtWeight.Text = avaliableWeight.ToString();
             }
@@ -868,8 +868,9 @@ namespace TELLERA
         private void FrmAssignmentProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // KeyPreview lets the form see Enter before the focused control. Enter saves only when
-            // Apply is enabled, meaning some field differs from the stored assignment.
-            if (e.KeyCode == System.Windows.Forms.Keys.Enter && btnApply.Enabled == true)
+            // Apply is enabled, meaning some field differs from the stored assignment, and the
+            // note box does not have focus.
+            if (e.KeyCode == System.Windows.Forms.Keys.Enter && btnApply.Enabled == true && !txtNote.Focused)
                 this.SaveAssignment();
         }
 
