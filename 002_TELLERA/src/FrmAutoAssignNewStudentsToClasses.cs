@@ -618,7 +618,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAutoAssignNewStudentsToClasses
 			// 
@@ -939,11 +939,19 @@ namespace TELLERA
             {
                 if (m_ProgressBar.Value < 80)
                 {
-                    m_ProgressBar.Value += 8;
+                    m_ProgressBar.Invoke(new MethodInvoker(IncrementProgressBar));
                 }
                 Thread.Sleep(100);
             }
 
+        }
+        // 在界面线程上增加进度条数值
+        private void IncrementProgressBar()
+        {
+            if (m_ProgressBar.Value < 80)
+            {
+                m_ProgressBar.Value += 8;
+            }
         }
         // 关闭进度条
         private void HideProgressBar()
