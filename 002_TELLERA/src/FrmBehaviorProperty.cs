@@ -102,7 +102,8 @@ namespace TELLERA
 			// of 0 or below falls back to the first item.
 			if(theBehavior.BehaviorLevel > 0)
 				index = theBehavior.BehaviorLevel - 1;
-			cmbLevel.SelectedIndex = index;
+			if(cmbLevel.Items.Count > 0)
+				cmbLevel.SelectedIndex = index;
 			txtDesc.Text = theBehavior.BehaviorDesc;
 			txtNote.Text = theBehavior.BehaviorNote;
 			lblCreateDate.Text = theBehavior.BehaviorCreateDate.ToString(Helper.GetValueByKey("Global.DateTimeFormatString"));
@@ -465,7 +466,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = @"D:\TELLERA\TELLERA\bin\Debug\Support\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmBehaviorProperty
             // 
@@ -505,7 +506,8 @@ namespace TELLERA
 					cmbLevel.Items.Add(theLevelList[k].LevelID + " " + theLevelList[k].LevelName);
 				}
 			}
-			cmbLevel.SelectedIndex = 0;
+			if(cmbLevel.Items.Count > 0)
+				cmbLevel.SelectedIndex = 0;
 		}
 		private void btnApply_Click(object sender, System.EventArgs e)
 		{
@@ -663,8 +665,8 @@ namespace TELLERA
 		private void FrmBehaviorProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// KeyPreview lets the form see Enter before the focused control. Saving needs a
-			// pending edit.
-			if(e.KeyCode == Keys.Enter && btnApply.Enabled == true)
+			// pending edit and is skipped while typing in the description or note box.
+			if(e.KeyCode == Keys.Enter && btnApply.Enabled == true && !txtDesc.Focused && !txtNote.Focused)
 				SaveBehavior();
 		}
 
