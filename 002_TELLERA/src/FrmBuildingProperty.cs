@@ -293,7 +293,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmBuildingProperty
             // 
@@ -538,9 +538,9 @@ namespace TELLERA
 
 		private void FrmBuildingProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is on, so Enter pressed in any control, including the note box, reaches
-			// here and saves when Apply is enabled.
-			if(e.KeyCode == Keys.Enter)
+			// KeyPreview is on, so Enter pressed in any control reaches here; outside the note
+			// box it saves when Apply is enabled.
+			if(e.KeyCode == Keys.Enter && !this.txtNote.Focused)
 			{
 				if(this.btnApply.Enabled == true)
 				{
