@@ -370,7 +370,7 @@ namespace TELLERA {
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmClassProperty
             // 
@@ -434,7 +434,7 @@ namespace TELLERA {
                 {
                     if (this.theEmployeeList[i].EmployeeID == theClass.ClassHearTeacherID)
                     {
-                        cbHeadTeacher.SelectedIndex = cbHeadTeacher.FindString(theEmployeeList[i].EmployeeName);
+                        cbHeadTeacher.SelectedIndex = cbHeadTeacher.FindStringExact(theEmployeeList[i].EmployeeName);
                     }
                 }
             }
@@ -459,7 +459,7 @@ namespace TELLERA {
                             // already loads the floors. The explicit call below loads them again
                             // for the room's own building ID. FindString returns the first item
                             // that starts with the name, or -1, which clears the selection.
-                            cmbBuilding.SelectedIndex = cmbBuilding.FindString(theBuildingList[j].BuildingName);
+                            cmbBuilding.SelectedIndex = cmbBuilding.FindStringExact(theBuildingList[j].BuildingName);
                         }
                     }
                 }
@@ -472,7 +472,7 @@ namespace TELLERA {
                     {
                         if (theFloorList[k].FloorID == this.theClassRoom.RoomFloorID)
                         {
-                            cmbFloor.SelectedIndex = cmbFloor.FindString(theFloorList[k].FloorName);
+                            cmbFloor.SelectedIndex = cmbFloor.FindStringExact(theFloorList[k].FloorName);
                         }
                     }
                 }
@@ -537,6 +537,12 @@ namespace TELLERA {
             // Rooms belong to the previous floor list and are cleared with it.
             this.cmbRoom.Items.Clear();
             this.cmbRoom.Text = string.Empty;
+            if (!this.bFirstTime)
+            {
+                this.classRoomID = this.theClass.ClassRoomID;
+                this.bChanged1 = false;
+                FormDataChange();
+            }
 
             this.theFloorList = m_DataLayer.GetFloorListByBuilding(BuildingID);
             if (this.theFloorList != null)
@@ -854,9 +860,9 @@ namespace TELLERA {
 
         private void FrmClassProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            // KeyPreview is on, so Enter pressed in any control, including the multi-line note
-            // box, saves while Apply is enabled.
-            if (e.KeyCode == Keys.Enter && btnApply.Enabled==true)
+            // KeyPreview is on, so Enter pressed in any control except the multi-line note
+            // box saves while Apply is enabled.
+            if (e.KeyCode == Keys.Enter && btnApply.Enabled==true && !txtNote.Focused)
             {
                 this.SaveClass();
             }
