@@ -398,7 +398,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmDefectProperty
 			// 
@@ -476,7 +476,7 @@ namespace TELLERA
                 }
                 // Setting SelectedIndex raises cmbStatus_SelectedIndexChanged while bFirstTime is
                 // still true, so it loads status from the defect without flagging a change.
-                cmbStatus.SelectedIndex = cmbStatus.FindString(sStatus);
+                cmbStatus.SelectedIndex = cmbStatus.FindStringExact(sStatus);
    
                 txtDesc.Text = theDefect.DefectDescription;
                 txtReport.Text = theDefect.DefectFixReport;
@@ -511,6 +511,7 @@ namespace TELLERA
                 // Enter cannot start a second save.
                 btnApply.Enabled = false;
 
+                theDefect.DefectDescription = txtDesc.Text.Trim();
                 theDefect.DefectFixReport = txtReport.Text.Trim();
                 theDefect.DefectModifiedBy = m_DataLayer.CurrentUser.UserFID;
                 theDefect.DefectStatus = status;
@@ -656,8 +657,9 @@ namespace TELLERA
         private void FrmDefectProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // KeyPreview is on, so Enter reaches the form from any control. It saves only while
-            // Apply is enabled, that is, only after a change.
-            if(e.KeyCode == Keys.Enter && btnApply.Enabled)
+            // Apply is enabled, that is, only after a change, and not in the description or
+            // report box.
+            if(e.KeyCode == Keys.Enter && btnApply.Enabled && !txtDesc.Focused && !txtReport.Focused)
                 this.SaveDefect();
         }
 
