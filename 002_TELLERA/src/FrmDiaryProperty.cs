@@ -335,7 +335,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmDiaryProperty
 			// 
@@ -503,7 +503,7 @@ namespace TELLERA
 		/// </summary>
 		private void FrmDiaryProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(e.KeyCode == Keys.Enter && btnApply.Enabled) 
+			if(e.KeyCode == Keys.Enter && btnApply.Enabled && !txtBody.Focused && !txtDesc.Focused) 
 			{
 				SaveDiary();
 			}
