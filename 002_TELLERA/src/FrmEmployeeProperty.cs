@@ -195,7 +195,8 @@ namespace TELLERA
 			// back to 1; an inactive employee's box raises no event, so Status keeps the 0.
 			Status					= theEmployee.EmployeeStatus;
 			ckbStatus.Checked		= Convert.ToBoolean(theEmployee.EmployeeStatus);
-			dtpDOB.Value			= theEmployee.EmployeeDOB;
+			if (theEmployee.EmployeeDOB != DateTime.MinValue)
+				dtpDOB.Value		= theEmployee.EmployeeDOB;
 			// The designer items are replaced by the localized strings, so a stored value is
 			// selected only if it matches one of them exactly; otherwise nothing is selected.
 			cmbSex.SelectedItem		= theEmployee.EmployeeSex;
@@ -1026,7 +1027,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmEmployeeProperty
 			// 
@@ -1093,9 +1094,9 @@ namespace TELLERA
 				}
 
 				theEmployee.EmployeeStatus				= Status;
-				// Throws if no sex is selected; the exception is logged and the form still closes
-				// with DialogResult None.
-				theEmployee.EmployeeSex					= cmbSex.SelectedItem.ToString().Trim();
+				// If no sex is selected, the stored value is kept.
+				if (cmbSex.SelectedItem != null)
+					theEmployee.EmployeeSex				= cmbSex.SelectedItem.ToString().Trim();
 				theEmployee.EmployeeAddress1			= txtAddress1.Text.Trim();
 				theEmployee.EmployeeAddress2			= txtAddress2.Text.Trim();
 				theEmployee.EmployeePostcode			= txtPCode.Text.Trim();
@@ -1692,7 +1693,7 @@ namespace TELLERA
 		private void FrmEmployeeProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// if the user press <Return>
-			if (e.KeyCode == Keys.Return && btnApply.Enabled)
+			if (e.KeyCode == Keys.Return && btnApply.Enabled && !txtNote.Focused)
 			{
 				SaveEmployee();
 			}
