@@ -95,7 +95,7 @@ namespace TELLERA
 			if(theEmployeeList != null)
 			{
 				// get head teacher from combo box
-				this.cmbTeacher.SelectedIndex = this.cmbTeacher.FindString(theMyGrade.GradeHead);	
+				this.cmbTeacher.SelectedIndex = this.cmbTeacher.FindStringExact(theMyGrade.GradeHead);	
 			}
 		}
 		private void InitialiseComboBoxHeadTeacher(Employee[] theEmployeeList)
@@ -208,7 +208,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmGradeProperty
 			// 
