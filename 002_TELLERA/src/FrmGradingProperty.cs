@@ -225,7 +225,7 @@ namespace TELLERA
         {
             // Apply needs all three fields valid and at least one of them changed from the stored
             // band.
-            if (bValidate1 && bValidate2&&bValidate3)
+            if (bValidate1 && bValidate2&&bValidate3 && (!(bChange1 || bChange2) || IsRangeValidate()))
             {
                 if (bChange1 || bChange2 || bChange3)
                 {
@@ -302,6 +302,24 @@ namespace TELLERA
             txtMin.Text = min.ToString();
             txtGrade.Text = theGrading.ExchangeText;
             bFirstTime = false;
+        }
+
+        /// <returns> true when min does not exceed max and the range overlaps no other band</returns>
+        private bool IsRangeValidate()
+        {
+            if (min > max)
+            {
+                return false;
+            }
+            for (int i = 0; i < theGradingList.Length; i++)
+            {
+                if (theGradingList[i].ExchangeID != GradingID
+                    && theGradingList[i].ExchangeMin <= max && theGradingList[i].ExchangeMax >= min)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <returns> if true,can be added into database</returns>
@@ -454,7 +472,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmGradingProperty
             // 
