@@ -245,7 +245,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmImportParents
 			// 
@@ -323,6 +323,7 @@ namespace TELLERA
 			this.btnFind.Enabled = false;
 			this.listView1.Items.Clear();
 			this.lblTitle.Text = string.Empty;
+			this.btnApply.Enabled = false;
 			try
 			{
 				// Only three input combinations search: all three fields, the number alone, or the
