@@ -195,13 +195,18 @@ namespace TELLERA
 				ListViewFrom.BeginUpdate();
 				for ( int i = 0; i < theStudentList.Length; i++ )
 				{
+					// Students already moved to the To list are not offered again.
+					bool moved = false;
+					foreach ( ListViewItem toItem in listViewTo.Items )
+						if ( theStudentList[i].StudentID.ToString().Equals( toItem.Tag ) ) moved = true;
+					if ( moved ) continue;
+
 					ListViewItem lItem = new ListViewItem( theStudentList[i].StudentNumber.ToString() );
 					lItem.SubItems.Add( theStudentList[i].StudentName );
 					lItem.SubItems.Add( theStudentList[i].StudentSex );
 					lItem.SubItems.Add( theStudentList[i].StudentDOB.ToString(Helper.GetValueByKey("Global.DateFormatString")) );
 					ListViewFrom.Items.Add( lItem );
-					// Items[i] is the item just added, because the list was cleared above.
-					ListViewFrom.Items[i].Tag = theStudentList[i].StudentID.ToString();
+					lItem.Tag = theStudentList[i].StudentID.ToString();
 			     }
 				ListViewFrom.EndUpdate();
 			}
@@ -474,7 +479,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmImportStudents
             // 
@@ -547,8 +552,8 @@ namespace TELLERA
 				DisplayListViewFrom( theNewStudentList );
 			}
 
-			// Only the To-side buttons are set here; the From-side buttons change once a class is
-			// picked or an item moves.
+			// The From-side buttons follow the From list; the To-side buttons are set below.
+			TestListViewFrom();
 			if ( this.listViewTo.Items.Count > 0)
 			{
 				this.btnBack.Enabled = true;
@@ -749,8 +754,8 @@ namespace TELLERA
 		{
 			if ( ListViewFrom.Items.Count > 0)
 			{
-				// This moves the first item in the list, whatever is selected or ticked.
-				ListViewItem lItem = ListViewFrom.Items[0];
+				// This moves the selected item, or the first item in the list when none is selected.
+				ListViewItem lItem = ListViewFrom.SelectedItems.Count > 0 ? ListViewFrom.SelectedItems[0] : ListViewFrom.Items[0];
 				ListViewFrom.Items.Remove( lItem );
 				listViewTo.Items.Add( lItem );
 			}
@@ -785,7 +790,7 @@ namespace TELLERA
 		{
 			if ( listViewTo.Items.Count > 0)
 			{
-				ListViewItem lItem = listViewTo.Items[0];
+				ListViewItem lItem = listViewTo.SelectedItems.Count > 0 ? listViewTo.SelectedItems[0] : listViewTo.Items[0];
 				listViewTo.Items.Remove( lItem );
 				ListViewFrom.Items.Add( lItem );
 			}
