@@ -154,7 +154,7 @@ namespace TELLERA {
 				}
 			}
 
-			for (int i=0; i<theCategoryList.Length; i++) {
+			for (int i=0; theCategoryList != null && i<theCategoryList.Length; i++) {
 				if (theCategoryList[i].CategoryID == theItem.ItemCategoryID) {
 					this.cmbCategory.SelectedItem = theCategoryList[i].CategoryName;
 				}
@@ -179,9 +179,7 @@ namespace TELLERA {
 			if (theBuildingList != null) {
 				for (int i=0; i<theBuildingList.Length; i++) {
 					if (theBuildingList[i].BuildingID == theRoom.RoomBuildingID) {
-						// FindString matches by prefix and ignores case, so it selects the first
-						// entry that starts with this name.
-						this.cmbBuilding.SelectedIndex = cmbBuilding.FindString(theBuildingList[i].BuildingName);
+						this.cmbBuilding.SelectedIndex = cmbBuilding.FindStringExact(theBuildingList[i].BuildingName);
 						break;
 					}
 				}
@@ -194,7 +192,7 @@ namespace TELLERA {
 			if (theFloorList != null) {
 				for (int i=0; i<theFloorList.Length; i++) {
 					if (theFloorList[i].FloorID == theRoom.RoomFloorID) {
-						this.cmbFloor.SelectedIndex = cmbFloor.FindString(theFloorList[i].FloorName);
+						this.cmbFloor.SelectedIndex = cmbFloor.FindStringExact(theFloorList[i].FloorName);
 						break;
 					}
 				}
@@ -253,13 +251,18 @@ namespace TELLERA {
 		}
 
 		/// <summary>
-		/// A new building invalidates the chosen room, so the room list and its text are cleared as
-		/// well.
+		/// A new building invalidates the chosen room, so the room list and its text are cleared and
+		/// the room goes back to the item's own.
 		/// </summary>
 		private void InitialiseComboBoxFloor(int BuildingID) {
 			this.cmbFloor.Items.Clear();
 			this.cmbRoom.Items.Clear();
 			this.cmbRoom.Text = String.Empty;
+			if (!bFirstTime && theItem != null) {
+				RoomID = theItem.ItemRoomID;
+				bChanged1 = false;
+				FormDataChange();
+			}
 
 			theFloorList = m_DataLayer.GetFloorListByBuilding(BuildingID);
 			
@@ -638,7 +641,7 @@ namespace TELLERA {
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = Application.StartupPath + "\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             this.helpProvider1.SetShowHelp(this, true);
 			// 
 			// FrmItemProperty
@@ -934,7 +937,7 @@ namespace TELLERA {
 		private void FrmItemProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 			// KeyPreview lets the form see Enter first; it saves only when Apply is enabled, so
 			// nothing is saved before a valid change.
-			if (e.KeyCode == Keys.Enter && btnApply.Enabled) {
+			if (e.KeyCode == Keys.Enter && btnApply.Enabled && !txtNote.Focused) {
 				SaveItem();
 			}
 		}
