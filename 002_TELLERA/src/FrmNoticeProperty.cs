@@ -408,7 +408,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmNoticeProperty
             // 
@@ -471,7 +471,7 @@ namespace TELLERA
                 // still true, so the priority field takes the loaded value without marking a
                 // change, and SaveNotice writes that value back when the user leaves priority
                 // alone.
-                cmbPriority.SelectedIndex = cmbPriority.FindString(strPriority);
+                cmbPriority.SelectedIndex = cmbPriority.FindStringExact(strPriority);
                 // Any nonzero status shows as checked, but saving writes only 1 or 0. For example,
                 // a stored status of 2 loads as checked, and the checkbox handler then treats 1 as
                 // differing from 2.
@@ -762,7 +762,7 @@ namespace TELLERA
         {
             // Enter saves under the same rule as the Apply button, so it does nothing while Apply
             // is disabled.
-            if (e.KeyCode == Keys.Return && btnApply.Enabled)
+            if (e.KeyCode == Keys.Return && btnApply.Enabled && !txtDesc.Focused && !txtBody.Focused)
             {
                 SaveNotice();
             }
