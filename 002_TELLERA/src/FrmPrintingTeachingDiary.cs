@@ -123,7 +123,7 @@ namespace TELLERA
 					this.crystalReportViewer1.ReportSource = rpt;
 
 				}
-				else if (ds != null && ds.Tables[0].Rows.Count == 0)
+				else if (ds == null)
 				{
 					string message = (string)Helper.GetValueByKey("FrmReport.NoDataMessage");
 					string caption = (string)Helper.GetValueByKey("Global.AppName");
@@ -132,7 +132,6 @@ namespace TELLERA
 		
 					MessageBox.Show(message, caption, button, icon);
 					this.DialogResult = DialogResult.Abort;
-					this.Dispose();
 				}
 			}
 
