@@ -132,7 +132,7 @@ namespace TELLERA
 					rpt.Database.Tables[0].SetDataSource(ds);
 					this.crystalReportViewer1.ReportSource = rpt;
 				}
-				else if (ds != null && ds.Tables[0].Rows.Count == 0)
+				else if (ds == null)
 				{
 					string message = (string)Helper.GetValueByKey("FrmReport.NoDataMessage");
 					string caption = (string)Helper.GetValueByKey("Global.AppName");
@@ -141,7 +141,6 @@ namespace TELLERA
 		
 					MessageBox.Show(message, caption, button, icon);
 					this.DialogResult = DialogResult.Abort;
-					this.Dispose();
 				}
 			}
 
