@@ -171,7 +171,7 @@ namespace TELLERA
 					rpt.Database.Tables[0].SetDataSource(dsStudent);
 					this.crystalReportViewer1.ReportSource = rpt;
 				}
-				else if (dsStudent != null && dsStudent.Tables[0].Rows.Count == 0)
+				else if (dsStudent == null)
 				{
 					string message = (string)Helper.GetValueByKey("FrmReport.NoDataMessage");
 					string caption = (string)Helper.GetValueByKey("Global.AppName");
@@ -180,7 +180,6 @@ namespace TELLERA
 		
 					MessageBox.Show(message, caption, button, icon);
 					this.DialogResult = DialogResult.Abort;
-					this.Dispose();
 				}
 			}
 
