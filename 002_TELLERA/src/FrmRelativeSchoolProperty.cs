@@ -498,7 +498,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmRelativeSchoolProperty
 			// 
@@ -845,7 +845,7 @@ namespace TELLERA
 		{
 			// KeyPreview lets the form see Enter before the focused control does. The Enabled
 			// check applies the same change and validity rules as clicking Apply.
-			if(e.KeyCode==Keys.Enter && btnApply.Enabled==true)
+			if(e.KeyCode==Keys.Enter && btnApply.Enabled==true && !txtNote.Focused)
 			{
 				SaveRelativeSchool();
 			}		
