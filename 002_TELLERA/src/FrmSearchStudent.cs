@@ -438,7 +438,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmSearchStudent
 			// 
@@ -674,11 +674,11 @@ namespace TELLERA
 
 		private void FrmSearchStudent_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is on, so Enter from any control, including the barcode box, runs the
+			// KeyPreview is on, so Enter from any control on the standard tab runs the
 			// standard search.
 			if(e.KeyCode == Keys.Enter)
 			{
-				if(btnSearch.Enabled)
+				if(btnSearch.Enabled && tabControl1.SelectedTab == tabStandard)
 				{
 					SearchStudent();
 				}
