@@ -125,7 +125,7 @@ namespace TELLERA
 			if(theSession.SessionOfferID>0) 
 			{
 				// Find the offer currently assigned to the session
-				for(int i=0;i<theOfferList.Length;i++)
+				for(int i=0;theOfferList!=null && i<theOfferList.Length;i++)
 				{
 					if(theOfferList[i].OfferID == theSession.SessionOfferID)
 					{
@@ -136,7 +136,10 @@ namespace TELLERA
 
 				// Display stuff only if data exists for the selection
 				if(theOffer == null)
+				{
+					bIsFirstTime = false;
 					return;
+				}
 
 				CurrentOfferName  = theOffer.OfferSubjectName;
 
@@ -260,7 +263,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmSessionProperty
 			// 
