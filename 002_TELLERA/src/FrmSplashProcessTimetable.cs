@@ -12,6 +12,7 @@ namespace TELLERA
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.ProgressBar m_ProgressBar = null;
+		private volatile bool m_ProgressFull = false;
 	
 
 		
@@ -83,6 +84,7 @@ namespace TELLERA
 
 			m_ProgressBar.Visible = true;
 			m_ProgressBar.Value = 0;
+			m_ProgressFull = false;
 
 			// start progressbar in background thread.
 			Thread oThread = new Thread(new ThreadStart(BackGroundIncrementProgressBar));
@@ -95,13 +97,30 @@ namespace TELLERA
 		private void BackGroundIncrementProgressBar()
 		{
 			// Adds 8 every 100 ms up to 80 (ten steps, about one second), then idles; the loop
-			// only ends once HideProgressBar sets 100.
-			while(m_ProgressBar.Value != 100) 
+			// ends once HideProgressBar sets 100 or the splash is disposed.
+			while(!m_ProgressFull) 
 			{
-				if(m_ProgressBar.Value < 80)
-					m_ProgressBar.Value = m_ProgressBar.Value + 8;
+				try
+				{
+					this.Invoke(new MethodInvoker(StepProgressBar));
+				}
+				catch(InvalidOperationException)
+				{
+					break;
+				}
 				Thread.Sleep(100);
 			}
+		}
+
+		private void StepProgressBar()
+		{
+			if(m_ProgressBar.Value == 100)
+			{
+				m_ProgressFull = true;
+				return;
+			}
+			if(m_ProgressBar.Value < 80)
+				m_ProgressBar.Value = m_ProgressBar.Value + 8;
 		}
 
 		private void HideProgressBar()
