@@ -1162,7 +1162,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmStudentProperty
 			// 
@@ -1243,7 +1243,7 @@ namespace TELLERA
 			}
 			else
 			{
-				dtpEndDate.Value = theStudent.StudentStartDate.AddYears(6);
+				dtpEndDate.Value = dtpStartDate.Value.AddYears(6);
 			}
 				
 			
@@ -2446,7 +2446,7 @@ namespace TELLERA
 		/// <param name="e"></param>
 		private void FrmStudentProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if(e.KeyCode == Keys.Enter)
+			if(e.KeyCode == Keys.Enter && !txtNote.Focused)
 			{
 				// Enter key - Save data
 				if(btnApply.Enabled)
