@@ -1381,7 +1381,7 @@ namespace TELLERA
             // 
             // helpProvider1
             // 
-            this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+            this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
             // 
             // FrmStudentSemesterProperty
             // 
@@ -1496,7 +1496,7 @@ namespace TELLERA
                             // fills the status field while bFirstTime keeps the change flag off.
                             // FindString picks the first item that begins with the name, ignoring
                             // case.
-                            cmbStatus.SelectedIndex = cmbStatus.FindString(theStudyStatusList[i].StudyStatusName);
+                            cmbStatus.SelectedIndex = cmbStatus.FindStringExact(theStudyStatusList[i].StudyStatusName);
                         }
                     }
                 }
@@ -1617,6 +1617,15 @@ namespace TELLERA
         {
             cmbFloor.SelectedItem = String.Empty;
             cmbFloor.Items.Clear();
+            // Rooms belong to the previous building and are cleared with it.
+            cmbRoom.Items.Clear();
+            cmbRoom.Text = String.Empty;
+            if (!bFirstTime && theStudyInfo != null)
+            {
+                RoomID = theStudyInfo.StudyRoomID;
+                bChanged3 = false;
+                FormDataChange();
+            }
             theFloorList = m_DataLayer.GetFloorListByBuilding(BuildingID);
             if (theFloorList != null)
             {
@@ -2270,10 +2279,9 @@ namespace TELLERA
 
         private void FrmStudentSemesterProperty_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyPreview is set, so the form sees Enter before the focused control does. Pressing
-            // Enter inside the note or summary box saves and closes the form whenever there are
-            // pending changes.
-            if (e.KeyCode == Keys.Enter && btnApply.Enabled)
+            // KeyPreview is set, so the form sees Enter before the focused control does. Enter
+            // inside the note or summary box is left to the box, so it starts a new line there.
+            if (e.KeyCode == Keys.Enter && btnApply.Enabled && !txtNote.Focused && !txtMessage.Focused)
             {
                 SaveStudy();
             }
