@@ -196,6 +196,8 @@ namespace TELLERA
 		/// </summary>
 		private void InitialiseComboBoxClass(){	
 			cmbClass.Items.Clear();
+			cmbClass.Text=string.Empty;
+			ClassID=-1;
 			if(GradeID<1){
 				return;
 			}
@@ -731,7 +733,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// label1
 			// 
