@@ -82,8 +82,9 @@ namespace TELLERA
         //DeleteStudentFromSchool
         private void mItemDeleteStudentFromSchool_Click(object sender, System.EventArgs e)
         {
-            // This needs a focused item whose Tag is an integer string. Unlike the other delete
-            // handlers, nothing here catches a null focus or a parse failure.
+            // This needs a focused item whose Tag is an integer string. With no focused item it
+            // returns early; unlike the other delete handlers, nothing here catches a parse failure.
+            if (listView1.FocusedItem == null) return;
             string Name = listView1.FocusedItem.Text;
             int StudentID = Int32.Parse(listView1.FocusedItem.Tag.ToString());
 
@@ -238,9 +239,9 @@ namespace TELLERA
 
         private void mItemDownloadDocument_Click(object sender, System.EventArgs e)
         {
-            // This returns early on an empty list so that FocusedItem is not read when nothing can
-            // be focused.
-            if (listView1.Items.Count < 1) return;
+            // This returns early on an empty list or when no item is focused, so that a null
+            // FocusedItem is never read.
+            if (listView1.Items.Count < 1 || listView1.FocusedItem == null) return;
 
             // The Tag must hold an integer string. IDs below 1 are treated as "no document" and
             // ignored.
