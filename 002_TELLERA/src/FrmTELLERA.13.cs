@@ -184,17 +184,17 @@ namespace TELLERA
                 {
                     int Count = m_aDataLayer.DeleteWeek();
                     // This branch runs for any count of zero or more. It refreshes the list and
-                    // shows the "unsuccessful" message, while a negative count shows the
-                    // "successful" message.
+                    // shows the "successful" message, while a negative count shows the
+                    // "unsuccessful" message.
                     if (Count >= 0)
                     {
                         DisplayWeekListView();
-                        theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful");
+                        theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
                         lblTitle.Text = Helper.GetTitleMessage(listView1.Items.Count);
                     }
                     else
                     {
-                        theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasSuccessful");
+                        theParent.MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful");
                     }
                 }
             }
@@ -708,12 +708,12 @@ namespace TELLERA
         }
 
         /// <summary>
-        /// Unlike the other delete handlers, this has no try/catch. A null FocusedItem or a
-        /// non-numeric Tag throws out of the click handler.
+        /// Unlike the other delete handlers, this has no try/catch. A non-numeric Tag throws out of
+        /// the click handler.
         /// </summary>
         private void mItemDeleteEmployeeSubject_Click(object sender, System.EventArgs e)
         {
-            if (listView1.Items.Count < 1)
+            if (listView1.Items.Count < 1 || listView1.FocusedItem == null)
                 return;
 
             string strTitle = listView1.FocusedItem.Text;
@@ -826,7 +826,7 @@ namespace TELLERA
 
         private void mItemAPrintingStudentResult_Click(object sender, System.EventArgs e)
         {
-            if(listView1.Items.Count < 1)
+            if(listView1.Items.Count < 1 || listView1.FocusedItem == null)
                 return ;
             string strTitle = listView1.FocusedItem.Text;
             // A tag below 1 marks a row with no student-class link. A message is shown instead of
