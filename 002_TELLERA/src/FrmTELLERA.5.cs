@@ -72,7 +72,7 @@ namespace TELLERA
 						{					
 							myURL = (string)subKey.GetValue("URL", string.Empty);
 
-							if (!myURL.StartsWith("http://"))
+							if (!myURL.StartsWith("http://") && !myURL.StartsWith("https://"))
 								myURL = "http://" + myURL;
 							
 							subKey.Close();
