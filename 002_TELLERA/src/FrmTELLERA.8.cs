@@ -33,6 +33,7 @@ namespace TELLERA
                         // The Tag holds the record ID as a string, as set by every Display method.
                         // Convert throws if a Tag is null or not numeric, and that lands in the
                         // catch below.
+                        if (num == iDs.Length) Array.Resize(ref iDs, num + 1);
                         iDs[num] = Convert.ToInt32(item.Tag.ToString());
                         num++;
                     }
