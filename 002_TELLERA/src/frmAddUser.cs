@@ -535,6 +535,7 @@ namespace TELLERA
 			this.cmbEmployee.Size = new System.Drawing.Size(152, 21);
 			this.cmbEmployee.TabIndex = 0;
 			this.cmbEmployee.SelectedIndexChanged += new System.EventHandler(this.cmbEmployee_SelectedIndexChanged);
+			this.cmbEmployee.TextChanged += new System.EventHandler(this.cmbEmployee_TextChanged);
 			// 
 			// lblEmployee
 			// 
@@ -577,7 +578,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmAddUser
 			// 
@@ -680,6 +681,9 @@ namespace TELLERA
             // Search the same list that filled the combo box. The selected name must be looked up
             // in the array the Show All box currently points to.
             TELLERA.EmployeeWR.Employee[] employeeList = null;
+            EmployeeID = -1;
+            lblEmployeeNo.Text = string.Empty;
+            lblPosition.Text = string.Empty;
             if (ckbShowAll.Checked)
             {
                 employeeList = allEmployeeList;
@@ -705,7 +709,7 @@ namespace TELLERA
                 }
             }
 
-            // EmployeeID is only set on a match, so it keeps its last value when nothing matches.
+            // EmployeeID is only set on a match, so it stays -1 when nothing matches.
             if (EmployeeID > 0)
             {
                 bValidate1 = true;
@@ -716,6 +720,19 @@ namespace TELLERA
                 bValidate1 = false;
             }
             FormDataChange();
+        }
+
+        private void cmbEmployee_TextChanged(object sender, System.EventArgs e)
+        {
+            // A typed name other than the chosen item leaves no employee chosen.
+            if (cmbEmployee.SelectedItem == null || cmbEmployee.Text != cmbEmployee.SelectedItem.ToString())
+            {
+                EmployeeID = -1;
+                lblEmployeeNo.Text = string.Empty;
+                lblPosition.Text = string.Empty;
+                bValidate1 = false;
+                FormDataChange();
+            }
         }
 
         private void btnApply_Click(object sender, System.EventArgs e)
