@@ -827,7 +827,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// contextMenuAssignment
 			// 
@@ -926,7 +926,10 @@ namespace TELLERA
 				theOffer.OfferMinHour = int.Parse(txtHours.Text.Trim());
 				theOffer.OfferCompulsory = Compulsory;
 				theOffer.OfferNote = txtNote.Text.Trim();
-				theOffer.OfferTeacherID = TeacherID;
+				if( TeacherID != -1 )
+				{
+					theOffer.OfferTeacherID = TeacherID;
+				}
 				theOffer.OfferAlert = alert;
 				theOffer.OfferAlertLevel = alertLevel;
 				theOffer.OfferType = type;
@@ -1201,7 +1204,7 @@ namespace TELLERA
 
 		private void mItemDeleteTeachingDiary_Click(object sender, System.EventArgs e)
 		{
-			if( listViewDiary.Items.Count < 1 )
+			if( listViewDiary.Items.Count < 1 || listViewDiary.FocusedItem == null )
 			{
 				return;
 			}
@@ -1499,9 +1502,9 @@ namespace TELLERA
 
 		private void FrmOfferProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is on, so Enter anywhere in the form, including inside the note box,
+			// KeyPreview is on, so Enter anywhere in the form except inside the note box
 			// saves once Apply is enabled.
-			if( e.KeyCode == Keys.Enter && btnApply.Enabled ) 
+			if( e.KeyCode == Keys.Enter && btnApply.Enabled && !txtNote.Focused ) 
 			{
 				this.SaveOffer();
 			}
