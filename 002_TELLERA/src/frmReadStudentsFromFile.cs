@@ -218,7 +218,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmReadStudentsFromFile
 			// 
@@ -358,9 +358,10 @@ namespace TELLERA
 			}
 			catch(System.Exception ex)
 			{
-				// A failure is only logged. DialogResult stays None, so the dialog remains open
+				// A failure is logged and shown. DialogResult stays None, so the dialog remains open
 				// for another try.
 				ALDA_Lib.LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+				MessageBox.Show(Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful"),this.title,MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}
 			finally
 			{
