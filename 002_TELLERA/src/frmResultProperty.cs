@@ -338,7 +338,7 @@ namespace TELLERA
 			// 
 			// helpProvider1
 			// 
-			this.helpProvider1.HelpNamespace = "D:\\TELLERA\\TELLERA\\bin\\Debug\\Support\\smshp.chm";
+			this.helpProvider1.HelpNamespace = Application.StartupPath + Helper.GetValueByKey("SupportPath") + "smshp.chm";
 			// 
 			// FrmResultProperty
 			// 
@@ -384,6 +384,7 @@ namespace TELLERA
 				lblCreateDate.Text = theResult.ResultCreateDate.ToString(Helper.GetValueByKey("Global.DateTimeFormatString"));
 				lblModifyDate.Text = theResult.ResultModifyDate.ToString(Helper.GetValueByKey("Global.DateTimeFormatString"));
 				txtScore.Text = theResult.ResultScore.ToString();
+				score = theResult.ResultScore;
 
 				// The employee list is fetched at most once per dialog.
 				if(theEmployeeList==null)
@@ -445,8 +446,8 @@ namespace TELLERA
 				Result tmpResult = new Result();
 				tmpResult.ResultStudentID = theStudent.StudentID;
 				tmpResult.ResultAssignmentID = AssignmentID;
-				// Uses the value last parsed by txtScore_TextChanged; the text box is not read
-				// again here.
+				// Uses the stored score or the value last parsed by txtScore_TextChanged; the text box
+				// is not read again here.
 				tmpResult.ResultScore = score;
 				tmpResult.ResultCreatedBy = m_DataLayer.CurrentUser.UserFID;
 				tmpResult.ResultModifiedBy = m_DataLayer.CurrentUser.UserFID;
@@ -560,8 +561,8 @@ namespace TELLERA
 		{
 			if(!bFirstTime && !AddNewResult && theResult!=null)
 			{
-				// Any non-blank comment counts as a change, even one equal to the stored comment.
-				if(txtComments.Text.Trim().Length>0)
+				// Any comment that differs from the stored comment counts as a change, including clearing it.
+				if(txtComments.Text.Trim() != (theResult.Comments == null ? string.Empty : theResult.Comments.Trim()))
 				{
 					bChanged2=true;
 				}
@@ -597,8 +598,8 @@ namespace TELLERA
 			if(e.KeyCode == Keys.Enter)
 			{
 				// KeyPreview lets the form see Enter first. Saving only happens when Apply would
-				// be clickable.
-				if(btnApply.Enabled)
+				// be clickable, and not from the comment box.
+				if(btnApply.Enabled && !txtComments.Focused)
 				{
 					SaveResult();
 				}
