@@ -581,9 +581,9 @@ namespace TELLERA
 
 		private void FrmAddRelativeSchool_KeyDown(object sender, KeyEventArgs e)
 		{
-			// KeyPreview lets the form see Enter from every control, including the note box, so
-			// Enter there saves rather than adding a line whenever Apply is enabled.
-			if( e.KeyCode == Keys.Enter )
+			// KeyPreview lets the form see Enter from every control; outside the note box it saves
+			// whenever Apply is enabled.
+			if( e.KeyCode == Keys.Enter && !txtNote.Focused )
 			{
 				if( btnApply.Enabled == true )
 				{

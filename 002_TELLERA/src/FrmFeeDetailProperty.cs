@@ -485,9 +485,9 @@ namespace TELLERA
 
 		private void FrmFeeDetailProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// KeyPreview is on, so Enter saves from any control, including the description box,
-			// but only while Apply is enabled.
-			if(e.KeyCode == Keys.Enter)
+			// KeyPreview is on, so Enter saves from any control except the description box, but
+			// only while Apply is enabled.
+			if(e.KeyCode == Keys.Enter && !txtDescription.Focused)
 			{
                 if (btnApply.Enabled == true)
                     SaveFeeDetail();

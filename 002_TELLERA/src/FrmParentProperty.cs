@@ -1067,8 +1067,8 @@ namespace TELLERA
         private void FrmParentProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
 
-            // In the multiline note box, Enter also saves once something has changed.
-            if (e.KeyCode == Keys.Enter && btnApply.Enabled == true)
+            // Enter saves once something has changed, except in the multiline note box.
+            if (e.KeyCode == Keys.Enter && btnApply.Enabled == true && !txtNote.Focused)
             {
                 SaveParent();
             }

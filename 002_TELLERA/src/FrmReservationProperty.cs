@@ -730,8 +730,8 @@ namespace TELLERA
 		private void FrmReservationProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// KeyPreview is set, so Enter reaches the form from any control. It saves only while
-			// Apply is enabled.
-			if(e.KeyCode == Keys.Enter && this.btnApply.Enabled)
+			// Apply is enabled and not in the note box.
+			if(e.KeyCode == Keys.Enter && this.btnApply.Enabled && !this.txtNote.Focused)
 				SaveReservation();
 		}
 		/// <summary>

@@ -712,9 +712,9 @@ namespace TELLERA
 
 		private void FrmSemesterProperty_KeyDown(object sender, KeyEventArgs e)
 		{
-			// KeyPreview is set, so this also fires while typing in the multiline Note and Message
-			// boxes. There, Enter saves whenever Apply is enabled.
-			if(e.KeyCode == Keys.Return)
+			// KeyPreview is set, so this also fires while typing in the multiline boxes, where
+			// Enter must add a line instead of saving.
+			if(e.KeyCode == Keys.Return && !txtNote.Focused && !txtMessage.Focused && !txtWarnning.Focused)
               {
                 if(this.btnApply.Enabled)
                 {
