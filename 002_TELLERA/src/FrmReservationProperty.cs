@@ -600,7 +600,7 @@ namespace TELLERA
 			if(this.bFirstTime)
 				return;
 
-			if(this.cmbStartTime.SelectedIndex < this.cmbEndTime.SelectedIndex)
+			if(this.cmbStartTime.SelectedIndex >= 0 && this.cmbStartTime.SelectedIndex < this.cmbEndTime.SelectedIndex)
 				this.bValidate1 = true;
 			else
 				this.bValidate1 = false;
