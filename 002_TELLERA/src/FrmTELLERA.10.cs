@@ -382,6 +382,7 @@ namespace TELLERA
 		/// </summary>
 		private void mItemUpdateStudent_Click(object sender, System.EventArgs e)
 		{
+			if (listView1.FocusedItem == null) return;
 			int StudyID = -1;
 			StudyID = int.Parse(listView1.FocusedItem.Tag.ToString());
 			
@@ -516,6 +517,7 @@ namespace TELLERA
 		/// </summary>
 		private void mItemCopyTimetable_Click(object sender, System.EventArgs e)
 		{
+			if (listView1.FocusedItem == null) return;
 			string vTimetableName = listView1.FocusedItem.Text;
 			int vTimetableID = int.Parse(listView1.FocusedItem.Tag.ToString());
 			
@@ -552,6 +554,7 @@ namespace TELLERA
 		/// </summary>
 		private void mItemSetCurrentTimetable_Click(object sender, System.EventArgs e)
 		{
+			if (listView1.FocusedItem == null) return;
 			string vTimetableName = listView1.FocusedItem.Text;
 			int vTimetableID = int.Parse(listView1.FocusedItem.Tag.ToString());
 			
@@ -576,6 +579,7 @@ namespace TELLERA
 		/// </summary>
 		private void mItemDeleteTimetable_Click(object sender, System.EventArgs e)
 		{
+			if (listView1.FocusedItem == null) return;
 			string vTimetableName = listView1.FocusedItem.Text;
 			int vTimetableID = int.Parse(listView1.FocusedItem.Tag.ToString());
 			
@@ -757,6 +761,7 @@ namespace TELLERA
 		/// </summary>
 		private void mItemDeleteSubject_Click(object sender, System.EventArgs e)
 		{
+			if (listView1.FocusedItem == null) return;
 			string vSubjectName = listView1.FocusedItem.Text;
 			int vOfferID = int.Parse(listView1.FocusedItem.Tag.ToString());
 			
