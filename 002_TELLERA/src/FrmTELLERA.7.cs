@@ -881,6 +881,7 @@ namespace TELLERA
                 {
                     if (v.ForeColor == Color.Red)
                     {
+                        if (j == tempStudentID.Length) Array.Resize(ref tempStudentID, j + 1);
                         tempStudentID[j] = int.Parse(v.Tag.ToString());
                         j = j + 1;
                     }
