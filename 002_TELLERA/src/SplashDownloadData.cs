@@ -119,14 +119,30 @@ namespace TELLERA
 
         private void BackGroundIncrementProgressBar()
         {
-            // Climbs 8 every 100 ms and holds at 80. The loop ends only when Value reaches 100.
+            // Climbs 8 every 100 ms and holds at 80. The loop ends when Value reaches 100 or the
+            // splash is disposed while still climbing.
             while (m_ProgressBar.Value != 100)
             {
                 if (m_ProgressBar.Value < 80)
                 {
-                    m_ProgressBar.Value += 8;
+                    try
+                    {
+                        m_ProgressBar.Invoke(new MethodInvoker(IncrementProgressBar));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        break;
+                    }
                 }
                 Thread.Sleep(100);
+            }
+        }
+
+        private void IncrementProgressBar()
+        {
+            if (m_ProgressBar.Value < 80)
+            {
+                m_ProgressBar.Value += 8;
             }
         }
 

@@ -948,9 +948,17 @@ namespace TELLERA
             {
                 if (m_ProgressBar.Value < 80)
                 {
-                    m_ProgressBar.Value += 8;
+                    m_ProgressBar.Invoke(new MethodInvoker(IncrementProgressBar));
                 }
                 Thread.Sleep(100);
+            }
+        }
+
+        private void IncrementProgressBar()
+        {
+            if (m_ProgressBar.Value < 80)
+            {
+                m_ProgressBar.Value += 8;
             }
         }
 
