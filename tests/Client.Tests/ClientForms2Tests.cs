@@ -94,6 +94,18 @@ namespace Client.Tests
 			Assert.False(again.IsDisposed);
 			Assert.Single(dl.GetResultListByAssignment(essay.AssignmentID));
 			again.Dispose();
+
+			// Editing only the comment keeps the stored score.
+			Execute("UPDATE eResult SET re_score = 75 WHERE re_st_id = @p0 AND re_as_id = @p1", studentID, essay.AssignmentID);
+			TELLERA.StudentWR.Student ann = new TELLERA.StudentWR.Student { StudentID = studentID, StudentNumber = "S1", StudentName = "Ann" };
+			Form edit = new FrmResultProperty(dl, ann, dl.GetResultDetailsByStudentAndAssignment(studentID, essay.AssignmentID), "Maths", essay.AssignmentID);
+			Assert.Equal(DialogResult.OK, Apply(Type(edit, "txtComments", "late")));
+			Assert.Equal(75, dl.GetResultDetailsByStudentAndAssignment(studentID, essay.AssignmentID).ResultScore);
+
+			// With the offer's weights over 100, renaming an assignment keeps its weight.
+			Id("INSERT INTO eAssignment (as_of_id, as_name, as_date, as_weight, as_type) VALUES (@p0, 'Quiz', @p1, 50, 3)", offerID, DateTime.Today);
+			Assert.Equal(DialogResult.OK, Apply(Type(new FrmAssignmentProperty(dl, essay, "Maths", null), "txtAssignment", "Long essay")));
+			Assert.Equal(20, dl.GetAssignmentListByOffer(offerID).Single(a => a.AssignmentName == "Long essay").AssignmentWeight);
 		}
 
 		[Fact]

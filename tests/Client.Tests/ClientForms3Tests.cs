@@ -52,6 +52,9 @@ namespace Client.Tests
 			Assert.Equal(DialogResult.OK, Apply(form));
 			Defect defect = dl.GetNewDefectList().Single(d => d.DefectDescription == number + " - Leaking tap");
 			Assert.Equal(1, defect.DefectPriority);
+
+			Assert.Equal(DialogResult.OK, Apply(Type(new FrmDefectProperty(dl, defect), "txtDesc", "Dripping tap")));
+			Assert.Equal("Dripping tap", dl.GetDefectDetails(defect.DefectID).DefectDescription);
 		}
 
 		[Fact]

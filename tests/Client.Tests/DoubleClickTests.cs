@@ -71,6 +71,7 @@ namespace Client.Tests
 				Field<Button>(form, "btnApply").PerformClick();
 			});
 			Assert.Equal(7, Scalar("SELECT of_minHour FROM eOffer WHERE of_id = @p0", offer));
+			Assert.Equal(0, Scalar("SELECT of_em_id FROM eOffer WHERE of_id = @p0", offer));
 			Assert.Equal("7", Field<ListView>(window, "listView1").Items.Cast<ListViewItem>().Single(i => offer.ToString().Equals(i.Tag)).SubItems[1].Text);
 			main.Dispose();
 		}
@@ -144,6 +145,11 @@ namespace Client.Tests
 			frmMain main = SignedInMainWindow(StudentPartUser());
 			FrmTELLERA window = Field<FrmTELLERA>(main, "f");
 			System.Drawing.Rectangle filled = window.Bounds;
+			// a class with a current timetable, so the printout has data to show
+			int semester = Id("INSERT INTO eSemester (se_semester, se_status) VALUES (@p0, 1)", Unique("S"));
+			int cls = Id("INSERT INTO eClass (cl_name, cl_se_id, cl_status) VALUES (@p0, @p1, 1)", Unique("C"), semester);
+			Execute("INSERT INTO eTimetable (ti_cl_id, ti_type, ti_staWeek, ti_endWeek, ti_status) VALUES (@p0, 1, 1, 2, 1)", cls);
+			typeof(FrmTELLERA).GetField("ClassID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, cls);
 			Field<MenuItem>(window, "mItemPrintingTimetable").PerformClick();
 			Form printout = Assert.IsType<FrmPrintingTimetable>(main.ActiveMdiChild);
 			Assert.Equal(FormWindowState.Maximized, printout.WindowState);

@@ -102,6 +102,11 @@ namespace Client.Tests
 			Assert.Equal(DialogResult.OK, Apply(form));
 			Assert.NotNull(dl.GetUserList());
 			Assert.Equal(DataLayerResult.Success, new DataLayer().Login(dl.CurrentUser.UserName, "secret2", ClientSession.Server));
+
+			// Another user's password is not this user's to change.
+			string other = ClientSession.NewUser("secret1");
+			Assert.Equal(-1, dl.UpdateUserPassword(ClientSession.Scalar("SELECT us_id FROM eUser WHERE us_loginName = @p0", other), "secret3"));
+			Assert.Equal(DataLayerResult.Success, new DataLayer().Login(other, "secret1", ClientSession.Server));
 		}
 
 		[Fact]

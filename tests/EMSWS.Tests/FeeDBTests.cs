@@ -26,5 +26,16 @@ namespace EMSWS.Tests
             Assert.Equal(1, details.GetFeeDetailListByFee(fee.FeeID).Rows.Count);
             Assert.Equal(120.5, new Fee(fees.GetFeeListByGrade(gr).Rows[0]).FeeTotal);
         }
+
+        [Fact]
+        public void PaymentsTakenByAUserWithNoEmployeeAreCountedForCollection()
+        {
+            int se = TestRows.Unique();
+            TestRows.Insert("INSERT INTO ePayment (pm_se_id, pm_total, pm_cn_id, pm_createdBy) VALUES (@p0, 25, -1, 0)", se);
+
+            Cashier cashier = new Cashier(new CashierDB().GetUncollectedCashierList(se).Rows[0]);
+            Assert.Equal(1, cashier.TotalTrans);
+            Assert.Equal(25m, cashier.Total);
+        }
     }
 }

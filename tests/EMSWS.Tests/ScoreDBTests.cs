@@ -31,5 +31,16 @@ namespace EMSWS.Tests
             Assert.Equal(points + 5.0, score.ScoreTotal);
             Assert.Equal("-", score.ScoreTotalText);
         }
+
+        [Fact]
+        public void AResultOfTheFinalAssignmentIsWrittenAsTheFinalScore()
+        {
+            int student = TestRows.Unique();
+            int offer = TestRows.Offer(TestRows.Unique(), 1, "P");
+            int final = TestRows.Insert("INSERT INTO eAssignment (as_of_id, as_name, as_weight, as_type) VALUES (@p0, 'Final', 100, 1)", offer);
+
+            Assert.Equal(1, new ResultDB().AddResult(new Result { ResultStudentID = student, ResultAssignmentID = final, ResultScore = 73, Comments = "" }));
+            Assert.Equal("73", new Score(new ScoreDB().GetScoreListByOffer(offer).Tables[0].Rows[0]).ScoreFinal);
+        }
     }
 }

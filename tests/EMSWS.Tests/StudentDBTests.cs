@@ -45,5 +45,17 @@ namespace EMSWS.Tests
             Assert.Equal(st, new Student(new StudentDB().GetStudentListByParent(pa).Rows[0]).StudentID);
             Assert.Null(db.GetParentListByStudent(-1));
         }
+
+        [Fact]
+        public void AnApplicantPlacedInAClassKeepsItsJuniorGraduationDate()
+        {
+            int cl = TestRows.Class(0);
+            string number = "A" + TestRows.Unique();
+            TestRows.Insert("INSERT INTO eStudentTemp (st_number, st_name, st_sex, st_dob, st_jgDate, st_total, st_status, st_newID) "
+                + "VALUES (@p0, @p0, 'F', '2009-03-01', '2024-06-30', 90, 1, -1)", number);
+
+            Assert.True(new StudentTempDB().AutoAssignNewStudentsToClasses(9, new[] { cl }, 3, 1, 1, 5, 2, 1) > 0);
+            Assert.Equal(new DateTime(2024, 6, 30), new Student(new StudentDB().GetStudentDetailsByNumber(number)).StudentJGraduationDate);
+        }
     }
 }
