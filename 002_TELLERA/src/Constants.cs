@@ -28,7 +28,7 @@ namespace TELLERA
     /// <summary>
     /// Semester status (se_status).
     /// </summary>
-    public class ls
+    public class SemesterStatus
     {
         public const int _WAITING = 0;
         public const int _RUNNING = 1;

@@ -348,13 +348,13 @@ namespace TELLERA {
                     // colour.
                     switch (theSemesterList[i].SemesterStatus)
                     {
-                        case 0:
+                        case SemesterStatus._WAITING:
                             item1.ForeColor = Color.Gray;
                             break;
-                        case 1:
+                        case SemesterStatus._RUNNING:
                             item1.ForeColor = Color.Red;
                             break;
-                        case 2:
+                        case SemesterStatus._FINISHED:
                             item1.ForeColor = Color.Blue;
                             break;
                     }

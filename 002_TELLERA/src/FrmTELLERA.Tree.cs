@@ -392,17 +392,17 @@ namespace TELLERA
 						// text colour.
 						switch(theSemesterList[i].SemesterStatus)
 						{
-							case 0:
+							case SemesterStatus._WAITING:
 							{
                                 aTreeNode.ForeColor = Color.Gray;
 								break;
 							}
-							case 1:
+							case SemesterStatus._RUNNING:
 							{
                                 aTreeNode.ForeColor = Color.Red;
 								break;
 							}
-							case 2:
+							case SemesterStatus._FINISHED:
 							{
                                 aTreeNode.ForeColor = Color.Blue;
 								break;

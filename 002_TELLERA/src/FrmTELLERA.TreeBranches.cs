@@ -279,13 +279,13 @@ namespace TELLERA
 						// keeps the default colour.
 						switch (theSemesterList[theIndex].SemesterStatus)
 						{
-							case ls._WAITING:
+							case SemesterStatus._WAITING:
 								New.ForeColor = System.Drawing.Color.Gray;
 								break;
-							case ls._RUNNING:
+							case SemesterStatus._RUNNING:
 								New.ForeColor = System.Drawing.Color.Red;
 								break;
-							case ls._FINISHED:
+							case SemesterStatus._FINISHED:
 								New.ForeColor = System.Drawing.Color.Blue;
 								break;
 						}
@@ -406,13 +406,13 @@ namespace TELLERA
 						TreeNode New = new TreeNode(theSemesterList[theIndex].SemesterName);
 						switch (theSemesterList[theIndex].SemesterStatus)
 						{
-							case ls._WAITING:
+							case SemesterStatus._WAITING:
 								New.ForeColor = System.Drawing.Color.Gray;
 								break;
-							case ls._RUNNING:
+							case SemesterStatus._RUNNING:
 								New.ForeColor = System.Drawing.Color.Red;
 								break;
-							case ls._FINISHED:
+							case SemesterStatus._FINISHED:
 								New.ForeColor = System.Drawing.Color.Blue;
 								break;
 						}
