@@ -11,7 +11,7 @@ namespace EMSWS
     /// <summary>
     /// One timetable slot, exposed as public fields.
     /// </summary>
-    public class TableDetail_1
+    public class TableDetail
     {
         public int TableDetailID;
         public int TableDetailTimetableID;
@@ -20,7 +20,7 @@ namespace EMSWS
         public string TableDetailStartTime;
         public string TableDetailEndTime;
         public int TableDetailOfferID;
-        public TableDetail_1()
+        public TableDetail()
         {
         }
 
@@ -28,7 +28,7 @@ namespace EMSWS
         /// There is no try/catch here. A missing column or a null number throws to the caller
         /// instead of being logged.
         /// </summary>
-        public TableDetail_1(DataRow dr)
+        public TableDetail(DataRow dr)
         {
             this.TableDetailID = int.Parse(dr["td_id"].ToString());
             this.TableDetailTimetableID = int.Parse(dr["td_ti_id"].ToString());
