@@ -52,7 +52,7 @@ namespace EMSWS
                 + "em_createDate, em_createdBy, em_modifyDate, em_modifiedBy) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, "
                 + "@p12, @p13, @p14, @p15, @p16, @p17, @p18, @p19, @p20, @p21, @p22, @p23, @p22, @p24)",
                 aEmployee.EmployeeNumber, aEmployee.EmployeeBarcode, aEmployee.EmployeeName, aEmployee.EmployeeSex, aEmployee.EmployeeDOB,
-                aEmployee.EmployeeStartDate, StudentDB.D(aEmployee.EmployeeEndDate), aEmployee.EmployeeQualification, aEmployee.EmployeeUni,
+                aEmployee.EmployeeStartDate, StudentDB.NullIfUnset(aEmployee.EmployeeEndDate), aEmployee.EmployeeQualification, aEmployee.EmployeeUni,
                 aEmployee.EmployeeGraduationDate, aEmployee.EmployeeAddress1, aEmployee.EmployeeAddress2, aEmployee.EmployeePostcode,
                 aEmployee.EmployeeHomePhone, aEmployee.EmployeeMobilePhone, aEmployee.EmployeeEmail, aEmployee.EmployeeNote, aEmployee.EmployeeStatus,
                 aEmployee.EmployeeRoomID, aEmployee.EmployeeWage, aEmployee.EmployeePositionID, aEmployee.EmployeeRegNumber, now,
@@ -86,7 +86,7 @@ namespace EMSWS
                 + "em_hphone = @p14, em_mphone = @p15, em_email = @p16, em_note = @p17, em_status = @p18, em_wage = @p19, em_po_id = @p20, "
                 + "em_regNumber = @p21, em_modifiedBy = @p22, em_modifyDate = @p23 WHERE em_id = @p0",
                 aEmployee.EmployeeID, aEmployee.EmployeeNumber, aEmployee.EmployeeBarcode, aEmployee.EmployeeName, aEmployee.EmployeeSex,
-                aEmployee.EmployeeDOB, aEmployee.EmployeeStartDate, StudentDB.D(aEmployee.EmployeeEndDate), aEmployee.EmployeeQualification,
+                aEmployee.EmployeeDOB, aEmployee.EmployeeStartDate, StudentDB.NullIfUnset(aEmployee.EmployeeEndDate), aEmployee.EmployeeQualification,
                 aEmployee.EmployeeUni, aEmployee.EmployeeGraduationDate, aEmployee.EmployeeAddress1, aEmployee.EmployeeAddress2,
                 aEmployee.EmployeePostcode, aEmployee.EmployeeHomePhone, aEmployee.EmployeeMobilePhone, aEmployee.EmployeeEmail,
                 aEmployee.EmployeeNote, aEmployee.EmployeeStatus, aEmployee.EmployeeWage, aEmployee.EmployeePositionID,

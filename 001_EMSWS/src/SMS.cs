@@ -7,13 +7,13 @@ namespace EMSWS
 {
     public class SMS
     {
-        public EMSWS.SMSWR.SmsGatewayService mg;
+        public EMSWS.SMSWR.SmsGatewayService gateway;
 
 		//Constructor;
 		public SMS()
 		{
-			mg = new EMSWS.SMSWR.SmsGatewayService();
-			mg.Url = System.Configuration.ConfigurationSettings.AppSettings["SMS.Url"] ?? mg.Url;
+			gateway = new EMSWS.SMSWR.SmsGatewayService();
+			gateway.Url = System.Configuration.ConfigurationSettings.AppSettings["SMS.Url"] ?? gateway.Url;
 		}
 
 		public void TestSMS()
@@ -39,8 +39,8 @@ namespace EMSWS
 				smsMessage.senderId = sender;
 				smsMessage.sendDate = System.DateTime.Today;
 			    
-				mg.sendBrandedSmsMessage(connectionID, smsMessage);
-				mg.disconnect(connectionID);
+				gateway.sendBrandedSmsMessage(connectionID, smsMessage);
+				gateway.disconnect(connectionID);
 				return 1;
 			}
 			catch(Exception ex){
@@ -58,7 +58,7 @@ namespace EMSWS
 			try
 			{
 				//get the current balance
-				double balance = mg.getCurrentBalance(connectionID);
+				double balance = gateway.getCurrentBalance(connectionID);
 				return balance;
 			}
 			catch(Exception ex)
@@ -75,7 +75,7 @@ namespace EMSWS
 				string userID = System.Configuration.ConfigurationSettings.AppSettings["SMS.UserID"];
 				string password = System.Configuration.ConfigurationSettings.AppSettings["SMS.Password"];	
 								
-				string connectionID = mg.connect(userID, password);
+				string connectionID = gateway.connect(userID, password);
 				return connectionID;
 			}
 			catch(Exception ex)

@@ -19,7 +19,7 @@ namespace EMSWS
         /// <summary>
         /// An unset date (DateTime.MinValue) is stored as NULL.
         /// </summary>
-        internal static object D(DateTime d)
+        internal static object NullIfUnset(DateTime d)
         {
             return d == DateTime.MinValue ? (object)DBNull.Value : d;
         }
@@ -40,8 +40,8 @@ namespace EMSWS
                 + "st_createDate, st_createdBy, st_modifyDate, st_modifiedBy) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, "
                 + "@p12, @p13, @p14, @p15, @p16, @p17, @p18, @p19, @p20, @p21, @p22, @p23, @p22, @p24)",
                 aStudent.StudentNumber, aStudent.StudentBarcode, aStudent.StudentName, aStudent.StudentSex, aStudent.StudentDOB,
-                aStudent.StudentStartDate, D(aStudent.StudentEndDate), D(aStudent.StudentPGraduationDate), D(aStudent.StudentJGraduationDate),
-                D(aStudent.StudentHGraduationDate), aStudent.StudentFlag, aStudent.StudentPrint, aStudent.StudentAddress1, aStudent.StudentAddress2,
+                aStudent.StudentStartDate, NullIfUnset(aStudent.StudentEndDate), NullIfUnset(aStudent.StudentPGraduationDate), NullIfUnset(aStudent.StudentJGraduationDate),
+                NullIfUnset(aStudent.StudentHGraduationDate), aStudent.StudentFlag, aStudent.StudentPrint, aStudent.StudentAddress1, aStudent.StudentAddress2,
                 aStudent.StudentPostCode, aStudent.StudentPhone, aStudent.StudentMobile, aStudent.StudentEmail, aStudent.StudentNote,
                 aStudent.StudentStatus, aStudent.StudentTotal, aStudent.StudentPassword, now, aStudent.StudentCreatedBy, aStudent.StudentModifiedBy) < 1)
                 return -1;
@@ -156,7 +156,7 @@ namespace EMSWS
                 + "st_endDate = @p7, st_address1 = @p8, st_address2 = @p9, st_pcode = @p10, st_phone = @p11, st_mphone = @p12, st_email = @p13, "
                 + "st_note = @p14, st_status = @p15, st_password = @p16, st_modifiedBy = @p17, st_modifyDate = @p18 WHERE st_id = @p0",
                 aStudent.StudentID, aStudent.StudentNumber, aStudent.StudentBarcode, aStudent.StudentName, aStudent.StudentSex, aStudent.StudentDOB,
-                aStudent.StudentStartDate, D(aStudent.StudentEndDate), aStudent.StudentAddress1, aStudent.StudentAddress2, aStudent.StudentPostCode,
+                aStudent.StudentStartDate, NullIfUnset(aStudent.StudentEndDate), aStudent.StudentAddress1, aStudent.StudentAddress2, aStudent.StudentPostCode,
                 aStudent.StudentPhone, aStudent.StudentMobile, aStudent.StudentEmail, aStudent.StudentNote, aStudent.StudentStatus,
                 aStudent.StudentPassword, aStudent.StudentModifiedBy, DateTime.Now);
         }
@@ -241,7 +241,7 @@ namespace EMSWS
                     + "st_address1, st_address2, st_pcode, st_phone, st_mphone, st_email, st_total, st_status, st_newID) "
                     + "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, 1, -1)",
                     t.StudentTempStudentID, SchoolNumber, SemesterID, t.StudentTempNumber, t.StudentTempBarcode, t.StudentTempName, t.StudentTempSex,
-                    D(t.StudentTempDOB), D(t.StudentTempPGraduationDate), D(t.StudentTempJGraduationDate), t.StudentTempAddress1, t.StudentTempAddress2,
+                    NullIfUnset(t.StudentTempDOB), NullIfUnset(t.StudentTempPGraduationDate), NullIfUnset(t.StudentTempJGraduationDate), t.StudentTempAddress1, t.StudentTempAddress2,
                     t.StudentTempPostCode, t.StudentTempPhone, t.StudentTempMobile, t.StudentTempEmail, t.StudentTempTotal);
                 if (r < 0)
                     return -1;

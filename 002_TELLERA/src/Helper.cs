@@ -49,10 +49,7 @@ namespace TELLERA
 
         public static void LockControls(System.Windows.Forms.Form theForm, bool lockValue)
         {
-            bool fA = lockValue;
-
-
-            if (fA)
+            if (lockValue)
             {
                 theForm.Cursor = Cursors.WaitCursor;
                 // DoEvents lets the new cursor paint before the caller's blocking work starts.

@@ -1636,10 +1636,10 @@ namespace SELRENO
 				int iResult =-1;
 				// the server's SMS gateway, at the endpoint and with the account just written
 				EMSWS.SMS sms = new EMSWS.SMS();
-				sms.mg.Url = config.GetValue("//appSettings//add[@key='SMS.Url']");
+				sms.gateway.Url = config.GetValue("//appSettings//add[@key='SMS.Url']");
 				try
 				{
-					sms.mg.disconnect(sms.mg.connect(txtSMSUserName.Text.Trim(), txtSMSPassword.Text.Trim()));
+					sms.gateway.disconnect(sms.gateway.connect(txtSMSUserName.Text.Trim(), txtSMSPassword.Text.Trim()));
 					iResult = 1;
 				}
 				catch (Exception ex)
