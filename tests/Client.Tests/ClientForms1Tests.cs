@@ -11,7 +11,7 @@ using static Client.Tests.ClientSession;
 namespace Client.Tests
 {
 	/// <summary>
-	/// Forms of issue 8 (semesters, classes, students, parents, lookup lists) against the running server.
+	/// The forms of semesters, classes, students, parents and lookup lists, against the running server.
 	/// </summary>
 	public class ClientForms1Tests
 	{

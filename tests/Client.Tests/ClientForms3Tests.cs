@@ -12,7 +12,7 @@ using static Client.Tests.ClientSession;
 namespace Client.Tests
 {
 	/// <summary>
-	/// Forms of issue 10 (buildings, floors, rooms and their uses, defects, inventory, accidents, staff) against the running server.
+	/// The forms of buildings, floors, rooms and their uses, defects, inventory, accidents and staff, against the running server.
 	/// </summary>
 	public class ClientForms3Tests
 	{

@@ -9,7 +9,7 @@ using static Client.Tests.ClientSession;
 namespace Client.Tests
 {
 	/// <summary>
-	/// Issue 17: a double-click on a row of the main window's list opens the property form of that row's record,
+	/// A double-click on a row of the main window's list opens the property form of that row's record,
 	/// as the tree node selected in the main window sets the list.
 	/// </summary>
 	public class DoubleClickTests

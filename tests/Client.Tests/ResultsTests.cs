@@ -9,7 +9,7 @@ using static Client.Tests.ClientSession;
 namespace Client.Tests
 {
 	/// <summary>
-	/// Issue 19: results that came out wrong in the running client (overdue filter, reservation dates,
+	/// Results that came out wrong in the running client (overdue filter, reservation dates,
 	/// students imported from last semester).
 	/// </summary>
 	public class ResultsTests
