@@ -40,19 +40,19 @@ namespace EMSWS
                 this.PaymentTranID = dr["pm_tranID"].ToString();
                 this.PaymentStudentID = int.Parse(dr["pm_st_id"].ToString());
                 this.PaymentSemesterID = int.Parse(dr["pm_se_id"].ToString());
-                this.PaymentTotal = (double)Convert.ToDouble(dr["pm_total"]);
+                this.PaymentTotal = Convert.ToDouble(dr["pm_total"]);
                 // A null date gives an empty string here, so the date keeps DateTime.MinValue
                 // instead of throwing.
                 if (dr["pm_createDate"].ToString() != string.Empty)
                 {
-                    this.PaymentCreateDate = (DateTime)Convert.ToDateTime(dr["pm_createDate"]);
+                    this.PaymentCreateDate = Convert.ToDateTime(dr["pm_createDate"]);
                 }
                 this.PaymentCreatedBy = int.Parse(dr["pm_createdBy"].ToString());
                 this.CreatedBy = dr["em_name"].ToString();
                 // Same rule as the create date: a missing modify date leaves DateTime.MinValue.
                 if (dr["pm_modifyDate"].ToString() != string.Empty)
                 {
-                    this.PaymentModifyDate = (DateTime)Convert.ToDateTime(dr["pm_modifyDate"]);
+                    this.PaymentModifyDate = Convert.ToDateTime(dr["pm_modifyDate"]);
                 }
                 // Unlike the dates, a null modifiedBy throws and stops the fill before the
                 // collection ID is read.

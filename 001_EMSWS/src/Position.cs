@@ -39,13 +39,13 @@ namespace EMSWS
                 {
                     // Parsing goes through the string form, so it follows the current culture's
                     // decimal separator.
-                    this.PositionMiaxmum = (double)Convert.ToDouble(dr["po_max"].ToString());
+                    this.PositionMiaxmum = Convert.ToDouble(dr["po_max"].ToString());
                 }
                 // Minimum follows the same null rule as maximum; nothing checks that minimum is
                 // not above maximum.
                 if (dr["po_min"].ToString() != string.Empty)
                 {
-                    this.PositionMinimum = (double)Convert.ToDouble(dr["po_min"].ToString());
+                    this.PositionMinimum = Convert.ToDouble(dr["po_min"].ToString());
                 }
 
             }

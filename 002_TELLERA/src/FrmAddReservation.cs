@@ -197,8 +197,8 @@ namespace TELLERA
 				BuildingWR.Reservation rsv=new TELLERA.BuildingWR.Reservation ();
 				// The date is written with Global.DateFormatString and joined to the slot text.
 				// The combined string must parse back with DateTime.Parse, or the save aborts.
-				rsv.ReservationStartDateTime =(DateTime)System.DateTime.Parse(this.dtpStart .Value .ToString (Helper .GetValueByKey("Global.DateFormatString"))+" "+cmbStartTime.SelectedItem.ToString());
-				rsv.ReservationEndDateTime =(DateTime)System.DateTime.Parse(this.dtpStart .Value .ToString (Helper .GetValueByKey("Global.DateFormatString"))+" "+cmbEndTime.SelectedItem.ToString());
+				rsv.ReservationStartDateTime =System.DateTime.Parse(this.dtpStart .Value .ToString (Helper .GetValueByKey("Global.DateFormatString"))+" "+cmbStartTime.SelectedItem.ToString());
+				rsv.ReservationEndDateTime =System.DateTime.Parse(this.dtpStart .Value .ToString (Helper .GetValueByKey("Global.DateFormatString"))+" "+cmbEndTime.SelectedItem.ToString());
 				rsv.ReservationDuration =this.duration ;
 				rsv.ReservationCustomer =this.txtCustomer.Text.Trim ();
 				// Text in the rent box that is not a number throws here, and the catch below

@@ -931,7 +931,7 @@ namespace TELLERA {
 		}
 
 		private void FrmItemProperty_Load(object sender, System.EventArgs e) {
-			frmMain.openForms.Add((Form)this);
+			frmMain.openForms.Add(this);
 		}
 
 		private void FrmItemProperty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {

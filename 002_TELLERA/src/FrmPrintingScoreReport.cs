@@ -65,7 +65,7 @@ namespace TELLERA
 		protected void PreViewReport(params string[] headerKeys)
 		{
 			if (type >= 1 && type <= headerKeys.Length)
-				this.Text = String.Format((string)Helper.GetValueByKey(headerKeys[type - 1]), Restriction);
+				this.Text = String.Format(Helper.GetValueByKey(headerKeys[type - 1]), Restriction);
 			this.header = "'" + this.Text + "'";
 
 			this.Cursor = Cursors.WaitCursor;

@@ -126,8 +126,8 @@ namespace TELLERA
 				}
 				else if (ds == null)
 				{
-					string message = (string)Helper.GetValueByKey("FrmReport.NoDataMessage");
-					string caption = (string)Helper.GetValueByKey("Global.AppName");
+					string message = Helper.GetValueByKey("FrmReport.NoDataMessage");
+					string caption = Helper.GetValueByKey("Global.AppName");
 					MessageBoxButtons button = MessageBoxButtons.OK;
 					MessageBoxIcon icon = MessageBoxIcon.Warning;
 		

@@ -79,20 +79,20 @@ namespace TELLERA
 			switch(type)
 			{
 				case 1:
-					header1 = String.Format((string)Helper.GetValueByKey("FrmReport.HeaderTop"), Restriction);
+					header1 = String.Format(Helper.GetValueByKey("FrmReport.HeaderTop"), Restriction);
 					break;
 				case 2:
-					header1 = String.Format((string)Helper.GetValueByKey("FrmReport.HeaderButton"), Restriction);
+					header1 = String.Format(Helper.GetValueByKey("FrmReport.HeaderButton"), Restriction);
 					break;
 				// Type 3 lists every student, so Restriction is not part of the heading.
 				case 3:
-					header1 = (string)Helper.GetValueByKey("FrmReport.HeaderAll");
+					header1 = Helper.GetValueByKey("FrmReport.HeaderAll");
 					break;
 				case 4:
-					header1 = String.Format((string)Helper.GetValueByKey("FrmReport.HeaderScoreGT"), Restriction);
+					header1 = String.Format(Helper.GetValueByKey("FrmReport.HeaderScoreGT"), Restriction);
 					break;
 				case 5:
-					header1 = String.Format((string)Helper.GetValueByKey("FrmReport.HeaderScoreLT"), Restriction);
+					header1 = String.Format(Helper.GetValueByKey("FrmReport.HeaderScoreLT"), Restriction);
 					break;
 			}
 			// Replaces the title set by Helper.GetTextByControl in the constructor.
@@ -173,8 +173,8 @@ namespace TELLERA
 				}
 				else if (dsStudent == null)
 				{
-					string message = (string)Helper.GetValueByKey("FrmReport.NoDataMessage");
-					string caption = (string)Helper.GetValueByKey("Global.AppName");
+					string message = Helper.GetValueByKey("FrmReport.NoDataMessage");
+					string caption = Helper.GetValueByKey("Global.AppName");
 					MessageBoxButtons button = MessageBoxButtons.OK;
 					MessageBoxIcon icon = MessageBoxIcon.Warning;
 		

@@ -103,8 +103,8 @@ namespace TELLERA
                 m_ProgressBar.Width = 220;
                 m_ProgressBar.Anchor = AnchorStyles.Right;
                 m_ProgressBar.Height = 16;
-                m_ProgressBar.Location = new Point((int)(this.Width - m_ProgressBar.Width) / 2,
-                    (int)(this.Height - m_ProgressBar.Height) / 2 - 10);
+                m_ProgressBar.Location = new Point((this.Width - m_ProgressBar.Width) / 2,
+                    (this.Height - m_ProgressBar.Height) / 2 - 10);
             }
             m_ProgressBar.Visible = true;
             m_ProgressBar.Value = 0;

@@ -532,7 +532,7 @@ namespace TELLERA
                 // Includes HideProgressBar's pause of about 0.5 s (17 × 30 ms). The figure is
                 // rounded to one decimal, e.g. 3.46 s shows as 3.5.
                 TimeSpan InitializingTime = DateTime.Now.Subtract(Start);
-                MessagePanel.Text = String.Format(Helper.GetValueByKey("FrmTELLERA.Message.msgShowLoadTime"), Math.Round((double)InitializingTime.TotalSeconds,1));
+                MessagePanel.Text = String.Format(Helper.GetValueByKey("FrmTELLERA.Message.msgShowLoadTime"), Math.Round(InitializingTime.TotalSeconds,1));
                 // Keep-alive pings start only after a successful login.
                 InitializeTimer();
                 this.ChangeOnlineStatus(true);
@@ -927,8 +927,8 @@ namespace TELLERA
                 m_ProgressBar.Width = 100;
                 m_ProgressBar.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
                 m_ProgressBar.Height = 16;
-                m_ProgressBar.Location = new Point((int)(statusBar1.Width - m_ProgressBar.Width - 245),
-                    (int)(statusBar1.Height - m_ProgressBar.Height) / 2 + 1);
+                m_ProgressBar.Location = new Point(statusBar1.Width - m_ProgressBar.Width - 245,
+                    (statusBar1.Height - m_ProgressBar.Height) / 2 + 1);
             }
             m_ProgressBar.Visible = true;
             m_ProgressBar.Value = 0;
