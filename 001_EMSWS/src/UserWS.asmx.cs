@@ -93,9 +93,8 @@ namespace EMSWS
 		{
 			if (IsTicketValid(ticket) == false) {return null;}
 
-			int UserID = UID;
 			UserDB aMan = new UserDB();
-			DataRow dr =  aMan.GetUserInfo(UserID);
+			DataRow dr =  aMan.GetUserInfo(UID);
 			if (dr != null)
 			{
 				User Result = new User(dr);

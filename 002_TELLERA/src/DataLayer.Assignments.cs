@@ -323,7 +323,6 @@ namespace TELLERA
         public Assignment GetAssignmentDetails(int AID)
         {
             Assignment assignment = null;
-            int nAID = AID;
 
             this.theSubjectWSUrl = Com.GetURL(this.appInfo.Server, this.path, "SubjectWS");
             DataLayerResult result = this.GetAuthorizationTicket();
@@ -336,7 +335,7 @@ namespace TELLERA
                     {
                         this.m_WsSubjectData.Proxy = this.proxy;
                     }
-                    assignment = this.m_WsSubjectData.GetAssignmentDetails(this.m_Ticket, nAID);
+                    assignment = this.m_WsSubjectData.GetAssignmentDetails(this.m_Ticket, AID);
                 }
                 catch (Exception exception)
                 {
@@ -530,7 +529,6 @@ namespace TELLERA
         public TeachingDiary GetDiaryDetails(int DID)
         {
             TeachingDiary diary = null;
-            int nDID = DID;
 
             this.theSubjectWSUrl = Com.GetURL(this.appInfo.Server, this.path, "SubjectWS");
             DataLayerResult result = this.GetAuthorizationTicket();
@@ -543,7 +541,7 @@ namespace TELLERA
                     {
                         this.m_WsSubjectData.Proxy = this.proxy;
                     }
-                    diary = this.m_WsSubjectData.GetDiaryDetails(this.m_Ticket, nDID);
+                    diary = this.m_WsSubjectData.GetDiaryDetails(this.m_Ticket, DID);
                 }
                 catch (Exception exception)
                 {
@@ -678,7 +676,6 @@ namespace TELLERA
         public Timetable GetTimetableDetails(int TID)
         {
             Timetable timetable = null;
-            int nTID = TID;
 
             this.theTimetableWSUrl = Com.GetURL(this.appInfo.Server, this.path, "TimetableWS");
             DataLayerResult result = this.GetAuthorizationTicket();
@@ -691,7 +688,7 @@ namespace TELLERA
                     {
                         this.m_WsTimetableData.Proxy = this.proxy;
                     }
-                    timetable = this.m_WsTimetableData.GetTimetableDetails(this.m_Ticket, nTID);
+                    timetable = this.m_WsTimetableData.GetTimetableDetails(this.m_Ticket, TID);
                 }
                 catch (Exception exception)
                 {

@@ -411,13 +411,11 @@ namespace TELLERA
 		}
 
 		/// <summary>
-		/// BID is copied into Param1 and passed unchanged; null comes back on a failed ticket or an
-		/// exception.
+		/// Null comes back on a failed ticket or an exception.
 		/// </summary>
 		public TELLERA.BuildingWR.Building GetBuildingDetails(int BID)
 		{
 			TELLERA.BuildingWR.Building outParam = null;
-			int Param1 = BID;
 			this.theBuildingWSUrl=Com.GetURL(appInfo.Server, path, "BuildingWS");
 			DataLayerResult GetTicketResult = this.GetAuthorizationTicket();
 
@@ -428,7 +426,7 @@ namespace TELLERA
 					m_WsBuildingData = new TELLERA.BuildingWR.BuildingWS(theBuildingWSUrl);
 					if (proxy != null)
 						m_WsBuildingData.Proxy = proxy;
-					outParam = m_WsBuildingData.GetBuildingDetails(m_Ticket, Param1);
+					outParam = m_WsBuildingData.GetBuildingDetails(m_Ticket, BID);
 				}
 				catch(Exception exp)
 				{
@@ -572,7 +570,6 @@ namespace TELLERA
 		public TELLERA.BuildingWR.Floor GetFloorDetails(int FID)
 		{
 			TELLERA.BuildingWR.Floor outParam = null;
-			int Param1 = FID;
 			this.theBuildingWSUrl=Com.GetURL(appInfo.Server, path, "BuildingWS");
 			DataLayerResult GetTicketResult = this.GetAuthorizationTicket();
 
@@ -583,7 +580,7 @@ namespace TELLERA
 					m_WsBuildingData = new TELLERA.BuildingWR.BuildingWS(theBuildingWSUrl);
 					if (proxy != null)
 						m_WsBuildingData.Proxy = proxy;
-					outParam = m_WsBuildingData.GetFloorDetails(m_Ticket, Param1);
+					outParam = m_WsBuildingData.GetFloorDetails(m_Ticket, FID);
 				}
 				catch(Exception exp)
 				{
@@ -753,7 +750,6 @@ namespace TELLERA
 		public TELLERA.BuildingWR.Room GetRoomDetails(int RID)
 		{
 			TELLERA.BuildingWR.Room outParam = null;
-			int Param1 = RID;
 			this.theBuildingWSUrl=Com.GetURL(appInfo.Server, path, "BuildingWS");
 			DataLayerResult GetTicketResult = this.GetAuthorizationTicket();
 
@@ -764,7 +760,7 @@ namespace TELLERA
 					m_WsBuildingData = new TELLERA.BuildingWR.BuildingWS(theBuildingWSUrl);
 					if (proxy != null)
 						m_WsBuildingData.Proxy = proxy;
-					outParam = m_WsBuildingData.GetRoomDetails(m_Ticket, Param1);
+					outParam = m_WsBuildingData.GetRoomDetails(m_Ticket, RID);
 				}
 				catch(Exception exp)
 				{

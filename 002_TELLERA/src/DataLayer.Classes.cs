@@ -427,7 +427,6 @@ namespace TELLERA
         public TELLERA.ClassWR.Class GetClassDetails(int CID)
         {
             TELLERA.ClassWR.Class aClass = null;
-            int TempCID = CID;
             theClassWSUrl = ALDA_Lib.Com.GetURL(appInfo.Server, path, "ClassWS");
             DataLayerResult theResult = GetAuthorizationTicket();
             if (theResult == DataLayerResult.Success)
@@ -438,7 +437,7 @@ namespace TELLERA
                     //åˆå§‹åŒ–æœåŠ¡å™¨çš„ proxy è®¾å®š
                     if (proxy != null)
                         m_WsClassData.Proxy = proxy;
-                    aClass = m_WsClassData.GetClassDetails(m_Ticket, TempCID);
+                    aClass = m_WsClassData.GetClassDetails(m_Ticket, CID);
                 }
                 catch (Exception exp)
                 {
@@ -648,7 +647,6 @@ namespace TELLERA
         public TELLERA.ClassWR.Class GetClass1DetailsByOtherClass(int CID)
         {
             TELLERA.ClassWR.Class aClass = null;
-            int TempCID = CID;
             theClassWSUrl = ALDA_Lib.Com.GetURL(appInfo.Server, path, "ClassWS");
             DataLayerResult theResult = GetAuthorizationTicket();
             if (theResult == DataLayerResult.Success)
@@ -659,7 +657,7 @@ namespace TELLERA
                     //åˆå§‹åŒ–æœåŠ¡å™¨çš„ proxy è®¾å®š
                     if (proxy != null)
                         m_WsClassData.Proxy = proxy;
-                    aClass = m_WsClassData.GetClass1DetailsByOtherClass(m_Ticket, TempCID);
+                    aClass = m_WsClassData.GetClass1DetailsByOtherClass(m_Ticket, CID);
                 }
                 catch (Exception exp)
                 {

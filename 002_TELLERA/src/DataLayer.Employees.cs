@@ -686,13 +686,9 @@ namespace TELLERA
 			return result;
 		}
 
-		/// <summary>
-		/// The parameter is copied into ID before the call. The value sent is the same as EID.
-		/// </summary>
 		public TELLERA.EmployeeWR.Employee GetEmployeeDetails(int EID)
 		{
 			TELLERA.EmployeeWR.Employee result=null;
-			int ID=EID;
 			theEmployeeWSUrl= Com.GetURL(appInfo.Server,path,"EmployeeWS");
 			DataLayerResult dlResult;
 			dlResult = this.GetAuthorizationTicket();
@@ -705,7 +701,7 @@ namespace TELLERA
 					{
 						m_WsEmployeeData.Proxy=this.proxy;
 					}
-					result = m_WsEmployeeData.GetEmployeeDetails(m_Ticket, ID);
+					result = m_WsEmployeeData.GetEmployeeDetails(m_Ticket, EID);
 				}
 				catch (Exception ex)
 				{

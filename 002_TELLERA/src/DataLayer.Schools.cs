@@ -14,7 +14,6 @@ namespace TELLERA
         public NoticeWR.Notice GetNoticeDetails(int NID)
         {
             NoticeWR.Notice retData = null;
-            int id = NID;
             // This method rebuilds the service address from the server setting on every call.
             // Insert, update, delete, logo, upload, SMS and balance calls skip this step and reuse
             // the address left by the last read or by IsServerInternetConnected, so one of those
@@ -36,7 +35,7 @@ namespace TELLERA
                     // With no proxy set, the client keeps its default proxy behaviour.
                     if (proxy != null)
                     { m_WsNoticeData.Proxy = proxy; }
-                    retData = m_WsNoticeData.GetNoticeDetails(m_Ticket, id);
+                    retData = m_WsNoticeData.GetNoticeDetails(m_Ticket, NID);
                 }
                 catch (Exception e)
                 {

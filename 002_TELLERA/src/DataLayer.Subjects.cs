@@ -131,7 +131,6 @@ namespace TELLERA
         public TELLERA.BuildingWR.Defect GetDefectDetails(int DID)
         {
             TELLERA.BuildingWR.Defect dsDefect = null;
-            int temp = DID;
             this.theBuildingWSUrl = Com.GetURL(this.appInfo.Server, this.path, "BuildingWS");
             DataLayerResult dlResult = GetAuthorizationTicket();
             if (dlResult == DataLayerResult.Success)
@@ -141,7 +140,7 @@ namespace TELLERA
                     this.m_WsBuildingData = new TELLERA.BuildingWR.BuildingWS(this.theBuildingWSUrl);
                     if (this.proxy != null)
                         this.m_WsBuildingData.Proxy = this.proxy;
-                    dsDefect = this.m_WsBuildingData.GetDefectDetails(this.m_Ticket, temp);
+                    dsDefect = this.m_WsBuildingData.GetDefectDetails(this.m_Ticket, DID);
                 }
                 catch (Exception e)
                 {
@@ -319,7 +318,6 @@ namespace TELLERA
         public TELLERA.SubjectWR.Subject GetSubjectDetails(int SBID)
         {
             TELLERA.SubjectWR.Subject dsSubject = null;
-            int temp = SBID;
             this.theSubjectWSUrl = Com.GetURL(this.appInfo.Server, this.path, "SubjectWS");
             DataLayerResult dlResult = GetAuthorizationTicket();
             if (dlResult == DataLayerResult.Success)
@@ -329,7 +327,7 @@ namespace TELLERA
                     this.m_WsSubjectData = new TELLERA.SubjectWR.SubjectWS(this.theSubjectWSUrl);
                     if (this.proxy != null)
                         this.m_WsSubjectData.Proxy = this.proxy;
-                    dsSubject = this.m_WsSubjectData.GetSubjectDetails(this.m_Ticket, temp);
+                    dsSubject = this.m_WsSubjectData.GetSubjectDetails(this.m_Ticket, SBID);
                 }
                 catch (Exception e)
                 {
@@ -539,7 +537,6 @@ namespace TELLERA
         public TELLERA.SubjectWR.Offer GetOfferDetails(int OID)
         {
             TELLERA.SubjectWR.Offer dsOffer = null;
-            int temp = OID;
             this.theSubjectWSUrl = Com.GetURL(this.appInfo.Server, this.path, "SubjectWS");
             DataLayerResult dlResult = GetAuthorizationTicket();
             if (dlResult == DataLayerResult.Success)
@@ -549,7 +546,7 @@ namespace TELLERA
                     this.m_WsSubjectData = new TELLERA.SubjectWR.SubjectWS(this.theSubjectWSUrl);
                     if (this.proxy != null)
                         this.m_WsSubjectData.Proxy = this.proxy;
-                    dsOffer = this.m_WsSubjectData.GetOfferDetails(this.m_Ticket, temp);
+                    dsOffer = this.m_WsSubjectData.GetOfferDetails(this.m_Ticket, OID);
                 }
                 catch (Exception e)
                 {
@@ -891,7 +888,6 @@ namespace TELLERA
         public TELLERA.SubjectWR.Result GetResultDetails(int RID)
         {
             TELLERA.SubjectWR.Result dsResult = null;
-            int temp = RID;
             this.theSubjectWSUrl = Com.GetURL(this.appInfo.Server, this.path, "SubjectWS");
             DataLayerResult dlResult = GetAuthorizationTicket();
             if (dlResult == DataLayerResult.Success)
@@ -901,7 +897,7 @@ namespace TELLERA
                     this.m_WsSubjectData = new TELLERA.SubjectWR.SubjectWS(this.theSubjectWSUrl);
                     if (this.proxy != null)
                         this.m_WsSubjectData.Proxy = this.proxy;
-                    dsResult = this.m_WsSubjectData.GetResultDetails(this.m_Ticket, temp);
+                    dsResult = this.m_WsSubjectData.GetResultDetails(this.m_Ticket, RID);
                 }
                 catch (Exception e)
                 {

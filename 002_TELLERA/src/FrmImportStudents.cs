@@ -890,11 +890,8 @@ namespace TELLERA
 
 		private System.Windows.Forms.DialogResult DisplayStudentPropertyForm( int SID )
 		{
-			// set student's id
-			int studentID = SID;
-
 			// show form
-			FrmStudentProperty theForm = new FrmStudentProperty( this.m_DataLayer, studentID, this.theParent );
+			FrmStudentProperty theForm = new FrmStudentProperty( this.m_DataLayer, SID, this.theParent );
 			System.Windows.Forms.DialogResult ret = theForm.ShowDialog();
 
 			// This only repaints; the lists are not reloaded after an edit.

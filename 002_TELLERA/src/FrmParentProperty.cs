@@ -745,8 +745,7 @@ namespace TELLERA
 
         private DialogResult DisplayStudentPropertyForm(int SID)
         {
-            int theStudentID = SID;
-            FrmStudentProperty theFrmStudentProperty = new FrmStudentProperty(m_DataLayer, theStudentID, theParentF);
+            FrmStudentProperty theFrmStudentProperty = new FrmStudentProperty(m_DataLayer, SID, theParentF);
             DialogResult d = theFrmStudentProperty.ShowDialog();
             // Repaints this form after the modal student dialog closes over it.
             this.Refresh();

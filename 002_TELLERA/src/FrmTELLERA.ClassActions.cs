@@ -232,8 +232,7 @@ namespace TELLERA
 		
 		private DialogResult DisplayClassPropertyForm(int CID)
 		{
-			int ClassID = CID;
-			FrmClassProperty vFrmClassProperty = new FrmClassProperty(m_aDataLayer,ClassID,theParent);
+			FrmClassProperty vFrmClassProperty = new FrmClassProperty(m_aDataLayer,CID,theParent);
 			DialogResult vDlgResult = vFrmClassProperty.ShowDialog();
 			this.Refresh();
 			return vDlgResult;
