@@ -72,7 +72,7 @@ namespace TELLERA
 			treeView1.Nodes[0].Nodes[0].ImageIndex =5;
 			treeView1.Nodes[0].Nodes[0].SelectedImageIndex =5;
             // Only the value 1 grants access. Any other value leaves the group node empty.
-            if (m_aDataLayer.CurrentUser.UserAccessOffice == 1)
+            if (m_aDataLayer.CurrentUser.UserAccessOffice == IsTrue.yes)
             {
                 DisplayOffce();
             }
@@ -87,7 +87,7 @@ namespace TELLERA
             treeView1.Nodes[0].Nodes[1].Tag = "St0";
             treeView1.Nodes[0].Nodes[1].ImageIndex = 4;
             treeView1.Nodes[0].Nodes[1].SelectedImageIndex = 4;
-            if (m_aDataLayer.CurrentUser.UserAccessStudent == 1)
+            if (m_aDataLayer.CurrentUser.UserAccessStudent == IsTrue.yes)
             {
                 DisplayStudent();
             }
@@ -103,7 +103,7 @@ namespace TELLERA
 			treeView1.Nodes[0].Nodes[2].Tag=	 "Ad0";	
 			treeView1.Nodes[0].Nodes[2].ImageIndex =6;
 			treeView1.Nodes[0].Nodes[2].SelectedImageIndex =6;  
-            if (m_aDataLayer.CurrentUser.UserAccessAdmin == 1)
+            if (m_aDataLayer.CurrentUser.UserAccessAdmin == IsTrue.yes)
             {
                 DisplayAdministrator();
             }
@@ -118,7 +118,7 @@ namespace TELLERA
 			treeView1.Nodes[0].Nodes[3].Tag	= "Ac0";	
 			treeView1.Nodes[0].Nodes[3].ImageIndex =7;
 			treeView1.Nodes[0].Nodes[3].SelectedImageIndex =7; 
-            if (m_aDataLayer.CurrentUser.UserAccessAccounting == 1)
+            if (m_aDataLayer.CurrentUser.UserAccessAccounting == IsTrue.yes)
             {
                 DisplayAccounting();
             }
@@ -133,7 +133,7 @@ namespace TELLERA
 			treeView1.Nodes[0].Nodes[4].Tag	=	"Hr0";	
 			treeView1.Nodes[0].Nodes[4].ImageIndex =9;
 			treeView1.Nodes[0].Nodes[4].SelectedImageIndex =9; 
-            if (m_aDataLayer.CurrentUser.UserAccessHR == 1)
+            if (m_aDataLayer.CurrentUser.UserAccessHR == IsTrue.yes)
             {
                 DisplayHR();
             }
@@ -148,7 +148,7 @@ namespace TELLERA
 			treeView1.Nodes[0].Nodes[5].Tag=	"Te0";
 			treeView1.Nodes[0].Nodes[5].ImageIndex =25;
 			treeView1.Nodes[0].Nodes[5].SelectedImageIndex =25;
-            if (m_aDataLayer.CurrentUser.UserAccessTeaching == 1)
+            if (m_aDataLayer.CurrentUser.UserAccessTeaching == IsTrue.yes)
             {
                 // This right loads semesters into the teaching group, a method separate from the
                 // student semesters.

@@ -139,8 +139,8 @@ namespace TELLERA
             // columns.
             grid.Redim(Days * NoClass + c_RowsHeader , TotalSessions + c_ColumnsHeader);
             grid[0, 0] = new Cell(semester, null, m_VisualModel00);
-            grid[0, 0].RowSpan = 2;
-            grid[0, 0].ColumnSpan = 3;
+            grid[0, 0].RowSpan = c_RowsHeader;
+            grid[0, 0].ColumnSpan = c_ColumnsHeader;
 
             int iTSindex = 0;
             string stime = "";
@@ -214,8 +214,8 @@ namespace TELLERA
 
             // Keeps the corner, the period headers and the day/grade/class labels in view while
             // scrolling.
-            grid.FixedColumns = 3;
-            grid.FixedRows = 2;
+            grid.FixedColumns = c_ColumnsHeader;
+            grid.FixedRows = c_RowsHeader;
             grid.AutoStretchColumnsToFitWidth = true;
             grid.AutoStretchRowsToFitHeight = true;
             // This runs before the lesson cells exist, so sizing follows only the header and label
