@@ -189,9 +189,8 @@ namespace EMSWS
                 int st_id = aAttendanceRecord.AttendanceRecordStudentID;
                 int em_id = aAttendanceRecord.AttendanceRecordEmployeeID;
                 int status = aAttendanceRecord.AttendanceRecordStatusID;
-                // The explanation is encoded with the SQL Server client even when MySQL is
-                // configured, so sql must not be null here; on a MySQL setup the resulting
-                // exception is caught and -1 is returned.
+                // The explanation is encoded through the SQL Server client field even when MySQL
+                // is configured; Encode is an extension method, so it also answers on a null field.
                 string exp = sql.Encode(aAttendanceRecord.AttendanceRecordExplanation);
 
                 // -1 marks "not executed"; it stays -1 if the insert fails, and 0 means no row was

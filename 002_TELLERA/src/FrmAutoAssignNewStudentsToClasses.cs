@@ -945,7 +945,7 @@ namespace TELLERA
             }
 
         }
-        // 在界面线程上增加进度条数值
+        // Runs on the UI thread, through Invoke from the progress thread.
         private void IncrementProgressBar()
         {
             if (m_ProgressBar.Value < 80)
