@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts MariaDB on 127.0.0.1:$EMS_DB_PORT with its files under $EMS_RUN/mariadb, creates the
-# database and its user, and loads 001_EMSWS/db/schema.sql into a new database
+# database and its user, and loads EMSWS/db/schema.sql into a new database
 # (EMS_DB_KEEP=1: keeps the database if it is there).
 set -euo pipefail
 . "$(dirname "$0")/env.sh"
@@ -29,7 +29,7 @@ CREATE USER IF NOT EXISTS '$EMS_DB_USER'@'localhost' IDENTIFIED BY '$EMS_DB_PASS
 GRANT ALL ON *.* TO '$EMS_DB_USER'@'127.0.0.1';
 GRANT ALL ON *.* TO '$EMS_DB_USER'@'localhost';
 SQL
-if [ -f "$EMS_ROOT/001_EMSWS/db/schema.sql" ]; then
-  mariadb --socket="$sock" -uroot "$EMS_DB_NAME" < "$EMS_ROOT/001_EMSWS/db/schema.sql"
+if [ -f "$EMS_ROOT/EMSWS/db/schema.sql" ]; then
+  mariadb --socket="$sock" -uroot "$EMS_DB_NAME" < "$EMS_ROOT/EMSWS/db/schema.sql"
 fi
 echo "MariaDB on 127.0.0.1:$EMS_DB_PORT, database $EMS_DB_NAME"

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the server on 127.0.0.1 (what is already running is left as it is): MariaDB (data kept),
 # the stand-ins of the outside servers (SMS gateway, SMTP sink, activation server), fastcgi-mono-server4
-# with the site 001_EMSWS/src under /EMSWS/, and nginx at http://127.0.0.1:$EMS_WEB_PORT/EMSWS/.
+# with the site EMSWS/src under /EMSWS/, and nginx at http://127.0.0.1:$EMS_WEB_PORT/EMSWS/.
 # Files, logs and pids go under $EMS_RUN; scripts/stop.sh stops them.
 set -euo pipefail
 . "$(dirname "$0")/env.sh"
@@ -17,7 +17,7 @@ start() {
 start sms-gateway /usr/bin/python3 "$EMS_ROOT/stubs/sms-gateway/sms_gateway.py" "$EMS_SMS_PORT" "$EMS_RUN/sms-messages.jsonl" ems ems 100
 start activation /usr/bin/python3 "$EMS_ROOT/stubs/activation/activation.py" "$EMS_ACT_PORT"
 start smtp /usr/bin/python3 -m aiosmtpd -n -l "127.0.0.1:$EMS_SMTP_PORT" -c aiosmtpd.handlers.Mailbox "$EMS_RUN/mail"
-start fastcgi fastcgi-mono-server4 --applications="/EMSWS:$EMS_ROOT/001_EMSWS/src" --socket="tcp:127.0.0.1:$EMS_FCGI_PORT"
+start fastcgi fastcgi-mono-server4 --applications="/EMSWS:$EMS_ROOT/EMSWS/src" --socket="tcp:127.0.0.1:$EMS_FCGI_PORT"
 n="$EMS_RUN/nginx"
 cat >"$n/nginx.conf" <<CONF
 daemon off;
@@ -31,7 +31,7 @@ http {
   server {
     listen 127.0.0.1:$EMS_WEB_PORT;
     location /EMSWS/ {
-      alias $EMS_ROOT/001_EMSWS/src/;
+      alias $EMS_ROOT/EMSWS/src/;
       fastcgi_pass 127.0.0.1:$EMS_FCGI_PORT;
       include /etc/nginx/fastcgi_params;
       fastcgi_param PATH_INFO "";

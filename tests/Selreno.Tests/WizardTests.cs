@@ -36,7 +36,7 @@ namespace Selreno.Tests
 		public WizardTests()
 		{
 			Directory.CreateDirectory(folder);
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../001_EMSWS/src/web.config"), Path.Combine(folder, "web.config"));
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../EMSWS/src/web.config"), Path.Combine(folder, "web.config"));
 			Environment.CurrentDirectory = folder;
 			config.cfgFile = "web.config";
 			config.SetValue(Key("DATABASE.Database"), database);

@@ -1,4 +1,4 @@
--- MariaDB schema of the EMS database (001_EMSWS). Loaded by scripts/db-start.sh.
+-- MariaDB schema of the EMS database (EMSWS). Loaded by scripts/db-start.sh.
 -- Reference lists that the code reads but never writes are filled at the end; no licence, key or user.
 SET NAMES utf8mb4;
 
