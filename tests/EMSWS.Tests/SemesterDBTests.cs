@@ -5,6 +5,7 @@ using Xunit;
 
 namespace EMSWS.Tests
 {
+    [Collection("semesters")]
     public class SemesterDBTests
     {
         static int Add(SemesterDB db, string name)
