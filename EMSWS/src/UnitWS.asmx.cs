@@ -51,8 +51,10 @@ namespace EMSWS
 		}
 
 		[WebMethod]
-		public void TestSMS()
+		public void TestSMS(string ticket)
 		{
+			if (IsTicketValid(ticket) == false) {return;}
+
 			SMS xSMS = new SMS();
 			xSMS.TestSMS();
 		}

@@ -110,7 +110,7 @@ namespace EMSWS
 		[WebMethod]
 		public int UpdateUser( string ticket, User aUser)
 		{
-			if (IsTicketValid(ticket) == false) {return -1;}
+			if (IsTicketValid(ticket) == false || IsAdministrator(ticket) == false) {return -1;}
 	
 			UserDB aMan = new UserDB();
 			int Result =  aMan.UpdateUser(aUser);
@@ -133,7 +133,7 @@ namespace EMSWS
 		[WebMethod]
 		public int DeleteUser( string ticket, User aUser)
 		{
-			if (IsTicketValid(ticket) == false) {return -1;}
+			if (IsTicketValid(ticket) == false || IsAdministrator(ticket) == false) {return -1;}
 	
 			UserDB aMan = new UserDB();
 			int Result =  aMan.DeleteUser(aUser);
@@ -206,7 +206,7 @@ namespace EMSWS
 		[WebMethod]
 		public int InsertUser(string ticket, User aUser)
 		{
-			if (IsTicketValid(ticket) == false) {return -1;}
+			if (IsTicketValid(ticket) == false || IsAdministrator(ticket) == false) {return -1;}
 	
 			UserDB aMan = new UserDB();
 			int Result =  aMan.AddUser(aUser);
@@ -272,6 +272,13 @@ namespace EMSWS
 			DataRow dr =  aMan.GetUserInfo(UserID);
 			if (dr != null) {return true;} 
 			else {return false;}
+		}
+
+		// Only a user with the administrator right (the client's Users list) adds, changes or deletes accounts.
+		private bool IsAdministrator(string ticket)
+		{
+			DataRow dr = new UserDB().GetUserInfo(int.Parse(FormsAuthentication.Decrypt(ticket).Name));
+			return dr != null && Convert.ToInt32(dr["us_accessAdmin"]) == 1;
 		}
 
 	}

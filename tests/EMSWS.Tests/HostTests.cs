@@ -63,10 +63,10 @@ namespace EMSWS.Tests
 			finally { db.Close(); }
 		}
 
-		static string Ticket()
+		static string Ticket(int administrator = 0)
 		{
 			string name = "host" + Guid.NewGuid().ToString("N").Substring(0, 12);
-			Assert.Equal(1, new UserDB().AddUser(new User { UserName = name, UserPassword = "Pw1", UserStatus = 1, UserStartDate = DateTime.Today, UserEndDate = DateTime.Today.AddYears(1) }));
+			Assert.Equal(1, new UserDB().AddUser(new User { UserName = name, UserPassword = "Pw1", UserStatus = 1, UserAccessAdmin = administrator, UserStartDate = DateTime.Today, UserEndDate = DateTime.Today.AddYears(1) }));
 			Assert.Null(Call("UserWS", "GetAuthorizationTicket", "userName", name, "password", "pw1"));
 			return Call("UserWS", "GetAuthorizationTicket", "userName", name, "password", "Pw1");
 		}
@@ -99,6 +99,26 @@ namespace EMSWS.Tests
 			Assert.Equal("1", Call("NoticeWS", "SendSMS", "ticket", Ticket(), "mobiles", new[] { "0400111222" }, "msg", text, "sender", "School"));
 			Assert.Contains(text, File.ReadAllText(Path.Combine(HostFixture.Root, ".run/sms-messages.jsonl")));
 			Assert.Equal(before - 1, double.Parse(Call("UnitWS", "GetBalance")));
+		}
+
+		[Fact]
+		public void OnlyAnAdministratorDeletesAUserAndTheTestSmsNeedsATicket()
+		{
+			string ticket = Ticket();
+			string name = "host" + Guid.NewGuid().ToString("N").Substring(0, 12);
+			new UserDB().AddUser(new User { UserName = name, UserPassword = "Pw1", UserStatus = 1, UserStartDate = DateTime.Today, UserEndDate = DateTime.Today.AddYears(1) });
+			int user = int.Parse(new UserDB().GetUserID(name, "Pw1"));
+			XElement[] aUser = { new XElement((XNamespace)"http://www.torveZa.com" + "UserID", user) };
+			Assert.Equal("-1", Call("UserWS", "DeleteUser", "ticket", ticket, "aUser", aUser));
+			Assert.Equal("1", Call("UserWS", "DeleteUser", "ticket", Ticket(1), "aUser", aUser));
+			Assert.Equal(666L, Convert.ToInt64(Sql("SELECT us_status FROM eUser WHERE us_id = @p0", user)));
+
+			string sent = Path.Combine(HostFixture.Root, ".run/sms-messages.jsonl");
+			long before = File.Exists(sent) ? new FileInfo(sent).Length : 0;
+			Call("UnitWS", "TestSMS");
+			Assert.Equal(before, File.Exists(sent) ? new FileInfo(sent).Length : 0);
+			Call("UnitWS", "TestSMS", "ticket", ticket);
+			Assert.True(new FileInfo(sent).Length > before);
 		}
 
 		[Fact]
