@@ -612,8 +612,7 @@ namespace EMSWS
 
 		#region GetResultByOffer
 		/// <summary>
-		/// Rows are matched on student only. Every result of each student who has a score row in
-		/// this offer is returned, including results for other offers' assignments.
+		/// The results of this offer's assignments for each student who has a score row in it.
 		/// </summary>
 		public DataSet GetResultListByOffer(int OfferID)
 		{
@@ -624,6 +623,7 @@ namespace EMSWS
 				strSQL += "from eResult, eScore ";
 				strSQL += "WHERE re_st_id = sc_st_id ";
 				strSQL += "AND sc_of_id = {0} ";
+				strSQL += "AND re_as_id IN (select as_id from eAssignment where as_of_id = @p0) ";
 				strSQL += "ORDER BY re_st_id, re_as_id ";
 				DataSet ds;
 				if (dbtype.Equals("MySQL"))

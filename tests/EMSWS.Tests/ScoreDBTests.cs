@@ -42,5 +42,23 @@ namespace EMSWS.Tests
             Assert.Equal(1, new ResultDB().AddResult(new Result { ResultStudentID = student, ResultAssignmentID = final, ResultScore = 73, Comments = "" }));
             Assert.Equal("73", new Score(new ScoreDB().GetScoreListByOffer(offer).Tables[0].Rows[0]).ScoreFinal);
         }
+
+        [Fact]
+        public void ResultsOfAnOfferAreThoseOfItsOwnAssignments()
+        {
+            int student = TestRows.Unique(), ClassID = TestRows.Unique(), mine = 0;
+            int offer = TestRows.Offer(ClassID, 1, "P"), other = TestRows.Offer(ClassID, 1, "P");
+            foreach (int of in new[] { offer, other })
+            {
+                TestRows.Insert("INSERT INTO eScore (sc_st_id, sc_of_id) VALUES (@p0, @p1)", student, of);
+                int assignment = TestRows.Insert("INSERT INTO eAssignment (as_of_id, as_name, as_weight) VALUES (@p0, 'A', 50)", of);
+                TestRows.Insert("INSERT INTO eResult (re_st_id, re_as_id, re_score) VALUES (@p0, @p1, 60)", student, assignment);
+                if (of == offer) mine = assignment;
+            }
+
+            DataSet ds = new ResultDB().GetResultListByOffer(offer);
+            Assert.Single(ds.Tables[0].Rows);
+            Assert.Equal(mine, Convert.ToInt32(ds.Tables[0].Rows[0]["re_as_id"]));
+        }
     }
 }
