@@ -668,7 +668,9 @@ namespace TELLERA
         public void Disconnection(bool bForceDisconnect)
         {
             // bForceDisconnect is true when a failed ping ends the session and false for the
-            // Disconnect menu. It is passed through to UpdateLogoutUser.
+            // Disconnect menu. It is passed through to UpdateLogoutUser. The pings stop until the
+            // next Connect starts them again.
+            timer1.Stop();
             m_DataLayer.UpdateLogoutUser(bForceDisconnect);
             MessagePanel.Text = Helper.GetValueByKey("Global.Message.msgDisconnect");
             this.mItemDisconnect.Enabled = false;
@@ -705,6 +707,8 @@ namespace TELLERA
 			// 60000 ms means one ping per minute, which is what PingPanel's minute count assumes.
 			timer1.Interval = 60000;
 			timer1.Enabled = true;
+			// Connect runs this again after each Disconnect, so the handler is taken off first.
+			timer1.Tick -= new EventHandler(timer1_Tick);
 			timer1.Tick += new EventHandler(timer1_Tick);
 			timer1.Start();
 		}

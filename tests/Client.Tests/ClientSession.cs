@@ -78,11 +78,14 @@ namespace Client.Tests
 			return user;
 		}
 
-		/// <summary>The main window, signed in through File > Connect as FrmLogin does, as the user.</summary>
-		public static frmMain SignedInMainWindow(string user)
+		/// <summary>The main window (a new one unless given), signed in through File > Connect as FrmLogin does, as the user.</summary>
+		public static frmMain SignedInMainWindow(string user, frmMain main = null)
 		{
-			frmMain main = new frmMain();
-			main.Show();
+			if (main == null)
+			{
+				main = new frmMain();
+				main.Show();
+			}
 			using (Timer filler = new Timer())
 			{
 				filler.Interval = 100;
@@ -119,6 +122,12 @@ namespace Client.Tests
 		public static T Field<T>(object form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>Runs a private method of the form, as its event or menu does.</summary>
+		public static void Run(object form, string method, params object[] args)
+		{
+			form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 		}
 
 		/// <summary>Runs the action; a timer hands each dialog it shows to seen, then closes it.</summary>

@@ -14,11 +14,6 @@ namespace Client.Tests
 	/// </summary>
 	public class ResultsTests
 	{
-		static void Run(object form, string method, params object[] args)
-		{
-			form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-		}
-
 		[Fact]
 		public void OverdueFilterKeepsTheOverdueStudentAndShowAllBringsBothBack()
 		{

@@ -86,6 +86,14 @@ namespace Client.Tests
 			Assert.Equal("SW0", tree.Nodes[1].Tag);
 			Assert.True(ClientSession.Field<MenuItem>(main, "mItemConnect").Enabled);
 			Assert.Equal(0, Scalar("SELECT us_online FROM eUser WHERE us_loginName = @p0", user));
+			Timer pings = ClientSession.Field<Timer>(main, "timer1");
+			Assert.False(pings.Enabled);
+
+			// Connected again, one tick pings once.
+			SignedInMainWindow(user, main);
+			Assert.True(pings.Enabled);
+			typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pings, new object[] { EventArgs.Empty });
+			Assert.Equal(1, ClientSession.Field<int>(main, "PingCounter"));
 			main.Dispose();
 		}
 
