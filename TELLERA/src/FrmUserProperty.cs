@@ -970,8 +970,8 @@ namespace TELLERA
 				theUser.UserStartDate = dtpStartDate.Value;
 				theUser.UserEndDate = dtpEndDate.Value;
 
-				// The numeric policies are read from the bars, not from the text boxes beside
-				// them.
+				// The numeric policies are read from the bars; a number typed in a box beside them
+				// moves its bar.
 				theUser.UserPassLength = trackBarPasswordLength.Value;
 				theUser.UserPassLife = trackBarPasswordLife.Value;
 				theUser.UserEarlyRenew = trackBarEarlyRenew.Value;
@@ -1237,6 +1237,9 @@ namespace TELLERA
 					bChanged13 = false;
 				}
 
+				int typed;
+				if (int.TryParse(txtPasswordLength.Text.Trim(), out typed) && typed >= trackBarPasswordLength.Minimum && typed <= trackBarPasswordLength.Maximum)
+					trackBarPasswordLength.Value = typed;
 				FormDataChange();
 			}
 		}
@@ -1254,6 +1257,9 @@ namespace TELLERA
 					bChanged14 = false;
 				}
 				
+				int typed;
+				if (int.TryParse(txtPasswordLife.Text.Trim(), out typed) && typed >= trackBarPasswordLife.Minimum && typed <= trackBarPasswordLife.Maximum)
+					trackBarPasswordLife.Value = typed;
 				FormDataChange();
 			}
 		}
@@ -1271,6 +1277,9 @@ namespace TELLERA
 					bChanged15 = false;
 				}
 
+				int typed;
+				if (int.TryParse(txtEarlyRenew.Text.Trim(), out typed) && typed >= trackBarEarlyRenew.Minimum && typed <= trackBarEarlyRenew.Maximum)
+					trackBarEarlyRenew.Value = typed;
 				FormDataChange();
 			}
 		}

@@ -118,6 +118,15 @@ namespace Client.Tests
 		}
 
 		[Fact]
+		public void UserPropertySavesAPasswordPolicyTypedInItsBox()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int id = ClientSession.Scalar("SELECT us_id FROM eUser WHERE us_loginName = @p0", ClientSession.NewUser("secret1"));
+			Assert.Equal(DialogResult.OK, Apply(Type(new FrmUserProperty(dl, dl.GetUserDetails(id)), "txtPasswordLength", "12")));
+			Assert.Equal(12, ClientSession.Scalar("SELECT us_passLength FROM eUser WHERE us_id = @p0", id));
+		}
+
+		[Fact]
 		public void SchoolInformationIsSavedWithLogoAndSignature()
 		{
 			DataLayer dl = ClientSession.SignedIn();
