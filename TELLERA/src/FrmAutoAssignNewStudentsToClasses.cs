@@ -776,7 +776,7 @@ namespace TELLERA
                 {
                     classSelectionOption = 1;
                     // A non-numeric or empty entry makes int.Parse throw. The catch below logs it
-                    // and sets DialogResult to Cancel.
+                    // and sets DialogResult to No.
                     max = int.Parse(txtMax.Text.Trim());
                 }
                 else
@@ -801,15 +801,16 @@ namespace TELLERA
                 MessageBoxIcon icon1 = MessageBoxIcon.Information;
                 MessageBox.Show(message, title, buttons1, icon1);
 
-                this.DialogResult = DialogResult.OK;
+                // The data layer gives -1 when the call failed.
+                this.DialogResult = tempStudentsCount < 0 ? DialogResult.No : DialogResult.OK;
             }
             catch (Exception ex)
             {
                 LogError.Write(ex.Message + "\r\n"
                      + ex.StackTrace);
-                // Cancel tells the caller the assignment failed. The count message is never shown
+                // No tells the caller the assignment failed. The count message is never shown
                 // in this path.
-                this.DialogResult = DialogResult.Cancel;
+                this.DialogResult = DialogResult.No;
             }
             finally
             {

@@ -590,9 +590,9 @@ namespace TELLERA {
 
         private void SaveClass()
         {
-            // Set first so the caller sees OK unless a successful deletion replaces it with Yes.
-            // Blocked deletions and unlisted return codes leave it at OK.
-            DialogResult = DialogResult.OK;
+            // Set first so the caller sees No unless a successful update sets OK, or a successful
+            // deletion Yes. Blocked deletions, failures and exceptions leave it at No.
+            DialogResult = DialogResult.No;
             this.Cursor = Cursors.WaitCursor;
             this.btnApply.Enabled = false;
 

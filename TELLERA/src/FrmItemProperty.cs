@@ -692,7 +692,7 @@ namespace TELLERA {
 				theItem.ItemDesc = this.txtDesc.Text.Trim();
 				theItem.ItemPurchaseDate = this.dateTimePicker1.Value;
 				// Convert.ToDecimal parses with the current culture and throws on text that is not
-				// a number; the catch below logs it and the form still closes.
+				// a number; the catch below logs it and the caller reports the save as unsuccessful.
 				theItem.ItemPurchasePrice = Convert.ToDecimal(this.txtPurchasePrice.Text.Trim());
 				theItem.ItemCurrentValue = Convert.ToDecimal(this.txtCurrentValue.Text.Trim());
 				theItem.ItemRoomID = RoomID;
@@ -708,6 +708,7 @@ namespace TELLERA {
 				}
 			}catch (Exception ex) {
 				LogError.Write(ex.Message + "\r\n" + ex.StackTrace);
+				this.DialogResult = DialogResult.No;
 			}finally {
 				this.Cursor = Cursors.Default;
 				this.Dispose(true);

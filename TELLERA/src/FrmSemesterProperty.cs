@@ -460,13 +460,14 @@ namespace TELLERA
 				{
 					try
 					{
-						// Text that does not parse, including an empty box, is saved as 0. For
-						// example, "abc" saves 0.
 						dRent = Convert.ToDouble(txtRent.Text.Trim());
 					}
 					catch
 					{
-						dRent = 0;
+						// Text that does not parse, including an empty box, saves nothing: the
+						// caller reports the save as unsuccessful and the stored rent stays.
+						this.DialogResult = DialogResult.No;
+						return;
 					}
 					this.theSemester.SemesterRent = dRent;
 				}

@@ -913,10 +913,10 @@ namespace TELLERA
 		/// </summary>
 		private void SaveOffer()
 		{
-			// DialogResult stays None unless UpdateOffer returns exactly 1. A non-numeric hours
+			// DialogResult stays No unless UpdateOffer returns exactly 1. A non-numeric hours
 			// value throws in int.Parse before any field of theOffer is changed; the exception is
 			// logged and nothing is sent.
-			this.DialogResult = DialogResult.None;
+			this.DialogResult = DialogResult.No;
 			this.Cursor = Cursors.WaitCursor;
 			// The button is disabled first so a second Enter press cannot save again, because
 			// FrmOfferProperty_KeyDown checks this button.

@@ -28,6 +28,12 @@ namespace Client.Tests
 			Assert.Equal("2024", semester.SemesterYear);
 			Assert.Equal(new DateTime(2025, 9, 1), semester.SemesterStartDate);
 			Assert.Equal(0, semester.SemesterStatus);
+
+			// Its rent, edited with accounting on; a rent that is not a number saves nothing.
+			Assert.Equal(DialogResult.OK, Apply(Type(new FrmSemesterProperty(dl, semester, true), "txtRent", "75")));
+			semester = dl.GetSemesterList().Single(s => s.SemesterName == name);
+			Assert.Equal(DialogResult.No, Apply(Type(new FrmSemesterProperty(dl, semester, true), "txtRent", "7o")));
+			Assert.Equal(75, dl.GetSemesterList().Single(s => s.SemesterName == name).SemesterRent);
 		}
 
 		[Fact]
@@ -45,6 +51,23 @@ namespace Client.Tests
 			TELLERA.ClassWR.Class copy = dl.GetClassListByGrade(grade).Single();
 			Assert.Equal("1-" + id, copy.ClassName);
 			Assert.Equal(id + 1, copy.ClassSemesterID);
+		}
+
+		[Fact]
+		public void AutoAssignWithAMaximumThatIsNotANumberIsUnsuccessful()
+		{
+			DataLayer dl = ClientSession.SignedIn();
+			int id = NewID();
+			ClientSession.Execute("INSERT INTO eSemester (se_id, se_semester, se_rent, se_status) VALUES (@p0, 'Auto', 0, 0)", id);
+			ClientSession.Execute("INSERT INTO eGrade (gr_id, gr_se_id, gr_gt_id, gr_em_id) VALUES (@p0, @p0, 1, 0)", id);
+			ClientSession.Execute("INSERT INTO eClass (cl_name, cl_se_id, cl_gr_id, cl_gt_id, cl_ro_id, cl_em_id, cl_status) VALUES (@p0, @p1, @p1, 1, 0, 0, 1)", "A-" + id, id);
+
+			Form form = new FrmAutoAssignNewStudentsToClasses(dl, id);
+			form.Show();
+			ClientSession.Field<ListView>(form, "listViewClass").Items[0].Checked = true;
+			ClientSession.Field<RadioButton>(form, "rdbMax").Checked = true;
+			Run(Type(form, "txtMax", "x"), "ProcessAutoAssignment");
+			Assert.Equal(DialogResult.No, form.DialogResult);
 		}
 
 		[Fact]

@@ -90,6 +90,8 @@ namespace Client.Tests
 			Assert.Equal(DialogResult.OK, Apply(Type(form, "txtName", "Desk lamp")));
 			Item item = dl.GetItemListByCategory(category).Single();
 			Assert.Equal(new object[] { "Desk lamp", barcode, 0 }, new object[] { item.ItemName, item.ItemBarcode, item.ItemStatusID });
+			// a price that is not a number is reported as unsuccessful
+			Assert.Equal(DialogResult.No, Apply(Type(new FrmItemProperty(dl, item), "txtPurchasePrice", "1O")));
 		}
 
 		[Fact]

@@ -64,6 +64,9 @@ namespace Client.Tests
 			DoubleClick(window, "Gd" + grade, cls, form => Assert.Equal("C" + name, Field<TextBox>(Assert.IsType<FrmClassProperty>(form), "txtClassName").Text));
 			DoubleClick(window, "Cs" + cls, study, form => Assert.Equal("P" + name, Field<Label>(Assert.IsType<FrmStudentSemesterProperty>(form), "lblName").Text));
 			DoubleClick(window, "Ct" + cls, timetable, form => Assert.Equal("T" + name, Field<TextBox>(Assert.IsType<FrmTimetableProperty>(form), "txtNote").Text));
+			// hours that are not a number are reported as unsuccessful
+			DoubleClick(window, "Cb" + cls, offer, form => { Type(form, "txtHours", "x"); Field<Button>(form, "btnApply").PerformClick(); });
+			Assert.Equal(Helper.GetValueByKey("Global.Message.msgOperationWasUnsuccessful"), main.MessagePanel.Text);
 			DoubleClick(window, "Cb" + cls, offer, form =>
 			{
 				Assert.Equal("M" + name, Field<Label>(Assert.IsType<FrmOfferProperty>(form), "lblSubject").Text);
@@ -74,6 +77,12 @@ namespace Client.Tests
 			Assert.Equal(0, Scalar("SELECT of_em_id FROM eOffer WHERE of_id = @p0", offer));
 			Assert.Equal("7", Field<ListView>(window, "listView1").Items.Cast<ListViewItem>().Single(i => offer.ToString().Equals(i.Tag)).SubItems[1].Text);
 			main.Dispose();
+
+			// Deleting a class that has students is refused, and so not reported as saved.
+			Form property = new FrmClassProperty(SignedIn(), cls, null);
+			Field<CheckBox>(property, "ckbActivate").Checked = true;
+			Assert.Contains(Helper.GetValueByKey("FrmClass.msgDeletStudents"), Click(property));
+			Assert.Equal(DialogResult.No, property.DialogResult);
 		}
 
 		/// <summary>Part 3: Copy Subjects From Other Class refreshes the class's Subject node in the main window's tree.</summary>
