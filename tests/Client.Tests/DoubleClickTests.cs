@@ -130,19 +130,22 @@ namespace Client.Tests
 			frmMain owner = new frmMain();
 			owner.Show();
 			FrmSearchStudent search = new FrmSearchStudent(SignedIn(), owner);
-			// as frmMain.Main joins it
+			// as frmMain.Main joins it; Close is clicked once the program has been idle with the dialog up, as a user's click comes
+			bool idle = false;
+			EventHandler shown = delegate { idle |= search.Modal; };
 			Application.Idle += watch;
+			Application.Idle += shown;
 			try
 			{
 				using (Timer closer = new Timer())
 				{
 					closer.Interval = 100;
-					closer.Tick += delegate { if (search.Modal) { closer.Stop(); Field<Button>(search, "btnClose").PerformClick(); } };
+					closer.Tick += delegate { if (idle) { closer.Stop(); Field<Button>(search, "btnClose").PerformClick(); } };
 					closer.Start();
 					search.ShowDialog(owner);
 				}
 			}
-			finally { Application.Idle -= watch; }
+			finally { Application.Idle -= watch; Application.Idle -= shown; }
 			Assert.True(owner.Enabled);
 			owner.Dispose();
 		}
