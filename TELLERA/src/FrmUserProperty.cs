@@ -1237,9 +1237,7 @@ namespace TELLERA
 					bChanged13 = false;
 				}
 
-				int typed;
-				if (int.TryParse(txtPasswordLength.Text.Trim(), out typed) && typed >= trackBarPasswordLength.Minimum && typed <= trackBarPasswordLength.Maximum)
-					trackBarPasswordLength.Value = typed;
+				MoveBar(trackBarPasswordLength, txtPasswordLength);
 				FormDataChange();
 			}
 		}
@@ -1257,9 +1255,7 @@ namespace TELLERA
 					bChanged14 = false;
 				}
 				
-				int typed;
-				if (int.TryParse(txtPasswordLife.Text.Trim(), out typed) && typed >= trackBarPasswordLife.Minimum && typed <= trackBarPasswordLife.Maximum)
-					trackBarPasswordLife.Value = typed;
+				MoveBar(trackBarPasswordLife, txtPasswordLife);
 				FormDataChange();
 			}
 		}
@@ -1277,11 +1273,19 @@ namespace TELLERA
 					bChanged15 = false;
 				}
 
-				int typed;
-				if (int.TryParse(txtEarlyRenew.Text.Trim(), out typed) && typed >= trackBarEarlyRenew.Minimum && typed <= trackBarEarlyRenew.Maximum)
-					trackBarEarlyRenew.Value = typed;
+				MoveBar(trackBarEarlyRenew, txtEarlyRenew);
 				FormDataChange();
 			}
+		}
+
+		/// <summary>
+		/// A number typed in a policy's box, within its bar's range, moves the bar that Apply saves.
+		/// </summary>
+		private void MoveBar(TrackBar bar, TextBox box)
+		{
+			int typed;
+			if (int.TryParse(box.Text.Trim(), out typed) && typed >= bar.Minimum && typed <= bar.Maximum)
+				bar.Value = typed;
 		}
 
 		private void FormDataChange()
